@@ -1,0 +1,7 @@
+namespace EposServer.Biz
+{
+    public struct SyncType
+    {
+        public bool IsAuto { get; set; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace EposServer
+{
+    internal delegate void FormDelegate();
+}
