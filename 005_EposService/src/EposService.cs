@@ -47,7 +47,7 @@ namespace EposService
                 int time = 0;
                 if (string.IsNullOrEmpty(_shopPwd))
                 {
-                    Common.Common.CheckKey(ref _shopPwd, ref time);
+                    Common.Common.CheckKey(out _shopPwd, out time);
                 }
                 return _shopPwd;
             }
@@ -419,7 +419,7 @@ namespace EposService
             _isLoadConfig = true;
             Common.Common.ConfigWrite();
             Common.Common.SaveLog("CheckKey Start", "test.log");
-            if (Common.Common.CheckKey(ref _shopPwd, ref _time) != 2)
+            if (Common.Common.CheckKey(out _shopPwd, out _time) != 2)
             {
                 ChangeStatus(4);
                 _checkType = 4;

@@ -47,14 +47,14 @@ namespace EposServer.Biz
         /// <summary>
         /// 结束营业及其所有班次
         /// </summary>
-        public static void FinishBusiness(int staffId, int businessId)
+        public static bool FinishBusiness(int staffId, int businessId)
         {
             // This runs before the day is closed and touches all orders of all shifts in the day,
             // including shifts that are already finished.
             UploadBusinessOrderData(businessId);
             // This stamps EndTime and EndStaffID on every shift of the day, so shifts that were
             // already closed get this call's time and staff in place of their own.
-            Common.Common.Sqlexec("UPDATE Shift SET EndTime = GETDATE(), EndStaffID = @FinishStaffID WHERE BusinessID=@BusinessId;UPDATE Business SET EndTime = GETDATE() WHERE ID = @BusinessId", new[] { new SqlParameter("@FinishStaffID", staffId) , new SqlParameter("@BusinessId", businessId)});
+            return Common.Common.Sqlexec("UPDATE Shift SET EndTime = GETDATE(), EndStaffID = @FinishStaffID WHERE BusinessID=@BusinessId;UPDATE Business SET EndTime = GETDATE() WHERE ID = @BusinessId", new[] { new SqlParameter("@FinishStaffID", staffId) , new SqlParameter("@BusinessId", businessId)});
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
+using EposServer.Common;
 namespace EposServer.Biz
 {
-    using EposServer.Common;
     using EposServer.Dao;
     using EposServer.Model;
     using System;
