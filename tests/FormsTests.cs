@@ -1,0 +1,302 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Resources;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using EposServer;
+using Microsoft.Reporting.WinForms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The working folder, Config.xml and the keyboard binding are process-wide, so these tests
+    /// run alone.
+    /// </summary>
+    [CollectionDefinition("Forms", DisableParallelization = true)]
+    public class FormsCollection
+    {
+    }
+
+    [Collection("Forms")]
+    public class FormsTests
+    {
+        private static readonly string[] Reports =
+        {
+            "ReportA4", "ReportRp", "ReportRp_58", "ReportRp_70", "ReportRp_76",
+            "ReportA4_Cash", "ReportRp_Cash", "ReportRp_58_Cash", "ReportRp_70_Cash", "ReportRp_76_Cash"
+        };
+
+        [Fact]
+        public void NewServiceFormShowsStatusAndSendsCommands()
+        {
+            InInstallFolder((folder, received) =>
+            {
+                File.WriteAllText("Status.dat", "4\r\n");
+                var form = new NewServiceForm();
+                form.Show();
+                var down = form.Controls["btnDataSyncDown"];
+                var up = form.Controls["btnDataSyncUp"];
+                Assert.True(WaitFor(() => form.Controls["lbMessage"].Text == "Key Error."));
+                Assert.False(down.Enabled || up.Enabled);
+
+                File.WriteAllText("Status.dat", "2\r\n");
+                Assert.True(WaitFor(() => down.Enabled && up.Enabled && Count(received, "101") == 1));
+                // A later ready status enables the buttons again but asks for no second update.
+                ((Button)down).PerformClick();
+                Assert.False(up.Enabled);
+                File.WriteAllText("Status.dat", "2 \r\n");
+                Assert.True(WaitFor(() => up.Enabled && Count(received, "102") == 1));
+                ((Button)up).PerformClick();
+                Assert.True(WaitFor(() => Count(received, "103") == 1));
+                Assert.Equal(1, Count(received, "101"));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void NewServiceFormListsOnlyNewerLogRecords()
+        {
+            InInstallFolder((folder, received) =>
+            {
+                File.WriteAllText("Status.dat", "4\r\n");
+                var shown = DateTime.Now.AddMinutes(-10).ToString("yyyy-MM-dd HH:mm:ss");
+                var older = DateTime.Now.AddMinutes(-20).ToString("yyyy-MM-dd HH:mm:ss");
+                var newer = DateTime.Now.AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss");
+                File.WriteAllText("LogStatus.dat", shown + "\r\nDown\r\nSucceed\r\n");
+                var form = new NewServiceForm();
+                form.Show();
+                var list = (ListView)form.Controls["listView1"];
+                Assert.Single(list.Items);
+                Assert.Equal("Down", list.Items[0].SubItems[0].Text.Trim());
+                Assert.Equal(shown, list.Items[0].SubItems[1].Text);
+                Assert.Equal("Succeed", list.Items[0].SubItems[2].Text);
+
+                File.WriteAllText("LogStatus.dat", shown + "\r\nDown\r\nSucceed\r\n" + older + "\r\nUp\r\nFailed\r\n" + newer + "\r\nClear Data\r\nSuccess\r\n");
+                Assert.True(WaitFor(() => list.Items.Count > 1));
+                Application.DoEvents();
+                Assert.Equal(2, list.Items.Count);
+                Assert.Equal("Clear Data", list.Items[0].SubItems[0].Text.Trim());
+                Assert.Equal(newer, list.Items[0].SubItems[1].Text);
+                form.Dispose();
+            });
+        }
+
+        /// <summary>
+        /// ReportForm binds one of two sets of data sources and parameters; every file its
+        /// paper and report buttons load must declare exactly what that binder supplies.
+        /// </summary>
+        [Fact]
+        public void ReportFilesAreWrittenFromResourcesAndTakeReportFormBinding()
+        {
+            var source = File.ReadAllText(Path.Combine(RepoRoot(), "001_EposServer", "src", "ReportForm.cs"));
+            var sales = Binding(source, "BindRpData");
+            var cash = Binding(source, "BindCashRpData");
+            Assert.Equal(11, sales.Item2.Length);
+            Assert.Equal(sales.Item2, cash.Item2);
+            InInstallFolder((folder, received) =>
+            {
+                File.WriteAllText("Status.dat", "4\r\n");
+                new NewServiceForm().Dispose();
+                var rm = new ResourceManager("EposServer.RdlcResource", typeof(NewServiceForm).Assembly);
+                foreach (var name in Reports)
+                {
+                    var path = Path.Combine(Application.StartupPath, "ReportFile", name + ".rdlc");
+                    Assert.Equal((byte[])rm.GetObject(name), File.ReadAllBytes(path));
+                    var binding = name.EndsWith("_Cash") ? cash : sales;
+                    var viewer = new ReportViewer { ProcessingMode = ProcessingMode.Local };
+                    viewer.LocalReport.ReportPath = path;
+                    foreach (var dataSet in binding.Item1)
+                    {
+                        viewer.LocalReport.DataSources.Add(new ReportDataSource(dataSet, new DataTable()));
+                    }
+                    viewer.LocalReport.SetParameters(binding.Item2.Select(p => new ReportParameter(p, "")));
+                    viewer.RefreshReport();
+                    Assert.StartsWith(binding.Item2[0] + ":", viewer.Controls[0].Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void CheckAccessFormWithoutDatabaseRefusesAndStaysOpen()
+        {
+            RunSta(() =>
+            {
+                var staffId = EposServer.Common.Common.StaffId;
+                var form = new CheckAccessForm();
+                form.Show();
+                form.Controls["txtName"].Text = "admin";
+                form.Controls["txtPassword"].Text = "1234";
+                ((Button)form.Controls["btnOK"]).PerformClick();
+                Application.DoEvents();
+                Assert.True(form.Visible);
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.True(form.Controls["lbError"].Visible);
+                Assert.Equal(staffId, EposServer.Common.Common.StaffId);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void KeyboardKeysReachTheBoundBox()
+        {
+            RunSta(() =>
+            {
+                var form = new CheckAccessForm();
+                form.Show();
+                Application.DoEvents();
+                var keys = form.Controls["softKeyBoard1"].Controls;
+                var name = form.Controls["txtName"];
+                var password = form.Controls["txtPassword"];
+                Assert.Same(name, typeof(SendMessageBean).GetProperty("Tx", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+                ((Button)keys["Key_bottonA"]).PerformClick();
+                ((Button)keys["Key_bottonB"]).PerformClick();
+                ((Button)keys["Botton_Backspace"]).PerformClick();
+                ((Button)keys["n_button1"]).PerformClick();
+                Assert.Equal("a1", name.Text);
+
+                password.Focus();
+                ((Button)keys["button_shift"]).PerformClick();
+                ((Button)keys["Key_bottonA"]).PerformClick();
+                Assert.Equal("A", password.Text);
+                Assert.Equal("a1", name.Text);
+                form.Dispose();
+            });
+        }
+
+        /// <summary>
+        /// The data source names and the parameter names one binder method of ReportForm sets.
+        /// </summary>
+        private static Tuple<string[], string[]> Binding(string source, string method)
+        {
+            var body = Regex.Match(source, "void " + method + @"\(\).*?RefreshReport", RegexOptions.Singleline).Value;
+            return Tuple.Create(
+                Regex.Matches(body, "new ReportDataSource\\(\"(\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray(),
+                Regex.Matches(body, "new ReportParameter\\(\"(\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
+        }
+
+        private static string RepoRoot()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "001_EposServer")))
+            {
+                dir = dir.Parent;
+            }
+            return dir.FullName;
+        }
+
+        private static int Count(List<string> received, string message)
+        {
+            lock (received)
+            {
+                return received.Count(m => m == message);
+            }
+        }
+
+        /// <summary>
+        /// Runs the body on a window thread with a temporary install folder as the working folder
+        /// and Config.xml pointing ServerPort at a listener that collects each message sent to it.
+        /// </summary>
+        private static void InInstallFolder(Action<string, List<string>> body)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "EposFormsTest" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var config = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "Config.xml");
+            var oldConfig = File.Exists(config) ? File.ReadAllText(config) : null;
+            var oldDirectory = Environment.CurrentDirectory;
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var received = new List<string>();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (var client = listener.AcceptTcpClient())
+                        using (var reader = new StreamReader(client.GetStream()))
+                        {
+                            var message = reader.ReadToEnd();
+                            lock (received)
+                            {
+                                received.Add(message);
+                            }
+                        }
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                File.WriteAllText(config, "<Config><ConnectionString>server=127.0.0.1;database=Pos;user id=sa;password=;Connect Timeout=2</ConnectionString><ServerPort>"
+                    + ((IPEndPoint)listener.LocalEndpoint).Port + "</ServerPort><ShopId>1</ShopId></Config>");
+                Environment.CurrentDirectory = folder;
+                RunSta(() => body(folder, received));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = oldDirectory;
+                listener.Stop();
+                if (oldConfig == null)
+                {
+                    File.Delete(config);
+                }
+                else
+                {
+                    File.WriteAllText(config, oldConfig);
+                }
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static void RunSta(Action body)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                throw new Exception(error.Message, error);
+            }
+        }
+
+        /// <summary>
+        /// Pumps the window thread's messages until the condition holds, at most 10 s.
+        /// </summary>
+        private static bool WaitFor(Func<bool> condition)
+        {
+            var end = DateTime.Now.AddSeconds(10);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (condition())
+                {
+                    return true;
+                }
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+    }
+}
