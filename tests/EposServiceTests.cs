@@ -1,0 +1,91 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Xml;
+using Xunit;
+
+namespace Tests
+{
+    public class EposServiceTests
+    {
+        private static readonly string BasePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void EposService_WithoutAKeyWritesKeyErrorAndListensOnTheConfiguredPort()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "EposService_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (var file in Directory.GetFiles(BasePath, "*.dll"))
+            {
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            }
+            File.Copy(Path.Combine(BasePath, "EposService.exe"), Path.Combine(folder, "EposService.exe"));
+            // A web service that takes the connection and never answers keeps the update check
+            // from replacing the status before it is read.
+            var webService = new TcpListener(IPAddress.Loopback, 0);
+            webService.Start();
+            var port = FreePort();
+            var config = new XmlDocument();
+            config.Load(Path.Combine(BasePath, "Config.xml"));
+            config.DocumentElement["ServerPort"].InnerText = port.ToString();
+            config.DocumentElement["WebServiceUrl"].InnerText = "http://127.0.0.1:" + ((IPEndPoint)webService.LocalEndpoint).Port + "/EposWeb/AlertWebService.asmx";
+            config.Save(Path.Combine(folder, "Config.xml"));
+
+            var lockFile = Path.Combine(folder, "svc.lock");
+            var start = new ProcessStartInfo("mono-service", "-l:" + lockFile + " -d:" + folder + " EposService.exe") { WorkingDirectory = folder, UseShellExecute = false };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            Process.Start(start).WaitForExit(30000);
+            try
+            {
+                string status = null;
+                var listening = false;
+                for (var i = 0; i < 300 && !(status == "4" && listening); i++)
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        status = File.ReadAllText(Path.Combine(folder, "Status.dat"));
+                        using (new TcpClient("127.0.0.1", port))
+                        {
+                            listening = true;
+                        }
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    catch (SocketException)
+                    {
+                    }
+                }
+                Assert.Equal("4", status);
+                Assert.True(listening);
+            }
+            finally
+            {
+                webService.Stop();
+                if (File.Exists(lockFile))
+                {
+                    var service = Process.GetProcessById(int.Parse(File.ReadAllText(lockFile).Trim()));
+                    Process.Start("kill", service.Id.ToString()).WaitForExit();
+                    if (!service.WaitForExit(10000))
+                    {
+                        service.Kill();
+                    }
+                }
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
