@@ -32,6 +32,7 @@ namespace Tests
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             }
             File.Copy(Path.Combine(BasePath, "EposService.exe"), Path.Combine(folder, "EposService.exe"));
+            File.Copy(Path.Combine(BasePath, "EposServer.exe"), Path.Combine(folder, "EposServer.exe"));
             // A web service that takes the connection and never answers keeps the update check
             // from replacing the status before it is read.
             var webService = new TcpListener(IPAddress.Loopback, 0);
