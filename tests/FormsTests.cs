@@ -79,7 +79,8 @@ namespace Tests
                 Assert.Equal(shown, list.Items[0].SubItems[1].Text);
                 Assert.Equal("Succeed", list.Items[0].SubItems[2].Text);
 
-                File.WriteAllText("LogStatus.dat", shown + "\r\nDown\r\nSucceed\r\n" + older + "\r\nUp\r\nFailed\r\n" + newer + "\r\nClear Data\r\nSuccess\r\n");
+                // EposService writes its records with Mono's LF line ends.
+                File.WriteAllText("LogStatus.dat", shown + "\nDown\nSucceed\n" + older + "\nUp\nFailed\n" + newer + "\nClear Data\nSuccess\n\n");
                 Assert.True(WaitFor(() => list.Items.Count > 1));
                 Application.DoEvents();
                 Assert.Equal(2, list.Items.Count);

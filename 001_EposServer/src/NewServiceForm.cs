@@ -575,7 +575,7 @@ namespace EposServer
             ReadLogData("LogStatus.dat");
         }
         /// <summary>
-        /// Each record is three CRLF lines: timestamp, type name, state. Empty lines are dropped
+        /// Each record is three CRLF or LF lines: timestamp, type name, state. Empty lines are dropped
         /// before grouping, so the grouping relies on every record having all three lines
         /// non-empty.
         /// </summary>
@@ -591,7 +591,7 @@ namespace EposServer
                 using (var sr = new StreamReader(path))
                 {
                     var log = sr.ReadToEnd();
-                    var logDatas = log.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    var logDatas = log.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                     for (var i = 0; i < logDatas.Length; i += 3)
                     {
                         if (CheckTime(logDatas[i]))
