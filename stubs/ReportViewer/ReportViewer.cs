@@ -131,6 +131,8 @@ namespace Microsoft.Reporting.WinForms
             ReadOnly = true,
             ScrollBars = ScrollBars.Both,
             Dock = DockStyle.Fill,
+            BackColor = Color.White,
+            TabStop = false,
             Font = new Font(FontFamily.GenericMonospace, 9F)
         };
 
