@@ -834,7 +834,7 @@ namespace InputCustomer
                                 new SqlParameter("@Email", dr["Email"]),
                                 new SqlParameter("@IsBlocked", dr["IsBlocked"]),
                                 new SqlParameter("@WebCustomerID", dr["WebCustomerID"]),
-                                new SqlParameter("@Comment", dr["BlockReason"]),
+                                new SqlParameter("@Comment", dr["Comment"]),
                                 new SqlParameter("@BlockReason", dr["BlockReason"]),
                                 new SqlParameter("@Birthday", dr["Birthday"]),
                                 new SqlParameter("@Expenditure", dr["Expenditure"]),
