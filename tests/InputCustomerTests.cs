@@ -24,8 +24,8 @@ namespace Tests
             Assert.Contains("CheckConnection", File.ReadAllText("error.log"));
 
             // Mono has no OleDb: the Paradox check throws before its own catch, and ImportForm
-            // shows the message. The Paradox loaders drop the last character of the folder.
-            ImportData.ResourcePath = NewFolder() + "\\";
+            // shows the message.
+            ImportData.ResourcePath = Path.GetTempPath();
             Assert.Throws<NotImplementedException>(() => ImportData.TestConn(1));
         }
 
@@ -48,6 +48,7 @@ namespace Tests
             string dp = Path.Combine(folder, "dp.txt");
             File.WriteAllText(dp, "Customers\n电话0123456789 John Smith          12 High Street          London          1\n");
             Assert.False(Import(3, dp));
+            Directory.Delete(folder, true);
         }
 
         [Fact]

@@ -87,7 +87,7 @@ namespace InputCustomer
                 BeginInvoke(new ImportData.FinSync(ImportDataFinSync));
                 return;
             }
-            lbMessage.Text = ImportData.Result ? "Import finished" : "Import failed, see error.log";
+            lbMessage.Text = ImportData.Result ? "Import finished" : "Import failed";
             btnImport.Enabled = true;
         }
     }
