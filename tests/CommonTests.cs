@@ -7,9 +7,6 @@ using EposServer.Biz;
 using EposServer.Common;
 using Xunit;
 
-// The code under test keeps its state in statics (settings, log folder, listener), so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     public class CommonTests
