@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Resources;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -16,16 +15,6 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>
-    /// The working folder, Config.xml and the keyboard binding are process-wide, so these tests
-    /// run alone.
-    /// </summary>
-    [CollectionDefinition("Forms", DisableParallelization = true)]
-    public class FormsCollection
-    {
-    }
-
-    [Collection("Forms")]
     public class FormsTests
     {
         private static readonly string[] Reports =
@@ -156,7 +145,7 @@ namespace Tests
                 var keys = form.Controls["softKeyBoard1"].Controls;
                 var name = form.Controls["txtName"];
                 var password = form.Controls["txtPassword"];
-                Assert.Same(name, typeof(SendMessageBean).GetProperty("Tx", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+                Assert.Same(name, SendMessageBean.Tx);
                 ((Button)keys["Key_bottonA"]).PerformClick();
                 ((Button)keys["Key_bottonB"]).PerformClick();
                 ((Button)keys["Botton_Backspace"]).PerformClick();
