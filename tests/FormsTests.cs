@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using EposServer;
+using EposServer.Common;
 using Microsoft.Reporting.WinForms;
 using Xunit;
 
@@ -201,6 +202,9 @@ namespace Tests
             var config = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "Config.xml");
             var oldConfig = File.Exists(config) ? File.ReadAllText(config) : null;
             var oldDirectory = Environment.CurrentDirectory;
+            var oldLogPath = SaveErrorLog.LogPath;
+            // NewServiceForm writes ReportFile and ServerLog beside the running program, here the test host.
+            var hostFolders = new[] { "ReportFile", "ServerLog" }.Select(f => Path.Combine(Application.StartupPath, f)).Where(f => !Directory.Exists(f)).ToList();
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var received = new List<string>();
@@ -235,6 +239,8 @@ namespace Tests
             finally
             {
                 Environment.CurrentDirectory = oldDirectory;
+                SaveErrorLog.LogPath = oldLogPath;
+                hostFolders.Where(Directory.Exists).ToList().ForEach(f => Directory.Delete(f, true));
                 listener.Stop();
                 if (oldConfig == null)
                 {
