@@ -27,7 +27,7 @@ namespace Tests
         [Fact]
         public void NewServiceFormShowsStatusAndSendsCommands()
         {
-            InInstallFolder((folder, received) =>
+            InInstallFolder(received =>
             {
                 File.WriteAllText("Status.dat", "4\r\n");
                 var form = new NewServiceForm();
@@ -54,7 +54,7 @@ namespace Tests
         [Fact]
         public void NewServiceFormListsOnlyNewerLogRecords()
         {
-            InInstallFolder((folder, received) =>
+            InInstallFolder(received =>
             {
                 File.WriteAllText("Status.dat", "4\r\n");
                 var shown = DateTime.Now.AddMinutes(-10).ToString("yyyy-MM-dd HH:mm:ss");
@@ -92,7 +92,7 @@ namespace Tests
             var cash = Binding(source, "BindCashRpData");
             Assert.Equal(11, sales.Item2.Length);
             Assert.Equal(sales.Item2, cash.Item2);
-            InInstallFolder((folder, received) =>
+            InInstallFolder(received =>
             {
                 File.WriteAllText("Status.dat", "4\r\n");
                 new NewServiceForm().Dispose();
@@ -118,7 +118,7 @@ namespace Tests
         [Fact]
         public void CheckAccessFormWithoutDatabaseRefusesAndStaysOpen()
         {
-            RunSta(() =>
+            InInstallFolder(received =>
             {
                 var staffId = EposServer.Common.Common.StaffId;
                 var form = new CheckAccessForm();
@@ -195,7 +195,7 @@ namespace Tests
         /// Runs the body on a window thread with a temporary install folder as the working folder
         /// and Config.xml pointing ServerPort at a listener that collects each message sent to it.
         /// </summary>
-        private static void InInstallFolder(Action<string, List<string>> body)
+        private static void InInstallFolder(Action<List<string>> body)
         {
             var folder = Path.Combine(Path.GetTempPath(), "EposFormsTest" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -234,7 +234,7 @@ namespace Tests
                 File.WriteAllText(config, "<Config><ConnectionString>server=127.0.0.1;database=Pos;user id=sa;password=;Connect Timeout=2</ConnectionString><ServerPort>"
                     + ((IPEndPoint)listener.LocalEndpoint).Port + "</ServerPort><ShopId>1</ShopId></Config>");
                 Environment.CurrentDirectory = folder;
-                RunSta(() => body(folder, received));
+                RunSta(() => body(received));
             }
             finally
             {
