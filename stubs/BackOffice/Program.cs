@@ -228,7 +228,7 @@ namespace BackOffice
             var end = text.LastIndexOf("\r\n--", StringComparison.Ordinal);
             var name = head < 0 ? "" : Path.GetFileName(Regex.Match(text.Substring(0, head), "filename=\"([^\"]*)\"").Groups[1].Value);
             Log("UploadData.aspx\tfile=" + name + "\tbytes=" + (end - head - 4));
-            if (name.Length == 0 || end < head)
+            if (name.Length == 0 || end < head + 4)
             {
                 Reply(ctx, 400, "text/plain", Encoding.UTF8.GetBytes("No file"));
                 return;
