@@ -128,7 +128,7 @@ namespace EposServer
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Login";
             this.TopMost = true;
-            this.Shown += new System.EventHandler(this.CheckAccessFormShown);
+            this.VisibleChanged += new System.EventHandler(this.CheckAccessFormVisibleChanged);
             this.ResumeLayout(false);
             this.PerformLayout();
 

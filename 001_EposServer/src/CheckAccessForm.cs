@@ -16,10 +16,15 @@ namespace EposServer
         }
 
         /// <summary>
-        /// Each showing starts empty, with the name box bound to the on-screen keyboard.
+        /// Each showing starts empty, with the name box bound to the on-screen keyboard. Shown comes
+        /// only once in a form's life, so this follows VisibleChanged.
         /// </summary>
-        private void CheckAccessFormShown(object sender, EventArgs e)
+        private void CheckAccessFormVisibleChanged(object sender, EventArgs e)
         {
+            if (!Visible)
+            {
+                return;
+            }
             txtName.Text = "";
             txtPassword.Text = "";
             lbError.Visible = false;
