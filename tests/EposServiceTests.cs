@@ -13,20 +13,10 @@ namespace Tests
     {
         private static readonly string BasePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void EposService_WithoutAKeyWritesKeyErrorAndListensOnTheConfiguredPort()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "EposService_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
+            var folder = TestProcess.NewInstallFolder();
             foreach (var file in Directory.GetFiles(BasePath, "*.dll"))
             {
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
@@ -37,7 +27,7 @@ namespace Tests
             // from replacing the status before it is read.
             var webService = new TcpListener(IPAddress.Loopback, 0);
             webService.Start();
-            var port = FreePort();
+            var port = TestProcess.FreePort();
             var config = new XmlDocument();
             config.Load(Path.Combine(BasePath, "Config.xml"));
             config.DocumentElement["ServerPort"].InnerText = port.ToString();

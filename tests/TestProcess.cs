@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 
 namespace Tests
@@ -13,6 +16,38 @@ namespace Tests
             var folder = Path.Combine(Path.GetTempPath(), "backend-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>Sends one message to the command port; a listener opens its port on its own thread, so the
+        /// first connection may come early and is retried.</summary>
+        public static void Send(int port, string msg)
+        {
+            for (var i = 0; ; i++)
+            {
+                try
+                {
+                    using (var client = new TcpClient("127.0.0.1", port))
+                    {
+                        var bytes = Encoding.UTF8.GetBytes(msg);
+                        client.GetStream().Write(bytes, 0, bytes.Length);
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    if (i == 50) throw;
+                    Thread.Sleep(100);
+                }
+            }
         }
 
         public static Process StartMono(string folder, string arguments)
