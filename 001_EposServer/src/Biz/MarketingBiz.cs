@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using EposServer.Common;
 using EposServer.Dao;
 
@@ -65,8 +66,8 @@ namespace EposServer.Biz
                string.Format(
 @" 
 select COUNT(1) as CancelCount ,CpEtyID,MIN(ID) as MinID,MAX(ID) as MaxID into #t from CouponUseByPOS  where TempOrderID={0} and IsUse=0 and IsOpLock=0 group by CpEtyID;
-update CouponUseByPOS set IsOpLock=1 where ID between(select MinID from #t) and (select MaxID from #t) ;
-select top 1 * from #t;"
+update CouponUseByPOS set IsOpLock=1 where TempOrderID=@OrderID and IsUse=0 and IsOpLock=0;
+select * from #t;"
                    , orderId);
             }
             else if (type == "2")
@@ -74,11 +75,11 @@ select top 1 * from #t;"
                 sql= string.Format(
 @"
 select COUNT(1) as CancelCount,CpEtyID,MIN(ID) as MinID,MAX(ID) as MaxID into #t from CouponUseByPOS where OrderID={0} and IsUse=0 and IsOpLock=0 group by CpEtyID;
-update CouponUseByPOS set IsOpLock=1 where ID between(select MinID from #t) and (select MaxID from #t);
-select top 1 * from #t;"
+update CouponUseByPOS set IsOpLock=1 where OrderID=@OrderID and IsUse=0 and IsOpLock=0;
+select * from #t;"
                     , orderId);
             }
-            DataSet ds = Common.Common.SqlQueryDs(sql);
+            DataSet ds = Common.Common.SqlQueryDs(sql, new SqlParameter("@OrderID", orderId));
             Common.Common.SaveLog("BeginCouponUseUndo orderId:" + orderId + ",type:" + type);
             MarketingDao.CouponUseUndoRemote(shopId, pwd, ds, MessageBiz.ShopUniqueCode);
         }

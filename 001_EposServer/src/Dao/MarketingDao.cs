@@ -106,9 +106,9 @@ select top 10 Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTyp
 
             // 会员核销  
             using ( DataSet __ds = Common.Common.SqlQueryDs( @"
-   select COUNT(1) as CancelCount,CpEtyID,MIN(ID) as MinID,MAX(ID) as MaxID into #t from CouponUseByPOS where IsUse=0 and IsOpLock=0 group by CpEtyID;
-   update CouponUseByPOS set IsOpLock=1 where CpEtyID in(select CpEtyID from #t) and ID between(select MIN(MinID) from #t) and (select MAX(MaxID) from #t);
-   select top 10 * from #t;" ) ) {
+   select top 10 COUNT(1) as CancelCount,CpEtyID,MIN(ID) as MinID,MAX(ID) as MaxID into #t from CouponUseByPOS where IsUse=0 and IsOpLock=0 group by CpEtyID;
+   update u set IsOpLock=1 from CouponUseByPOS u inner join #t on u.CpEtyID=#t.CpEtyID and u.ID between #t.MinID and #t.MaxID where u.IsUse=0 and u.IsOpLock=0;
+   select * from #t;" ) ) {
                 if ( ( __ds != null ) && ( __ds.Tables.Count > 0 ) && ( __ds.Tables[0].Rows.Count > 0 ) )
                 {
                     Common.Common.SaveLogicText( 1, "EposServer CouponRetry", true, false );
@@ -266,6 +266,7 @@ select top 10 Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTyp
                 int minID = 0;
                 int maxID = 0;
                 String sql = "";
+                var sqlParameters = new List<SqlParameter>();
                 foreach ( DataRow dr in ds.Tables[0].Rows ) {
                     minID = dr["MinID"].Equals( DBNull.Value ) ? 0 : Convert.ToInt32( dr["MinID"] );
                     maxID = dr["MaxID"].Equals( DBNull.Value ) ? 0 : Convert.ToInt32( dr["MaxID"] );
@@ -279,12 +280,13 @@ select top 10 Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTyp
                         }
                     }
                     if ( cpEtyID > 0 ) couponProductUndoByUseID = couponProductUndoByUseID + "," + cpEtyID;
-                    // After a successful upload the range is deleted; otherwise IsOpLock is
-                    // cleared so the rows are retried.
-                    sql += isSync ? String.Format( " delete from CouponUseByPOS where ID between {0} and {1};", minID, maxID ) : String.Format( "update CouponUseByPOS set IsOpLock=0 where ID between {0} and {1};", minID, maxID );
+                    // After a successful upload the entity's locked rows in the range are deleted;
+                    // otherwise their IsOpLock is cleared so the rows are retried.
+                    sqlParameters.Add( new SqlParameter( "@CpEtyID" + sqlParameters.Count, cpEtyID ) );
+                    sql += isSync ? String.Format( " delete from CouponUseByPOS where ID between {0} and {1} and CpEtyID=@CpEtyID{2} and IsOpLock=1;", minID, maxID, sqlParameters.Count - 1 ) : String.Format( "update CouponUseByPOS set IsOpLock=0 where ID between {0} and {1} and CpEtyID=@CpEtyID{2} and IsOpLock=1;", minID, maxID, sqlParameters.Count - 1 );
                 }
                 Common.Common.SaveLog( "CouponUseUndoRemote sqlText:" + sql );
-                Common.Common.Sqlexec( sql );
+                Common.Common.Sqlexec( sql, sqlParameters.ToArray() );
             }
         }
         /// <summary>
