@@ -294,5 +294,15 @@ namespace Tests
             }
             return false;
         }
+
+        /// <summary>
+        /// The day report reads its staff names from the day list; with no list (here no
+        /// database) it is empty, as the report window expects, not a crash.
+        /// </summary>
+        [Fact]
+        public void DayReportWithoutDayListIsEmpty()
+        {
+            InInstallFolder(received => Assert.Null(EposServer.Biz.BusinessBiz.GetReport(1, 0)));
+        }
     }
 }
