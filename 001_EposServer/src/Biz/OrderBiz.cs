@@ -498,9 +498,9 @@ END
                                         sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select("OrderDetailId=" + drCombinnation["ID"]), 2));
                                     }
 
-                                    if (!drs["DishComment"].Equals(DBNull.Value) && drs["DishComment"].ToString().Length > 0)
+                                    if (!drCombinnation["DishComment"].Equals(DBNull.Value) && drCombinnation["DishComment"].ToString().Length > 0)
                                     {
-                                        sb.Append("<div><p style='padding-left:25px;color:#666;padding-bottom:5px;margin:0px'>Note: {SpecialInstruction}</p></div>").Replace("{SpecialInstruction}", HtmlText(drs["DishComment"].ToString()));
+                                        sb.Append("<div><p style='padding-left:25px;color:#666;padding-bottom:5px;margin:0px'>Note: {SpecialInstruction}</p></div>").Replace("{SpecialInstruction}", HtmlText(drCombinnation["DishComment"].ToString()));
                                     }
                                 }
                                 sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(orderId), 1));
@@ -987,9 +987,10 @@ END
             return Common.Common.SqlQuery("select * from TempPayTransaction where OrderID=" + orderId);
         }
         /// <summary>
-        /// Each temp payment is copied with zero change. The insert is skipped when the same order,
-        /// type, amount and staff were recorded within the last 5 seconds, so a repeated call does
-        /// not double the payment.
+        /// Each temp payment is copied with zero change. The insert is skipped when the last 5
+        /// seconds already hold more payments of the same order, type, amount and staff than the
+        /// table lists equal ones before it, so a repeated call does not double the payments while
+        /// equal payments of one call are all kept.
         /// </summary>
         public static void InsertOrderTransaction(int orderId, int staffId, DataTable dtOrderTransaction)
         {
@@ -998,15 +999,17 @@ END
             {
                 for (int i = 0; i < dtOrderTransaction.Rows.Count; i++)
                 {
+                    var row = dtOrderTransaction.Rows[i];
                     arlSql.Add(new SqlList
                     {
-                        SqlArr = new[] { "if (select count(id) from OrderTransaction where OrderID=@OrderId and PaidType=@PayType and Amount = @Amount and Change=@payChange and DATEADD(SS, 5, PaidTime)>=GETDATE() and StaffID=@staffId)=0 begin INSERT INTO OrderTransaction (orderId, PaidType, Amount, Change, PaidTime, StaffID) VALUES (@OrderId, @PayType, @Amount, @payChange, GetDate(), @staffId) end; ", "", "" },
+                        SqlArr = new[] { "if (select count(id) from OrderTransaction where OrderID=@OrderId and PaidType=@PayType and Amount = @Amount and Change=@payChange and DATEADD(SS, 5, PaidTime)>=GETDATE() and StaffID=@staffId)<=@Earlier begin INSERT INTO OrderTransaction (orderId, PaidType, Amount, Change, PaidTime, StaffID) VALUES (@OrderId, @PayType, @Amount, @payChange, GetDate(), @staffId) end; ", "", "" },
                         Spar = new[]{
 						new SqlParameter("@OrderId", orderId),
 						new SqlParameter("@Amount",dtOrderTransaction.Rows[i]["Amount"].ToDecimal()),
                         new SqlParameter("@payChange",Common.Common.ToDecimal(0m)),
 						new SqlParameter("@PayType", dtOrderTransaction.Rows[i]["PayType"]),
 						new SqlParameter("@staffId",staffId),
+						new SqlParameter("@Earlier", dtOrderTransaction.Rows.Cast<DataRow>().Take(i).Count(r => r["PayType"].Equals(row["PayType"]) && r["Amount"].ToDecimal() == row["Amount"].ToDecimal())),
 					}
                     });
                 }
