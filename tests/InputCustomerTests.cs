@@ -52,6 +52,14 @@ namespace Tests
         }
 
         [Fact]
+        public void AThrowingLoaderIsLoggedAndReplacesAnEarlierResult()
+        {
+            File.Delete("error.log");
+            Assert.False(Import(3, Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt"), true));
+            Assert.Contains("FileNotFoundException", File.ReadAllText("error.log"));
+        }
+
+        [Fact]
         public void CheckMySqlDatabaseFailsAndKeepsResourcePath()
         {
             ImportData.ResourcePath = "kept";
@@ -60,15 +68,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// Starts the import as the form does and waits for FinSyncEvent; returns Result.
+        /// Starts the import as the form does, after a run that left Result as earlier, and waits
+        /// for FinSyncEvent; returns Result.
         /// </summary>
-        private static bool Import(int type, string path)
+        private static bool Import(int type, string path, bool earlier = false)
         {
             int fired = 0;
             ImportData.FinSync handler = () => Interlocked.Increment(ref fired);
             ImportData.ConnString = Unreachable;
             ImportData.ResourcePath = path;
-            ImportData.Result = false;
+            ImportData.Result = earlier;
             ImportData.FinSyncEvent += handler;
             try
             {

@@ -7,6 +7,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Runtime.Remoting.Messaging;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -125,10 +126,8 @@ namespace InputCustomer
                         myCommand.Parameters.Add(b.SpIn);
                     }
 
-                    // A failing statement is only logged; the loop goes on and the transaction
-                    // still commits, so a rejected step does not fail the batch. If a Customer
-                    // insert fails, value keeps the previous ID and the following child rows
-                    // receive that ID.
+                    // A failing statement is logged and rolls the batch back, so no child row
+                    // receives another customer's ID.
                     try
                     {
                         if (b.IsReturn)
@@ -147,10 +146,9 @@ namespace InputCustomer
                                 sw.WriteLine(p.ParameterName + ":" + p.Value);
                         }
                         sw.Close();
+                        throw;
                     }
                 }
-                // Only a failure outside the per-step catch (commit, or parameter handling)
-                // reaches the rollback below and makes the method return false.
                 trans.Commit();
             }
             catch (Exception ex)
@@ -251,16 +249,28 @@ namespace InputCustomer
 
         /// <summary>
         /// Runs on the worker thread when the load finishes, so FinSyncEvent handlers that touch
-        /// Windows Forms controls must marshal to the UI thread.
+        /// Windows Forms controls must marshal to the UI thread. _result is what the loader
+        /// returned, or false, logged, when it threw.
         /// </summary>
         private static void LoadDateComplete(IAsyncResult ar)
         {
+            try
+            {
+                _result = ((MethodSync)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                var sw = new StreamWriter("error.log", true, Encoding.UTF8);
+                sw.Write(ex.ToString());
+                sw.Close();
+                _result = false;
+            }
             SendFinSync();
         }
 
         /// <summary>
         /// Starts the chosen loader on a thread-pool thread and returns at once; the bool outcome
-        /// is read from _result, since EndInvoke is never called. Unknown types start nothing and
+        /// is read from _result, which LoadDateComplete sets. Unknown types start nothing and
         /// raise no event.
         /// </summary>
         internal static void BeginImportDate(int type)
@@ -290,7 +300,7 @@ namespace InputCustomer
                     method = LoadNewPelterexDate;
                     break;
             }
-            // The delegate's own return value is discarded; completion only raises FinSyncEvent.
+            // LoadDateComplete reads the delegate's return value and raises FinSyncEvent.
             method.BeginInvoke(call, null);
         }
 
@@ -336,11 +346,11 @@ namespace InputCustomer
                             while (oleReader.Read())
                             {
                                 // This insert must come first for each customer: its SELECT
-                                // ident_current result becomes the @CustomerID of the phone and
+                                // SCOPE_IDENTITY result becomes the @CustomerID of the phone and
                                 // address steps queued after it.
                                 bl.Add(new SqlBatch
                                 {
-                                    SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Expenditure, @LastOrderTime, @OrderQty); SELECT ident_current('Customer')",
+                                    SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Expenditure, @LastOrderTime, @OrderQty); SELECT SCOPE_IDENTITY()",
                                     Sp = new[]{
                                         new SqlParameter("@Name", oleReader[4] + " " + oleReader[3]),
                                         new SqlParameter("@AccountCreatedTime", oleReader[22]),
@@ -434,7 +444,7 @@ namespace InputCustomer
                 foreach (var fileName in Directory.GetFiles(directory))
                 {
                     // The file is opened with FileMode.Open and default sharing, so a file locked
-                    // by another process throws and ends the import without setting _result.
+                    // by another process throws and ends the import with _result false.
                     var tf = new FileStream(fileName, FileMode.Open);
                     tf.Seek(0, SeekOrigin.Begin);
                     var sr = new StreamReader(tf);
@@ -482,8 +492,8 @@ namespace InputCustomer
                     tl.Add(new SqlBatch
                                         {
                                             SqlText = dt2.Year != 1900
-                                                ? "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @LastOrderTime, @OrderQty); SELECT ident_current('Customer')"
-                                                : "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @OrderQty); SELECT ident_current('Customer')",
+                                                ? "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @LastOrderTime, @OrderQty); SELECT SCOPE_IDENTITY()"
+                                                : "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @OrderQty); SELECT SCOPE_IDENTITY()",
                                             Sp = new[]
                                                      {
                                                          new SqlParameter("@Name",
@@ -607,7 +617,7 @@ namespace InputCustomer
                             // GetDate().
                             bl.Add(new SqlBatch
                             {
-                                SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, OrderQty) Values(@Name, GetDate(), 0); SELECT ident_current('Customer')",
+                                SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, OrderQty) Values(@Name, GetDate(), 0); SELECT SCOPE_IDENTITY()",
                                 Sp = new[]{
                                     new SqlParameter("@Name", name)
                                 },
@@ -703,7 +713,7 @@ namespace InputCustomer
                 }
                 mapSetList.Add(new SqlBatch
                 {
-                    SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, OrderQty) Values(@Name, GetDate(), 0); SELECT ident_current('Customer')",
+                    SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, OrderQty) Values(@Name, GetDate(), 0); SELECT SCOPE_IDENTITY()",
                     Sp = new[]{
                         new SqlParameter("@Name", name.Length>50?name.Substring(0,50):name)
                     },
@@ -748,14 +758,13 @@ namespace InputCustomer
         }
 
         /// <summary>
-        /// Reads the Customer table of an Access file. Only the first SELECT fills the DataTable,
-        /// so the AREA query has no effect here.
+        /// Reads the Customer table of an Access file.
         /// </summary>
         private static bool LoadOldPelterexDate()
         {
             using (var conn = new OleDbConnection("Provider=Microsoft.JET.OLEDB.4.0;data source=" + ResourcePath))
             {
-                const string sql = "SELECT * FROM Customer;SELECT NAME, ADD3 FROM AREA";
+                const string sql = "SELECT * FROM Customer;";
                 using (var da = new OleDbDataAdapter(sql, conn))
                 {
                     DataTable dt = new DataTable();
@@ -769,7 +778,7 @@ namespace InputCustomer
                             name = name.Substring(0, 50);
                         bl.Add(new SqlBatch
                             {
-                                SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired) Values(@Name, @Email, @Expenditure, @Deposit, @Credit, 0, 0, @IsBlocked, GetDate(), 0, 0, 0, 0); SELECT ident_current('Customer')",
+                                SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired) Values(@Name, @Email, @Expenditure, @Deposit, @Credit, 0, 0, @IsBlocked, GetDate(), 0, 0, 0, 0); SELECT SCOPE_IDENTITY()",
                                 Sp = new[]
                                     {
                                         new SqlParameter("@Name", name),
@@ -866,7 +875,7 @@ namespace InputCustomer
                 {
                     bl.Add(new SqlBatch
                     {
-                        SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired,Comment,BlockReason,Birthday) Values(@Name, @Email, 0, 0, 0, 0, 0, @IsBlocked, GetDate(), 0, 0, @WebCustomerID, 0, @Comment,@BlockReason,@Birthday); SELECT ident_current('Customer')",
+                        SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired,Comment,BlockReason,Birthday) Values(@Name, @Email, 0, 0, 0, 0, 0, @IsBlocked, GetDate(), 0, 0, @WebCustomerID, 0, @Comment,@BlockReason,@Birthday); SELECT SCOPE_IDENTITY()",
                         IsReturn = true,
                         Sp = new[]
                                  {

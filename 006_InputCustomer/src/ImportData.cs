@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using System.Data.SqlClient;
+using System.Runtime.Remoting.Messaging;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -95,9 +96,8 @@ namespace InputCustomer
                                 sb.SpIn.Value = spvalue;
                                 myCommand.Parameters.Add(sb.SpIn);
                             }
-                            // A statement that throws is logged and skipped, and the loop goes on.
-                            // The rest of the batch still commits, so one bad row does not roll
-                            // back its 49 neighbours.
+                            // A statement that throws is logged and the batch rolls back, so no
+                            // phone or address is attached to another customer's ID.
                             try
                             {
                                 if (sb.IsReturn)
@@ -114,10 +114,9 @@ namespace InputCustomer
                                     foreach (SqlParameter sp in sb.Sp)
                                         log.WriteLine(sp.ParameterName + ":" + sp.Value);
                                 log.Close();
+                                throw;
                             }
                         }
-                        // Only failures outside the per-statement catch reach the rollback below
-                        // and make this method return false, such as a failed commit.
                         myTransaction.Commit();
                     }
                     catch (Exception e)
@@ -234,6 +233,20 @@ namespace InputCustomer
 
         private static void LoadDateComplete(IAsyncResult ar)
         {
+            // Result is what the loader returned, or false, logged, when it threw.
+            try
+            {
+                Result = ((MethodSync)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
+            }
+            catch (Exception e)
+            {
+                StreamWriter log = new StreamWriter("error.log", true, Encoding.UTF8);
+                log.WriteLine(DateTime.Now.ToString());
+                log.WriteLine("LoadDateComplete");
+                log.WriteLine(e.ToString());
+                log.Close();
+                Result = false;
+            }
             ImportData.SendFinSync();
         }
 
@@ -328,7 +341,7 @@ namespace InputCustomer
                             {
                                 bs.Add(new SqlBatch
                                 {
-                                    SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Expenditure, @LastOrderTime, @OrderQty); SELECT ident_current('Customer')",
+                                    SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Expenditure, @LastOrderTime, @OrderQty); SELECT SCOPE_IDENTITY()",
                                     Sp = new[] { new SqlParameter("@Name", reader[4] + " " + reader[3]), new SqlParameter("@AccountCreatedTime", reader[22]), new SqlParameter("@Expenditure", reader[32]), new SqlParameter("@OrderQty", reader[31]), new SqlParameter("@LastOrderTime", reader[17]) },
                                     IsReturn = true
                                 });
@@ -459,8 +472,8 @@ namespace InputCustomer
                             bs.Add(new SqlBatch
                             {
                                 SqlText = orderTime.Year != 1900 ?
-                                "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @LastOrderTime, @OrderQty); SELECT ident_current('Customer')"
-                                : "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @OrderQty); SELECT ident_current('Customer')",
+                                "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @LastOrderTime, @OrderQty); SELECT SCOPE_IDENTITY()"
+                                : "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @OrderQty); SELECT SCOPE_IDENTITY()",
                                 Sp = new[] { new SqlParameter("@Name", value[3].Length > 50 ? value[3].Substring(0, 50) : value[3]),
                                 new SqlParameter("@AccountCreatedTime", accountTime),
                                 new SqlParameter("@Expenditure", aera),
@@ -568,7 +581,7 @@ namespace InputCustomer
 
                              bs.Add(new SqlBatch
                              {
-                                 SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, OrderQty) Values(@Name, GetDate(), 0); SELECT ident_current('Customer')",
+                                 SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, OrderQty) Values(@Name, GetDate(), 0); SELECT SCOPE_IDENTITY()",
                                  Sp = new[] { new SqlParameter("@Name", name) },
                                  IsReturn = true
                              });
@@ -659,7 +672,7 @@ namespace InputCustomer
 
                 bs.Add(new SqlBatch
                 {
-                    SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, OrderQty) Values(@Name, GetDate(), 0); SELECT ident_current('Customer')",
+                    SqlText = "INSERT INTO Customer (Name, AccountCreatedTime, OrderQty) Values(@Name, GetDate(), 0); SELECT SCOPE_IDENTITY()",
                     Sp = new[] { new SqlParameter("@Name", name.Length > 50 ? name.Substring(0, 50) : name) },
                     IsReturn = true
                 });
@@ -732,7 +745,7 @@ namespace InputCustomer
                         // customer; DBNull or false does not.
                         bs.Add(new SqlBatch
                         {
-                            SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired) Values(@Name, @Email, @Expenditure, @Deposit, @Credit, 0, 0, @IsBlocked, GetDate(), 0, 0, 0, 0); SELECT ident_current('Customer')",
+                            SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired) Values(@Name, @Email, @Expenditure, @Deposit, @Credit, 0, 0, @IsBlocked, GetDate(), 0, 0, 0, 0); SELECT SCOPE_IDENTITY()",
                             Sp = new[] { 
                                     new SqlParameter("@Name", name), 
                                     new SqlParameter("@Email", dt.Rows[i]["eamil"]),
@@ -828,7 +841,7 @@ namespace InputCustomer
                     #region Customer
                     bs.Add(new SqlBatch
                     {
-                        SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired,Comment,BlockReason,Birthday) Values(@Name, @Email, @Expenditure, @Deposit, @Credit, @Discount, @Bonus, @IsBlocked, @AccountCreatedTime, @OrderQty, @IsMessageSent, @WebCustomerID, @Expired, @Comment, @BlockReason, @Birthday); SELECT ident_current('Customer')",
+                        SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired,Comment,BlockReason,Birthday) Values(@Name, @Email, @Expenditure, @Deposit, @Credit, @Discount, @Bonus, @IsBlocked, @AccountCreatedTime, @OrderQty, @IsMessageSent, @WebCustomerID, @Expired, @Comment, @BlockReason, @Birthday); SELECT SCOPE_IDENTITY()",
                         Sp = new[] { 
                                 new SqlParameter("@Name", dr["Name"]), 
                                 new SqlParameter("@Email", dr["Email"]),
@@ -922,9 +935,9 @@ namespace InputCustomer
                     });
                     #endregion
                 }
-                // Result is set again from the street batch, so the returned value reflects this
-                // last batch.
-                Result = bs.Count == 0 || Sqlbatchexec(bs);
+                // The street batch is sent only when the customers went in, and Result keeps
+                // a customer failure.
+                Result = Result && (bs.Count == 0 || Sqlbatchexec(bs));
 
                 bs.Clear();
                 return Result;
@@ -964,7 +977,7 @@ namespace InputCustomer
                         #region Customer
                         bs.Add(new SqlBatch
                         {
-                            SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired) Values('', '', 0, 0, 0, 0, 0, 'false', GetDate(), 0, 0, 0, 0); SELECT ident_current('Customer')",
+                            SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime, OrderQty, IsMessageSent, WebCustomerID, Expired) Values('', '', 0, 0, 0, 0, 0, 'false', GetDate(), 0, 0, 0, 0); SELECT SCOPE_IDENTITY()",
                             IsReturn = true
                         });
                         #endregion
@@ -1123,7 +1136,7 @@ namespace InputCustomer
                         // The last order time is also used as the account creation time.
                         bs.Add(new SqlBatch
                         {
-                            SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime,LastOrderTime, OrderQty, IsMessageSent, WebCustomerID, Expired) Values('', '', 0, 0, 0, 0, 0, 'false', @AccountCreatedTime,@LastOrderTime, 0, 0, 0, 0); SELECT ident_current('Customer')",
+                            SqlText = "INSERT INTO Customer (Name, Email, Expenditure, Deposit, Credit, Discount, Bonus, IsBlocked, AccountCreatedTime,LastOrderTime, OrderQty, IsMessageSent, WebCustomerID, Expired) Values('', '', 0, 0, 0, 0, 0, 'false', @AccountCreatedTime,@LastOrderTime, 0, 0, 0, 0); SELECT SCOPE_IDENTITY()",
                             Sp=new SqlParameter[]{new SqlParameter("@LastOrderTime",lastOrderTime),new SqlParameter("@AccountCreatedTime",lastOrderTime)},
                             IsReturn = true
                         });

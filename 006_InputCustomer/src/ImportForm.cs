@@ -34,7 +34,7 @@ namespace InputCustomer
                     lbMessage.Text = "Cannot read the " + TypeName[cbType.SelectedIndex] + " data, see error.log";
                     return;
                 }
-                // Loaders that throw leave Result as it was, and one import runs at a time.
+                // One import runs at a time.
                 ImportData.Result = false;
                 btnImport.Enabled = false;
                 lbMessage.Text = "Importing...";
