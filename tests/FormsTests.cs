@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using EposServer;
+using EposServer.Biz;
 using EposServer.Common;
 using Microsoft.Reporting.WinForms;
 using Xunit;
@@ -294,5 +295,34 @@ namespace Tests
             }
             return false;
         }
+
+        [Fact]
+        public void ServiceFormShowsSyncResultsOnItsWindowThread()
+        {
+            InInstallFolder(received =>
+            {
+                var form = new ServiceForm();
+                var handle = form.Handle;
+                var down = form.Controls["btnDataSyncDown"];
+                down.Enabled = false;
+                var threads = new List<int>();
+                down.EnabledChanged += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+                try
+                {
+                    // Sync jobs raise their result on a worker thread.
+                    var worker = new Thread(() => ClientBiz.SendFinSync(1, 0, false));
+                    worker.Start();
+                    Assert.True(WaitFor(() => !worker.IsAlive));
+                    Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);
+                    Assert.Equal("Down", ((ListView)form.Controls["listView1"]).Items[0].Text);
+                }
+                finally
+                {
+                    ClientBiz.FinSyncEvent -= (FinSyncEventHandler)Delegate.CreateDelegate(typeof(FinSyncEventHandler), form, "ClientBizFinSyncEvent");
+                    form.Dispose();
+                }
+            });
+        }
+
     }
 }

@@ -105,8 +105,8 @@ namespace EposServer
             openFileDialog1.InitialDirectory = Application.StartupPath;
             openFileDialog1.Filter = @"(*.key)|*.key";
             ClientBiz.FinSyncEvent += ClientBizFinSyncEvent;
-            // Turns off the WinForms cross-thread check so sync callbacks such as
-            // ClientBizFinSyncEvent can update the buttons and list directly.
+            // Turns off the WinForms cross-thread check; ClientBizFinSyncEvent still moves its
+            // updates of the buttons and list onto the window thread.
             CheckForIllegalCrossThreadCalls = false;
         }
         private string ClearShopData()
@@ -120,6 +120,11 @@ namespace EposServer
         /// </summary>
         private void ClientBizFinSyncEvent(int type, int result, bool isAuto)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new FinSyncEventHandler(ClientBizFinSyncEvent), type, result, isAuto);
+                return;
+            }
             // Re-enables the sync buttons and hides the wait panel whether the run was manual or
             // automatic.
             ShowRate(true);
@@ -179,7 +184,7 @@ namespace EposServer
                 Environment.Exit(0);
                 return;
             }
-            File.Copy(openFileDialog1.FileName, Application.StartupPath + "\\key.key");
+            File.Copy(openFileDialog1.FileName, Application.StartupPath + "\\key.key", true);
             if (Common.Common.CheckKey(out _shopPwd, out num) == 2)
             {
                 LoadConfig();
@@ -291,6 +296,7 @@ namespace EposServer
             btnDataSyncDown.Enabled = state;
             btnDataSyncUp.Enabled = state;
             panel1.Visible = !state;
+            timer2.Enabled = !state;
             if (!state)
             {
                 lbRate.Text = @"Please wait";
@@ -372,9 +378,9 @@ namespace EposServer
                         {
                             StartInfo =
                             {
-                                FileName = "EposServerLoad.exe",
+                                FileName = Path.Combine(Application.StartupPath, "EposServerLoad.exe"),
                                 UseShellExecute = true,
-                                WorkingDirectory = Environment.CurrentDirectory,
+                                WorkingDirectory = Application.StartupPath,
                                 Verb = "runas"
                             }
                         };
@@ -470,7 +476,7 @@ namespace EposServer
             // Resets the countdown so the window stays up for the full five ticks.
             _showTime = 0;
             Visible = true;
-
+            CheckAccess();
         }
         private void ExitToolStripMenuItemClick(object sender, EventArgs e)
         {
@@ -523,6 +529,7 @@ namespace EposServer
             {
                 return;
             }
+            _showTime = 0;
             Visible = true;
             ShowInTaskbar = true;
             CheckAccess();
@@ -667,7 +674,11 @@ namespace EposServer
                     // The progress dialog is modal, so FinishBusiness runs only after it closes.
                     pf.ShowDialog();
 
-                    BusinessBiz.FinishBusiness(Common.Common.StaffId, businessID);
+                    if (!BusinessBiz.FinishBusiness(Common.Common.StaffId, businessID))
+                    {
+                        MessageBox.Show(@"End of day Z-reading failed!");
+                        return;
+                    }
                     MessageBox.Show(@"End of day Z-reading success!");
                     dt = BusinessBiz.GetBusinessReport();
                     if (dt.Rows.Count > 0)
