@@ -455,6 +455,7 @@ namespace EposServer
                 timer3.Enabled = true;
                 timer3.Start();
                 _isStartSuccess = true;
+                CheckAccess();
             }
         }
         /// <summary>
@@ -577,7 +578,7 @@ namespace EposServer
         /// <summary>
         /// Each record is three CRLF or LF lines: timestamp, type name, state. Empty lines are dropped
         /// before grouping, so the grouping relies on every record having all three lines
-        /// non-empty.
+        /// non-empty. An incomplete last record, read mid-write, waits for the next read.
         /// </summary>
         private void ReadLogData(string path)
         {
@@ -592,7 +593,7 @@ namespace EposServer
                 {
                     var log = sr.ReadToEnd();
                     var logDatas = log.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
-                    for (var i = 0; i < logDatas.Length; i += 3)
+                    for (var i = 0; i + 2 < logDatas.Length; i += 3)
                     {
                         if (CheckTime(logDatas[i]))
                         {
@@ -870,6 +871,11 @@ namespace EposServer
                     ProgressForm progressForm = new ProgressForm();
                     progressForm.ShowDialog();
                     bool isSuccess=BusinessBiz.FinishBusiness(Common.Common.StaffId, id);
+                    if (!isSuccess)
+                    {
+                        MessageBox.Show("End of day Z-reading failed!");
+                        return;
+                    }
                     MessageBox.Show("End of day Z-reading success!");
 
                     #region 限制POS删除，修改，退货 等功能  
