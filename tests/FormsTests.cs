@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -324,5 +325,19 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void KeyboardKeysReturnToTheirPlacesWhenResizedBack()
+        {
+            RunSta(() =>
+            {
+                var keyboard = new SoftKeyBoard();
+                var key = keyboard.Controls["Delete_button"];
+                keyboard.Height = 156;
+                Assert.Equal(new Rectangle(520, 38, 52, 38), key.Bounds);
+                keyboard.Height = 195;
+                Assert.Equal(new Rectangle(650, 48, 65, 48), key.Bounds);
+                keyboard.Dispose();
+            });
+        }
     }
 }

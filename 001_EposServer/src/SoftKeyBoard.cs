@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -64,6 +65,10 @@ namespace EposServer
 		private bool _shiftstate;
 		private int _strindex;
 		private Button btnComma;
+		/// <summary>
+		/// Each key's designer bounds and font, taken at the first resize; every resize scales from them.
+		/// </summary>
+		private readonly Dictionary<Control, Tuple<Rectangle, Font>> _design = new Dictionary<Control, Tuple<Rectangle, Font>>();
 		#endregion
 		
 		#region Constructors
@@ -994,24 +999,33 @@ namespace EposServer
 		private void SoftKeyBoardSizeChanged(object sender, EventArgs e)
 		{
 			// Scale factor relative to the 195-pixel design height, e.g. Height 156 gives 0.8, so
-			// a key at X 714 moves to 571. Each resize multiplies the current positions and sizes,
-			// and Convert.ToInt16 throws once a scaled value passes 32767.
+			// a key at X 714 moves to 571. Each resize scales the designer positions and sizes,
+			// so resizing back to 195 puts every key where the designer placed it.
 			var size = Convert.ToSingle(((Control)sender).Height)/195;
 			foreach (Control c in Controls)
 			{
+				if (!_design.ContainsKey(c))
+				{
+					_design[c] = Tuple.Create(c.Bounds, c.Font);
+				}
+				var d = _design[c].Item1;
 				var p = new Point
 					{
-						X = Convert.ToInt16(c.Location.X*size)
-						, Y = Convert.ToInt16(c.Location.Y*size)
+						X = Convert.ToInt16(d.X*size)
+						, Y = Convert.ToInt16(d.Y*size)
 					};
 				c.Location = p;
-				c.Width = Convert.ToInt16(c.Width*size);
-				c.Height = Convert.ToInt16(c.Height*size);
+				c.Width = Convert.ToInt16(d.Width*size);
+				c.Height = Convert.ToInt16(d.Height*size);
 				// Fonts are replaced with 9pt Arial bold only when shrinking. Larger heights keep
 				// the designer font sizes.
 				if (size < 1)
 				{
 					c.Font = new Font("Arial", 9f, Style);
+				}
+				else
+				{
+					c.Font = _design[c].Item2;
 				}
 			}
 		}
