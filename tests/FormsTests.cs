@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -10,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using EposServer;
+using EposServer.Biz;
 using EposServer.Common;
 using Microsoft.Reporting.WinForms;
 using Xunit;
@@ -303,6 +305,49 @@ namespace Tests
         public void DayReportWithoutDayListIsEmpty()
         {
             InInstallFolder(received => Assert.Null(EposServer.Biz.BusinessBiz.GetReport(1, 0)));
+        }
+
+        [Fact]
+        public void ServiceFormShowsSyncResultsOnItsWindowThread()
+        {
+            InInstallFolder(received =>
+            {
+                var form = new ServiceForm();
+                var handle = form.Handle;
+                var down = form.Controls["btnDataSyncDown"];
+                down.Enabled = false;
+                var threads = new List<int>();
+                down.EnabledChanged += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+                try
+                {
+                    // Sync jobs raise their result on a worker thread.
+                    var worker = new Thread(() => ClientBiz.SendFinSync(1, 0, false));
+                    worker.Start();
+                    Assert.True(WaitFor(() => !worker.IsAlive));
+                    Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);
+                    Assert.Equal("Down", ((ListView)form.Controls["listView1"]).Items[0].Text);
+                }
+                finally
+                {
+                    ClientBiz.FinSyncEvent -= (FinSyncEventHandler)Delegate.CreateDelegate(typeof(FinSyncEventHandler), form, "ClientBizFinSyncEvent");
+                    form.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void KeyboardKeysReturnToTheirPlacesWhenResizedBack()
+        {
+            RunSta(() =>
+            {
+                var keyboard = new SoftKeyBoard();
+                var key = keyboard.Controls["Delete_button"];
+                keyboard.Height = 156;
+                Assert.Equal(new Rectangle(520, 38, 52, 38), key.Bounds);
+                keyboard.Height = 195;
+                Assert.Equal(new Rectangle(650, 48, 65, 48), key.Bounds);
+                keyboard.Dispose();
+            });
         }
     }
 }
