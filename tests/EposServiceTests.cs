@@ -3,8 +3,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Xml;
+using EposServer.Common;
 using Xunit;
 
 namespace Tests
@@ -75,6 +77,40 @@ namespace Tests
                         service.Kill();
                     }
                 }
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void EposService_StatusAndLogWritesGiveUpWhileTheFileStaysLocked()
+        {
+            var folder = TestProcess.NewInstallFolder();
+            var service = new EposService.EposService();
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(EposService.EposService).GetField("_statuFilePath", flags).SetValue(service, Path.Combine(folder, "Status.dat"));
+            typeof(EposService.EposService).GetField("_statuLogPath", flags).SetValue(service, Path.Combine(folder, "LogStatus.dat"));
+            SaveErrorLog.SetFilePath(folder);
+            try
+            {
+                var calls = new[]
+                {
+                    Tuple.Create(Path.Combine(folder, "Status.dat"), "ChangeStatus", new object[] { 2 }),
+                    Tuple.Create(Path.Combine(folder, "LogStatus.dat"), "ChangeLogStatus", new object[] { "Update", "Start" }),
+                    Tuple.Create(SaveErrorLog.TodayLogPath, "SaveLog", new object[] { "Update", "Start" })
+                };
+                foreach (var call in calls)
+                {
+                    using (new FileStream(call.Item1, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
+                    {
+                        var thread = new Thread(() => typeof(EposService.EposService).InvokeMember(call.Item2, flags | BindingFlags.InvokeMethod | BindingFlags.OptionalParamBinding, null, service, call.Item3)) { IsBackground = true };
+                        thread.Start();
+                        Assert.True(thread.Join(15000), call.Item2 + " still retries");
+                    }
+                }
+            }
+            finally
+            {
+                SaveErrorLog.SetFilePath(BasePath);
                 Directory.Delete(folder, true);
             }
         }

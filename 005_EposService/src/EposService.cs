@@ -417,59 +417,65 @@ namespace EposService
         private void LoadConfig()
         {
             _isLoadConfig = true;
-            Common.Common.ConfigWrite();
-            Common.Common.SaveLog("CheckKey Start", "test.log");
-            if (Common.Common.CheckKey(out _shopPwd, out _time) != 2)
+            try
             {
-                ChangeStatus(4);
-                _checkType = 4;
-            }
-            else
-            {
-                Common.Common.SaveLog("LoadConfig Start", "test.log");
-                _checkType = Common.Common.LoadConfig();
-                Common.Common.SaveLog($"_checkType：{_checkType}", "test.log");
-                Common.Common.SaveLog("LoadConfig end", "test.log");
-                ChangeStatus(_checkType);
-            }
-
-            Common.Common.SaveLog($"_checkType：{_checkType}", "test.log");
-
-            Common.Common.SaveLog("CheckKey end", "test.log");
-            if (_checkType == 2)
-            {
-                if (Common.Common.GetConfigKeyString() == "")
+                Common.Common.ConfigWrite();
+                Common.Common.SaveLog("CheckKey Start", "test.log");
+                if (Common.Common.CheckKey(out _shopPwd, out _time) != 2)
                 {
-                    if(((_shopPwd != "SHOP_KEY_PLACEHOLDER_A" && _shopPwd != "SHOP_KEY_PLACEHOLDER_B") || (ShopId == 169 && _shopPwd == "SHOP_KEY_PLACEHOLDER_A") || (ShopId == 583 && _shopPwd == "SHOP_KEY_PLACEHOLDER_B")))
-                    {
-                        Common.Common.SetServerConfig("Key", Common.Common.GetKeyString());
-                    }                    
+                    ChangeStatus(4);
+                    _checkType = 4;
+                }
+                else
+                {
+                    Common.Common.SaveLog("LoadConfig Start", "test.log");
+                    _checkType = Common.Common.LoadConfig();
+                    Common.Common.SaveLog($"_checkType：{_checkType}", "test.log");
+                    Common.Common.SaveLog("LoadConfig end", "test.log");
+                    ChangeStatus(_checkType);
                 }
 
-                Common.Common.CheckEposId();
-                ClientBiz.SetConfig(ShopId, ShopPwd, Common.Common.GetLocalUniqueCode());
-                ClientBiz.SetPosStatu(Common.Common.EposId, (short)(1));//start..
-                _isCheckSyncConfig = DataSync.InitShopSyncConfig(ShopId, ShopPwd, ShopUniqueCode);
-                Common.Common.SaveLog($"_isCheckSyncConfig:{_isCheckSyncConfig}", "test.log");
-                Common.Common.SetOrderTimeMin();
-                if (Common.Common.GetConfigKeyString() == "")
-                {
-                   string pw = ClientBiz.GetShopPwd();
+                Common.Common.SaveLog($"_checkType：{_checkType}", "test.log");
 
-                    if (pw.Length > 0)
+                Common.Common.SaveLog("CheckKey end", "test.log");
+                if (_checkType == 2)
+                {
+                    if (Common.Common.GetConfigKeyString() == "")
                     {
-                        Common.Common.SetServerConfig("Key", pw);
+                        if(((_shopPwd != "SHOP_KEY_PLACEHOLDER_A" && _shopPwd != "SHOP_KEY_PLACEHOLDER_B") || (ShopId == 169 && _shopPwd == "SHOP_KEY_PLACEHOLDER_A") || (ShopId == 583 && _shopPwd == "SHOP_KEY_PLACEHOLDER_B")))
+                        {
+                            Common.Common.SetServerConfig("Key", Common.Common.GetKeyString());
+                        }                    
+                    }
+
+                    Common.Common.CheckEposId();
+                    ClientBiz.SetConfig(ShopId, ShopPwd, Common.Common.GetLocalUniqueCode());
+                    ClientBiz.SetPosStatu(Common.Common.EposId, (short)(1));//start..
+                    _isCheckSyncConfig = DataSync.InitShopSyncConfig(ShopId, ShopPwd, ShopUniqueCode);
+                    Common.Common.SaveLog($"_isCheckSyncConfig:{_isCheckSyncConfig}", "test.log");
+                    Common.Common.SetOrderTimeMin();
+                    if (Common.Common.GetConfigKeyString() == "")
+                    {
+                       string pw = ClientBiz.GetShopPwd();
+
+                        if (pw.Length > 0)
+                        {
+                            Common.Common.SetServerConfig("Key", pw);
+                        }
                     }
                 }
+                if (!Listener.ListenerRun)
+                {
+                    Listener.Start();
+                }
             }
-            if (!Listener.ListenerRun)
+            finally
             {
-                Listener.Start();
+                _isLoadConfig = false;
             }
-            _isLoadConfig = false;
         }
 
-        private void ChangeStatus(int status)
+        private void ChangeStatus(int status, int retry = 0)
         {
             lock (this)
             {
@@ -488,13 +494,16 @@ namespace EposService
                 }
                 catch
                 {
-                    Thread.Sleep(100);
-                    ChangeStatus(status);
+                    if (retry < 50)
+                    {
+                        Thread.Sleep(100);
+                        ChangeStatus(status, retry + 1);
+                    }
                 }
             }
         }
 
-        private void ChangeLogStatus(string type, string message)
+        private void ChangeLogStatus(string type, string message, int retry = 0)
         {
             if (!File.Exists(_statuLogPath))
                 File.Create(_statuLogPath).Dispose();
@@ -519,8 +528,11 @@ namespace EposService
                 }
                 catch
                 {
-                    Thread.Sleep(100);
-                    ChangeLogStatus(type, message);
+                    if (retry < 50)
+                    {
+                        Thread.Sleep(100);
+                        ChangeLogStatus(type, message, retry + 1);
+                    }
                 }
             }
         }
@@ -580,7 +592,7 @@ namespace EposService
             }
         }
 
-        private void SaveLog(string type, string message)
+        private void SaveLog(string type, string message, int retry = 0)
         {
             lock (this)
             {
@@ -598,8 +610,11 @@ namespace EposService
                 }
                 catch
                 {
-                    Thread.Sleep(100);
-                    SaveLog(type, message);
+                    if (retry < 50)
+                    {
+                        Thread.Sleep(100);
+                        SaveLog(type, message, retry + 1);
+                    }
                 }
             }
         }
