@@ -626,16 +626,18 @@ namespace EposService
                 string nameService = "EposServiceRestart";
                 if (ServiceIsExisted(nameService))
                 {
-                    ServiceController cEposServerLoad = new ServiceController(nameService);
-                    if (cEposServerLoad.Status == ServiceControllerStatus.Running || cEposServerLoad.Status == ServiceControllerStatus.StartPending)
+                    using (ServiceController cEposServerLoad = new ServiceController(nameService))
                     {
-                        cEposServerLoad.Stop();
-                        cEposServerLoad.WaitForStatus(ServiceControllerStatus.Stopped);
-                    }
-                    CopyFile();
-                    if (cEposServerLoad.Status == ServiceControllerStatus.Stopped)
-                    {
-                        cEposServerLoad.Start();
+                        if (cEposServerLoad.Status == ServiceControllerStatus.Running || cEposServerLoad.Status == ServiceControllerStatus.StartPending)
+                        {
+                            cEposServerLoad.Stop();
+                            cEposServerLoad.WaitForStatus(ServiceControllerStatus.Stopped);
+                        }
+                        CopyFile();
+                        if (cEposServerLoad.Status == ServiceControllerStatus.Stopped)
+                        {
+                            cEposServerLoad.Start();
+                        }
                     }
                 }
                 else
@@ -655,24 +657,29 @@ namespace EposService
 
         public void ReStartEposServerRestart()
         {
-            ServiceController cEposServerLoad = new ServiceController("EposServiceRestart");
-            if (cEposServerLoad.Status == ServiceControllerStatus.Running)
+            using (ServiceController cEposServerLoad = new ServiceController("EposServiceRestart"))
             {
-                cEposServerLoad.Stop();
-                cEposServerLoad.WaitForStatus(ServiceControllerStatus.Stopped);
-            }
-            if (cEposServerLoad.Status == ServiceControllerStatus.Stopped)
-            {
-                cEposServerLoad.Start();
+                if (cEposServerLoad.Status == ServiceControllerStatus.Running)
+                {
+                    cEposServerLoad.Stop();
+                    cEposServerLoad.WaitForStatus(ServiceControllerStatus.Stopped);
+                }
+                if (cEposServerLoad.Status == ServiceControllerStatus.Stopped)
+                {
+                    cEposServerLoad.Start();
+                }
             }
         }
         private bool ServiceIsExisted(string serviceName)
         {
             foreach (ServiceController s in ServiceController.GetServices())
             {
-                if (s.ServiceName == serviceName)
+                using (s)
                 {
-                    return true;
+                    if (s.ServiceName == serviceName)
+                    {
+                        return true;
+                    }
                 }
             }
             return false;

@@ -57,10 +57,12 @@ namespace EposService
 
         private void ProjectInstaller_AfterInstall(object sender, InstallEventArgs e)
         {
-            ServiceController sc = new ServiceController(serviceInstaller1.ServiceName);
-            if (sc != null)
+            using (ServiceController sc = new ServiceController(serviceInstaller1.ServiceName))
             {
-                sc.Start();
+                if (sc != null)
+                {
+                    sc.Start();
+                }
             }
         }
     }
