@@ -71,6 +71,40 @@ namespace Tests
         }
 
         [Fact]
+        public void StateFilesThatCannotBeWrittenAreGivenUpOn()
+        {
+            // A folder in place of each file: every write fails.
+            var state = Path.Combine(BasePath, "EposServiceState.dat");
+            var update = Path.Combine(BasePath, "update.dat");
+            var url = ServerBiz.Aws.Url;
+            File.Delete(state);
+            File.Delete(update);
+            Directory.CreateDirectory(state);
+            Directory.CreateDirectory(update);
+            try
+            {
+                Assert.True(Returns(() => new ChangeServerState().ChangeEposServiceState()));
+                // The 11th failed web order call writes the restart status to update.dat.
+                ServerBiz.Aws.Url = "http://127.0.0.1:" + TestProcess.FreePort() + "/EposWeb/AlertWebService.asmx";
+                Common.WebServiceErrorCount = 10;
+                Assert.True(Returns(() => ServerBiz.GetWebOrder(1, 3, "pw", "uc")));
+            }
+            finally
+            {
+                ServerBiz.Aws.Url = url;
+                Directory.Delete(state);
+                Directory.Delete(update);
+            }
+        }
+
+        private static bool Returns(ThreadStart call)
+        {
+            var thread = new Thread(call) { IsBackground = true };
+            thread.Start();
+            return thread.Join(15000);
+        }
+
+        [Fact]
         public void SaveLog_WritesTheDailyLogRecordItsReaderExpects()
         {
             SaveErrorLog.SetFilePath(BasePath);

@@ -103,7 +103,7 @@ namespace EposServer.Biz
 
         private static readonly string UpdateStatuFilePath = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "update.dat");
 
-        private static void ChangeUpdateStatus(int status)
+        private static void ChangeUpdateStatus(int status, int retry = 0)
         {
             try
             {
@@ -120,9 +120,12 @@ namespace EposServer.Biz
             }
             catch
             {
-                //可能出现共享冲突
-                Thread.Sleep(100);
-                ChangeUpdateStatus(status);
+                //可能出现共享冲突: retries for about 5 s, then gives up
+                if (retry < 50)
+                {
+                    Thread.Sleep(100);
+                    ChangeUpdateStatus(status, retry + 1);
+                }
             }
         }
 

@@ -13,7 +13,7 @@ namespace EposServer.Common
     {
         private string _eposServiceStateFilePath = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "EposServiceState.dat");
 
-        public void ChangeEposServiceState()
+        public void ChangeEposServiceState(int retry = 0)
         {
             //改变Epos状态文件
             lock(this)
@@ -35,9 +35,12 @@ namespace EposServer.Common
                 catch
                 {
                     // On any failure, such as the file being locked by a reader, waits 100 ms and
-                    // retries indefinitely while still holding the lock.
-                    Thread.Sleep(100);
-                    ChangeEposServiceState();
+                    // retries while still holding the lock, for about 5 s; then gives up.
+                    if (retry < 50)
+                    {
+                        Thread.Sleep(100);
+                        ChangeEposServiceState(retry + 1);
+                    }
                 }
             }
         }
