@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Net;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -159,8 +160,12 @@ namespace EposServer.Biz
                     dataset = DeCompress(WebOrderfileName);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Common.Common.SaveLogicText(Common.Common.Gle.ExceptionErrorLog,
+                "EposServer Refund log" + "\nMethod:GetRefund" + "\nWebService URL:" + Aws.Url + "\nWebOrderID:" + id +
+                           "\nMessage: " + ex.Message + "\nStackTrace" + ex.StackTrace,
+                true);
                 dataset = null;
             }
             return dataset;
@@ -219,34 +224,36 @@ namespace EposServer.Biz
         /// <returns>返回一个DataSet</returns>
         private static DataSet DeCompress(string inpath)
         {
-            var fs = new FileStream(inpath, FileMode.Open, FileAccess.Read);
-            Stream outStream = new MemoryStream();
-            var properties = new byte[5];
-            if (fs.Read(properties, 0, 5) != 5)
+            using (var fs = new FileStream(inpath, FileMode.Open, FileAccess.Read))
             {
-                throw new Exception("input .lzma is too short");
-            }
-            Decode.SetDecoderProperties(properties);
-            long outSize = 0;
-            for (var i = 0; i < 8; i++)
-            {
-                var v = fs.ReadByte();
-                if (v < 0)
+                Stream outStream = new MemoryStream();
+                var properties = new byte[5];
+                if (fs.Read(properties, 0, 5) != 5)
                 {
-                    throw new Exception("Can't Read 1");
+                    throw new Exception("input .lzma is too short");
                 }
-                outSize |= ((long) (byte) v) << (8*i);
+                Decode.SetDecoderProperties(properties);
+                long outSize = 0;
+                for (var i = 0; i < 8; i++)
+                {
+                    var v = fs.ReadByte();
+                    if (v < 0)
+                    {
+                        throw new Exception("Can't Read 1");
+                    }
+                    outSize |= ((long) (byte) v) << (8*i);
+                }
+                var compressedSize = fs.Length - fs.Position;
+                Decode.Code(fs, outStream, compressedSize, outSize, null);
+
+
+                var sf = new SoapFormatter { Binder = new DataSetBinder() };
+                outStream.Seek(0, SeekOrigin.Begin);
+                var ds = (DataSet) sf.Deserialize(outStream);
+                fs.Close();
+                outStream.Close();
+                return ds;
             }
-            var compressedSize = fs.Length - fs.Position;
-            Decode.Code(fs, outStream, compressedSize, outSize, null);
-
-
-            var sf = new SoapFormatter();
-            outStream.Seek(0, SeekOrigin.Begin);
-            var ds = (DataSet) sf.Deserialize(outStream);
-            fs.Close();
-            outStream.Close();
-            return ds;
         }
 
         /// <summary>
@@ -263,17 +270,19 @@ namespace EposServer.Biz
             Stream inStream = new MemoryStream();
             sfs.Serialize(inStream,ds);
 
-            var fs = new FileStream(outpath,FileMode.OpenOrCreate,FileAccess.ReadWrite);
+            using (var fs = new FileStream(outpath,FileMode.OpenOrCreate,FileAccess.ReadWrite))
+            {
 
-            inStream.Seek(0,SeekOrigin.Begin);
+                inStream.Seek(0,SeekOrigin.Begin);
 
-            Encode.SetCoderProperties(PropIDs,Properties);
-            Encode.WriteCoderProperties(fs);
-            var fileSize = inStream.Length;
-            for (var i = 0; i < 8; i++)
-                fs.WriteByte((byte) (fileSize >> (8*i)));
-            Encode.Code(inStream,fs,-1,-1,null);
-            fs.Close();
+                Encode.SetCoderProperties(PropIDs,Properties);
+                Encode.WriteCoderProperties(fs);
+                var fileSize = inStream.Length;
+                for (var i = 0; i < 8; i++)
+                    fs.WriteByte((byte) (fileSize >> (8*i)));
+                Encode.Code(inStream,fs,-1,-1,null);
+                fs.Close();
+            }
             inStream.Close();
 
             #endregion
@@ -365,6 +374,19 @@ namespace EposServer.Biz
         private static readonly Encoder Encode = new Encoder();
 
         private static readonly Decoder Decode = new Decoder();
+
+        /// <summary>
+        ///     A downloaded data file holds a DataSet; the formatter makes no object of any other type it names
+        /// </summary>
+        private sealed class DataSetBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(DataSet).FullName) return typeof(DataSet);
+                if (typeName == typeof(Version).FullName) return typeof(Version);
+                throw new SerializationException("Unexpected type in data file: " + typeName);
+            }
+        }
 
         #endregion
     }
