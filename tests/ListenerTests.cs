@@ -1,5 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using EposServer.Biz;
 using EposServer.Common;
@@ -39,6 +44,42 @@ namespace Tests
             finally
             {
                 ClientBiz.FinSyncEvent -= handler;
+                Listener.Stop();
+                Common.SetServerConfig("ServerPort", oldPort);
+            }
+        }
+
+        [Fact]
+        public void Listener_ClosesEachConnectionAndLogsAPortInUse()
+        {
+            var port = TestProcess.FreePort();
+            var oldPort = Common.GetServerConfig("ServerPort");
+            SaveErrorLog.SetFilePath(AppDomain.CurrentDomain.SetupInformation.ApplicationBase);
+            var log = Path.Combine(SaveErrorLog.LogPath, DateTime.Now.ToString("yyyy-MM-dd") + "_Logic3.log");
+            Func<int> startFailures = () => Regex.Matches(TestProcess.ReadText(log) ?? "", "TcpListener.Start").Count;
+            var taken = new TcpListener(IPAddress.Any, TestProcess.FreePort());
+            try
+            {
+                Common.SetServerConfig("ServerPort", port.ToString());
+                Listener.Start();
+                TestProcess.Send(port, "1");
+                using (var client = new TcpClient("127.0.0.1", port))
+                {
+                    client.GetStream().Write(Encoding.UTF8.GetBytes("105"), 0, 3);
+                    client.ReceiveTimeout = 10000;
+                    Assert.Equal(0, client.GetStream().Read(new byte[1], 0, 1));
+                }
+                Listener.Stop();
+
+                taken.Start();
+                var before = startFailures();
+                Common.SetServerConfig("ServerPort", ((IPEndPoint)taken.LocalEndpoint).Port.ToString());
+                Listener.Start();
+                Assert.True(TestProcess.WaitFor(() => startFailures() > before, 10));
+            }
+            finally
+            {
+                taken.Stop();
                 Listener.Stop();
                 Common.SetServerConfig("ServerPort", oldPort);
             }

@@ -48,10 +48,11 @@ namespace EposServer.Biz
                 _tcpl.Start();
                 while (ListenerRun)
                 {
+                    Socket s = null;
                     try
                     {
                         //侦听request请求
-                        Socket s = _tcpl.AcceptSocket();
+                        s = _tcpl.AcceptSocket();
                         string msg = "";
                         byte[] b = new byte[1024];
                         int r = s.Receive(b, b.Length, SocketFlags.None);
@@ -99,9 +100,16 @@ namespace EposServer.Biz
                     {
                         Common.Common.SaveLogicText(3, err.ToString(), true, false);
                     }
+                    finally
+                    {
+                        if (s != null) s.Close();
+                    }
                 }
             }
-            catch (SocketException) { }
+            catch (SocketException err)
+            {
+                Common.Common.SaveLogicText(3, err.ToString(), true, false);
+            }
         }
     }
 }
