@@ -148,7 +148,9 @@ namespace EposServer.Biz
                 decimal depositPrice = Common.Common.ToDecimal(order.Rows[0]["DepositPrice"]);
                 costPricePlus = cost + deliveryCharge + paymentFee + serviceFee + depositPrice;
                 bool preOrder = (type == 3);
-                string[] items = reason.Split(new[] { '&' });
+                // The delivery time follows the last '&'; the staff's reason may hold '&' itself.
+                int split = reason.LastIndexOf('&');
+                string[] items = split < 0 ? new[] { reason } : new[] { reason.Substring(0, split), reason.Substring(split + 1) };
                 reason = items[0];
 
                 decimal deliveryTime = new decimal(0);
@@ -250,11 +252,19 @@ namespace EposServer.Biz
         {
             MethodSync sync = new MethodSync(CheckMarket);
             AsyncCallback callback = new AsyncCallback(CheckMarketComplete);
-            sync.BeginInvoke(callback, null);
+            sync.BeginInvoke(callback, sync);
         }
 
         private static void CheckMarketComplete(IAsyncResult ar)
         {
+            try
+            {
+                ((MethodSync)ar.AsyncState).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                Common.Common.SaveLogicText(Common.Common.Gle.ExceptionErrorLog, "CheckMarket error:" + ex, true);
+            }
             ClientBiz.SendFinSync(4, _num, false);
         }
         internal static void CheckMarket()
@@ -284,7 +294,7 @@ namespace EposServer.Biz
                                             {
                                                 string smsMessage = dr2["MessageText"].ToString().Replace("{value}", string.Format("{0:F2}", dr2["Value"])).Replace("{code}", referenceID).Replace("{time}", DateTime.Now.AddDays(Convert.ToDouble(dr2["ExpireDay"])).ToString());
                                                 string phone = Common.Common.CheckCellPhone(dr["PhoneNumber"].ToString());
-                                                if (phone.Length != 0)
+                                                if (phone.Length != 0 || dr["Email"].ToString().Length != 0)
                                                 {
                                                     ServerBiz.Aws.BeginSendMailAddMessageNew(3, phone, "Hi " + dr["Name"] + "<br />Welcome to Dravirel.ie!<br />" + smsMessage + "<br />Kind regards,<br />Dravirel.ie", dr["Email"].ToString(), smsMessage, ShopId, 0, 0, ShopPassWord, ShopUniqueCode, null, null);
                                                     SqlParameter[] messageParams = new SqlParameter[] { new SqlParameter("@CustomerID", dr["CustomerID"]), new SqlParameter("@PlanID", dr2["ID"]) };
