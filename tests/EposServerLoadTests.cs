@@ -1,4 +1,6 @@
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Xunit;
 
 namespace Tests
@@ -9,9 +11,9 @@ namespace Tests
         {
             var folder = TestProcess.NewInstallFolder();
             File.Copy(typeof(EposServerLoad.UpdateStatus).Assembly.Location, Path.Combine(folder, "EposServerLoad.exe"));
-            // A placeholder EposServer.exe that leaves a mark when it is started.
+            // A placeholder EposServer.exe that leaves a mark, one line a start, when it is started.
             var server = Path.Combine(folder, "EposServer.exe");
-            File.WriteAllText(server, "#!/bin/sh\ntouch started.marker\n");
+            File.WriteAllText(server, "#!/bin/sh\necho started >> started.marker\n");
             System.Diagnostics.Process.Start("chmod", "+x " + server).WaitForExit();
             Directory.CreateDirectory(Path.Combine(folder, "Temp"));
             foreach (var name in tempFiles)
@@ -51,6 +53,52 @@ namespace Tests
                     if (!process.HasExited) process.Kill();
                 }
             }
+        }
+
+        [Fact]
+        public void FailedCopyStaysInTempAndRepeatedStatusStartsServerOnce()
+        {
+            var folder = NewInstall("a.dll", "b.txt");
+            var update = Path.Combine(folder, "update.dat");
+            // The installed b.txt can't be overwritten, as when the killed server still holds it.
+            File.WriteAllText(Path.Combine(folder, "b.txt"), "old b.txt");
+            System.Diagnostics.Process.Start("chattr", "+i " + Path.Combine(folder, "b.txt")).WaitForExit();
+            using (var process = TestProcess.StartMono(folder, "EposServerLoad.exe -s"))
+            {
+                try
+                {
+                    Assert.True(TestProcess.WaitFor(() => TestProcess.ReadText(update) == "1", 30));
+                    System.Threading.Thread.Sleep(1500);
+                    File.WriteAllText(update, "2");
+                    Assert.True(TestProcess.WaitFor(() => TestProcess.ReadText(update) == "3", 60));
+                    Assert.Equal("new a.dll", File.ReadAllText(Path.Combine(folder, "a.dll")));
+                    Assert.Equal("new b.txt", File.ReadAllText(Path.Combine(folder, "Temp", "b.txt")));
+
+                    // 4 comes twice, both while the server is starting.
+                    System.Threading.Thread.Sleep(1500);
+                    File.WriteAllText(update, "4");
+                    System.Threading.Thread.Sleep(1500);
+                    File.WriteAllText(update, "4");
+                    Assert.True(process.WaitForExit(30000));
+                    System.Threading.Thread.Sleep(2000);
+                    Assert.Single(File.ReadAllLines(Path.Combine(folder, "started.marker")));
+                }
+                finally
+                {
+                    if (!process.HasExited) process.Kill();
+                    System.Diagnostics.Process.Start("chattr", "-i " + Path.Combine(folder, "b.txt")).WaitForExit();
+                }
+            }
+        }
+
+        [Fact]
+        public void StatusWriteGivesUpWhenUpdateDatStaysUnwritable()
+        {
+            var form = FormatterServices.GetUninitializedObject(typeof(EposServerLoad.UpdateForm));
+            System.GC.SuppressFinalize(form);
+            // A folder in place of update.dat: no write can open it.
+            typeof(EposServerLoad.UpdateForm).GetField("_updateStatuFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, TestProcess.NewInstallFolder());
+            Assert.True(EposServiceRestartTests.ReturnsWithin(15, () => EposServiceRestartTests.Call(form, "ChangeUpdateStatus", 1)));
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace EposServerLoad
         /// </summary>
         private readonly string _updateStatuFilePath = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "update.dat");//状态文件路径
         private readonly string _updateFilePath = Path.Combine(Application.StartupPath, "Temp");//文件存放路径
+        private int _handledState; // the last state UpdateWatchChanged acted on
 
         private int UpdateState
         {
@@ -111,12 +112,13 @@ namespace EposServerLoad
             try
             {
                 // Changed can fire several times for one write, and this updater's own writes to
-                // update.dat fire it too. Only RemoveSuccess and UpdateToServer act, so
+                // update.dat fire it too. Only RemoveSuccess and UpdateToServer act, each once, so
                 // WaitForCopy and CopyCompleted are ignored.
                 switch (UpdateState)
                 {
                     case (int)UpdateStatus.RemoveSuccess:
                         { 
+                            if (Interlocked.Exchange(ref _handledState, (int)UpdateStatus.RemoveSuccess) == (int)UpdateStatus.RemoveSuccess) break;
                             Process[] processes = Process.GetProcesses();
                             for (int i = 0; i < processes.Length; i++)
                             {
@@ -139,6 +141,7 @@ namespace EposServerLoad
                         break;
                     case (int)UpdateStatus.UpdateToServer:
                         {
+                            if (Interlocked.Exchange(ref _handledState, (int)UpdateStatus.UpdateToServer) == (int)UpdateStatus.UpdateToServer) break;
                             Savelog("EposService started");
                             Process p = new Process();
                             p.StartInfo.FileName = "EposServer.exe";
@@ -176,16 +179,12 @@ namespace EposServerLoad
                     // directory. Subfolders of Temp are not copied.
                     string fileName = fullFileName.Remove(0, _updateFilePath.Length + 1);
                     File.Copy(fullFileName, fileName, true);
+                    // Only a copied file is deleted; one whose copy failed stays in Temp.
+                    File.Delete(fullFileName);
                 }
                 catch (Exception ex)
                 {
                     Savelog("CopyUpdate fullFileName:" + fullFileName + " error" + ex.ToString());
-                }
-                finally
-                {
-                    // Each file is deleted even when its copy failed, so Temp ends up empty either
-                    // way.
-                    File.Delete(fullFileName);
                 }
             }
             Savelog("CopyUpdate end");
@@ -195,7 +194,7 @@ namespace EposServerLoad
         /// 更改状态文件
         /// </summary>
         /// <param name="status"></param>
-        private void ChangeUpdateStatus(int status)
+        private void ChangeUpdateStatus(int status, int retry = 0)
         {
             try
             {
@@ -214,9 +213,10 @@ namespace EposServerLoad
             catch
             {
                 // On any failure, such as the other process holding the file, the write is retried
-                // every 100 ms until it succeeds.
+                // every 100 ms, 50 times (about 5 s), then given up.
+                if (retry >= 50) return;
                 Thread.Sleep(100);
-                ChangeUpdateStatus(status);//此处重复启用可能出现堆栈溢出[运行循环直到出现严重错误]
+                ChangeUpdateStatus(status, retry + 1);
             }
         }
         #endregion
