@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace Tests
@@ -45,6 +47,49 @@ namespace Tests
             File.WriteAllText(path, "4");
             Assert.Equal(4, property.GetValue(service));
             File.Delete(path);
+        }
+
+        [Fact]
+        public void HeartbeatAndStatusWritesGiveUpWhenTheFileStaysUnwritable()
+        {
+            // A folder in place of the file: no write can open it.
+            var folder = TestProcess.NewInstallFolder();
+            var state = new EposServiceRestart.ChangeServerState();
+            typeof(EposServiceRestart.ChangeServerState).GetField("_eposServiceStateFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(state, folder);
+            Assert.True(ReturnsWithin(15, () => state.ChangeEposServiceState()));
+
+            var service = new EposServiceRestart.EposServiceRestart();
+            typeof(EposServiceRestart.EposServiceRestart).GetField("_updateStatuFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, folder);
+            Assert.True(ReturnsWithin(15, () => Call(service, "ChangeUpdateStatus", 2)));
+        }
+
+        [Fact]
+        public void UpdateCheckLeavesOtherTempFilesAndTheServiceAlone()
+        {
+            var temp = TestProcess.NewInstallFolder();
+            File.WriteAllText(Path.Combine(temp, "a.dll"), "new a.dll");
+            var service = new EposServiceRestart.EposServiceRestart();
+            typeof(EposServiceRestart.EposServiceRestart).GetField("_updateFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, temp);
+
+            // Mono has no service manager, so stopping the service would throw here.
+            Call(service, "CheckUpdateFile");
+            Assert.True(File.Exists(Path.Combine(temp, "a.dll")));
+        }
+
+        /// <summary>Calls a private method, its optional parameters left at their defaults.</summary>
+        internal static object Call(object target, string name, params object[] args)
+        {
+            var method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            var missing = Enumerable.Repeat(Type.Missing, method.GetParameters().Length - args.Length);
+            return method.Invoke(target, args.Concat(missing).ToArray());
+        }
+
+        /// <summary>Runs the action on a background thread and tells whether it ended in time.</summary>
+        internal static bool ReturnsWithin(int seconds, Action action)
+        {
+            var thread = new Thread(() => action()) { IsBackground = true };
+            thread.Start();
+            return thread.Join(seconds * 1000);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace EposServiceRestart
     /// </summary>
     public class ChangeServerState
     {
-        public void ChangeEposServiceState()
+        public void ChangeEposServiceState(int retry = 0)
         {
             lock (this)
             {
@@ -32,10 +32,11 @@ namespace EposServiceRestart
                 catch
                 {
                     //如文件已被占用 则延迟100毫秒处理  保证有效
+                    if (retry >= 50) return;
                     Thread.Sleep(100);
-                    // Retries every 100 ms until the write succeeds; the lock is reentrant, so the
-                    // recursive call does not block itself.
-                    ChangeEposServiceState();
+                    // Retries every 100 ms, 50 times (about 5 s), then gives up; the lock is
+                    // reentrant, so the recursive call does not block itself.
+                    ChangeEposServiceState(retry + 1);
                 }
             }
         }

@@ -211,10 +211,10 @@ namespace EposServiceRestart
         }
 
         //更新update状态
-        private void ChangeUpdateStatus(int status)
+        private void ChangeUpdateStatus(int status, int retry = 0)
         {
             // The recursive retry stays inside this lock, which is reentrant for the same thread,
-            // and it repeats every 100 ms until the write succeeds.
+            // and it repeats every 100 ms, 50 times (about 5 s), then gives up.
             lock (this)
             {
                 try
@@ -235,8 +235,9 @@ namespace EposServiceRestart
                 catch
                 {
                     //如文件已被占用 则延迟100毫秒处理  保证有效
+                    if (retry >= 50) return;
                     Thread.Sleep(100);
-                    ChangeUpdateStatus(status);
+                    ChangeUpdateStatus(status, retry + 1);
                 }
             }
         }
@@ -285,7 +286,7 @@ namespace EposServiceRestart
             // Throws if the Temp folder does not exist; the exception escapes the timer handler
             // and this check does nothing.
             string[] files = Directory.GetFiles(_updateFilePath);
-            if (files.Length > 0)
+            if (files.Any(file => file.Contains("EposService.exe") || file.Contains("EposServer.exe")))
             {
                 // Kills the EposServer processes before stopping the service, so their executables
                 // are not locked when they are copied over.
@@ -301,8 +302,8 @@ namespace EposServiceRestart
                 foreach (string file in files)
                 {
                     // Only files whose path contains one of these two names are installed and
-                    // deleted; any other file stays in Temp and keeps this check running every
-                    // minute.
+                    // deleted; any other file stays in Temp for EposServerLoad, and alone does not
+                    // start this check.
                     if (file.Contains("EposService.exe") || file.Contains("EposServer.exe"))
                     {
                         // Strips "Temp" plus the separator, leaving the bare file name;
