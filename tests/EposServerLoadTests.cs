@@ -60,9 +60,9 @@ namespace Tests
         {
             var folder = NewInstall("a.dll", "b.txt");
             var update = Path.Combine(folder, "update.dat");
-            // The installed b.txt can't be overwritten, as when the killed server still holds it.
-            File.WriteAllText(Path.Combine(folder, "b.txt"), "old b.txt");
-            System.Diagnostics.Process.Start("chattr", "+i " + Path.Combine(folder, "b.txt")).WaitForExit();
+            // The installed b.txt can't be overwritten (here a link into a missing folder), as when
+            // the killed server still holds it.
+            System.Diagnostics.Process.Start("ln", "-s missing/b.txt " + Path.Combine(folder, "b.txt")).WaitForExit();
             using (var process = TestProcess.StartMono(folder, "EposServerLoad.exe -s"))
             {
                 try
@@ -86,7 +86,6 @@ namespace Tests
                 finally
                 {
                     if (!process.HasExited) process.Kill();
-                    System.Diagnostics.Process.Start("chattr", "-i " + Path.Combine(folder, "b.txt")).WaitForExit();
                 }
             }
         }
