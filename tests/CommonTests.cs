@@ -83,11 +83,11 @@ namespace Tests
             Directory.CreateDirectory(update);
             try
             {
-                Assert.True(Returns(() => new ChangeServerState().ChangeEposServiceState()));
+                Assert.True(TestProcess.ReturnsWithin(15, () => new ChangeServerState().ChangeEposServiceState()));
                 // The 11th failed web order call writes the restart status to update.dat.
                 ServerBiz.Aws.Url = "http://127.0.0.1:" + TestProcess.FreePort() + "/EposWeb/AlertWebService.asmx";
                 Common.WebServiceErrorCount = 10;
-                Assert.True(Returns(() => ServerBiz.GetWebOrder(1, 3, "pw", "uc")));
+                Assert.True(TestProcess.ReturnsWithin(15, () => ServerBiz.GetWebOrder(1, 3, "pw", "uc")));
             }
             finally
             {
@@ -95,13 +95,6 @@ namespace Tests
                 Directory.Delete(state);
                 Directory.Delete(update);
             }
-        }
-
-        private static bool Returns(ThreadStart call)
-        {
-            var thread = new Thread(call) { IsBackground = true };
-            thread.Start();
-            return thread.Join(15000);
         }
 
         [Fact]

@@ -97,7 +97,7 @@ namespace Tests
             System.GC.SuppressFinalize(form);
             // A folder in place of update.dat: no write can open it.
             typeof(EposServerLoad.UpdateForm).GetField("_updateStatuFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, TestProcess.NewInstallFolder());
-            Assert.True(EposServiceRestartTests.ReturnsWithin(15, () => EposServiceRestartTests.Call(form, "ChangeUpdateStatus", 1)));
+            Assert.True(TestProcess.ReturnsWithin(15, () => EposServiceRestartTests.Call(form, "ChangeUpdateStatus", 1)));
         }
 
         [Fact]

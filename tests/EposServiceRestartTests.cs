@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using Xunit;
 
 namespace Tests
@@ -56,11 +55,11 @@ namespace Tests
             var folder = TestProcess.NewInstallFolder();
             var state = new EposServiceRestart.ChangeServerState();
             typeof(EposServiceRestart.ChangeServerState).GetField("_eposServiceStateFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(state, folder);
-            Assert.True(ReturnsWithin(15, () => state.ChangeEposServiceState()));
+            Assert.True(TestProcess.ReturnsWithin(15, () => state.ChangeEposServiceState()));
 
             var service = new EposServiceRestart.EposServiceRestart();
             typeof(EposServiceRestart.EposServiceRestart).GetField("_updateStatuFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, folder);
-            Assert.True(ReturnsWithin(15, () => Call(service, "ChangeUpdateStatus", 2)));
+            Assert.True(TestProcess.ReturnsWithin(15, () => Call(service, "ChangeUpdateStatus", 2)));
         }
 
         [Fact]
@@ -82,14 +81,6 @@ namespace Tests
             var method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
             var missing = Enumerable.Repeat(Type.Missing, method.GetParameters().Length - args.Length);
             return method.Invoke(target, args.Concat(missing).ToArray());
-        }
-
-        /// <summary>Runs the action on a background thread and tells whether it ended in time.</summary>
-        internal static bool ReturnsWithin(int seconds, Action action)
-        {
-            var thread = new Thread(() => action()) { IsBackground = true };
-            thread.Start();
-            return thread.Join(seconds * 1000);
         }
     }
 }

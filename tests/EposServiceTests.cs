@@ -102,9 +102,7 @@ namespace Tests
                 {
                     using (new FileStream(call.Item1, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
                     {
-                        var thread = new Thread(() => typeof(EposService.EposService).InvokeMember(call.Item2, flags | BindingFlags.InvokeMethod | BindingFlags.OptionalParamBinding, null, service, call.Item3)) { IsBackground = true };
-                        thread.Start();
-                        Assert.True(thread.Join(15000), call.Item2 + " still retries");
+                        Assert.True(TestProcess.ReturnsWithin(15, () => typeof(EposService.EposService).InvokeMember(call.Item2, flags | BindingFlags.InvokeMethod | BindingFlags.OptionalParamBinding, null, service, call.Item3)), call.Item2 + " still retries");
                     }
                 }
             }

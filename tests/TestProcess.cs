@@ -73,6 +73,14 @@ namespace Tests
             return condition();
         }
 
+        /// <summary>Runs the action on a background thread and tells whether it ended in time.</summary>
+        public static bool ReturnsWithin(int seconds, Action action)
+        {
+            var thread = new Thread(() => action()) { IsBackground = true };
+            thread.Start();
+            return thread.Join(seconds * 1000);
+        }
+
         public static string ReadText(string path)
         {
             try
