@@ -89,7 +89,7 @@ namespace Tests
         [Fact]
         public void ReportFilesAreWrittenFromResourcesAndTakeReportFormBinding()
         {
-            var source = File.ReadAllText(Path.Combine(RepoRoot(), "001_EposServer", "src", "ReportForm.cs"));
+            var source = File.ReadAllText(Path.Combine(RepoRoot(), "EposServer", "ReportForm.cs"));
             var sales = Binding(source, "BindRpData");
             var cash = Binding(source, "BindCashRpData");
             Assert.Equal(11, sales.Item2.Length);
@@ -178,7 +178,7 @@ namespace Tests
         private static string RepoRoot()
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "001_EposServer")))
+            while (!Directory.Exists(Path.Combine(dir.FullName, "EposServer")))
             {
                 dir = dir.Parent;
             }
