@@ -231,7 +231,7 @@ namespace InputCustomer
             return connection;
         }
 
-        private static void LoadDateComplete(IAsyncResult ar)
+        private static void LoadDataComplete(IAsyncResult ar)
         {
             // Result is what the loader returned, or false, logged, when it threw.
             try
@@ -251,46 +251,46 @@ namespace InputCustomer
         }
 
         /// <summary>
-        /// Runs the loader on a thread-pool thread and returns at once. LoadDateComplete fires the
+        /// Runs the loader on a thread-pool thread and returns at once. LoadDataComplete fires the
         /// finish event whatever the loader returned. Types outside 0 to 7 start nothing, and no
         /// event follows.
         /// </summary>
-        internal static void BeginImportDate(int type)
+        internal static void BeginImportData(int type)
         {
-            AsyncCallback LoadDateCallBack = LoadDateComplete;
+            AsyncCallback LoadDataCallBack = LoadDataComplete;
             switch (type)
             {
                 case 0:
-                    MethodSync ms = LoadCaptivaDate;
-                    ms.BeginInvoke(LoadDateCallBack, null);
+                    MethodSync ms = LoadCaptivaData;
+                    ms.BeginInvoke(LoadDataCallBack, null);
                     break;
                 case 1:
-                    MethodSync mss = LoadParTechDate;
-                    mss.BeginInvoke(LoadDateCallBack, null);
+                    MethodSync mss = LoadParTechData;
+                    mss.BeginInvoke(LoadDataCallBack, null);
                     break;
                 case 2:
                     MethodSync m = LoadEatChoice;
-                    m.BeginInvoke(LoadDateCallBack, null);
+                    m.BeginInvoke(LoadDataCallBack, null);
                     break;
                 case 3:
-                    MethodSync mc = LoadDpDate;
-                    mc.BeginInvoke(LoadDateCallBack, null);
+                    MethodSync mc = LoadDpData;
+                    mc.BeginInvoke(LoadDataCallBack, null);
                     break;
                 case 4:
-                    MethodSync m4 = LoadOldPelterexDate;
-                    m4.BeginInvoke(LoadDateCallBack, null);
+                    MethodSync m4 = LoadOldPelterexData;
+                    m4.BeginInvoke(LoadDataCallBack, null);
                     break;
                 case 5:
-                    MethodSync m5 = LoadNewPelterexDate;
-                    m5.BeginInvoke(LoadDateCallBack, null);
+                    MethodSync m5 = LoadNewPelterexData;
+                    m5.BeginInvoke(LoadDataCallBack, null);
                     break;
                 case 6:
-                    MethodSync m6 = LoadFaseEatDate;
-                    m6.BeginInvoke(LoadDateCallBack, null);
+                    MethodSync m6 = LoadFastEatData;
+                    m6.BeginInvoke(LoadDataCallBack, null);
                     break;
                 case 7:
                     MethodSync m7 = LoadZenithData;
-                    m7.BeginInvoke(LoadDateCallBack, null);
+                    m7.BeginInvoke(LoadDataCallBack, null);
                     break;
             }
         }
@@ -319,7 +319,7 @@ namespace InputCustomer
         private delegate bool MethodSync();
         private static readonly string[] SplitStr = { "\n" };
 
-        private static bool LoadParTechDate()
+        private static bool LoadParTechData()
         {
             // SELECT * with ordinal access ties every field to the CUSTOMER column order. Name is
             // column 4, a space, then column 3; phone is column 2; the street is column 7.
@@ -329,7 +329,7 @@ namespace InputCustomer
                 {
                     try
                     {
-                        int success = 0;
+                        int count = 0;
                         IList<SqlBatch> bs = new List<SqlBatch>();
                         // The ParTech, Captiva and Eat Choice paths never read a charge from the
                         // source; every address gets the value set here.
@@ -372,16 +372,16 @@ namespace InputCustomer
                                     });
                                 }
 
-                                success++;
+                                count++;
                                 // Counts source records, not statements. The flush happens only
                                 // after a record's customer, phone, address and street statements
                                 // are all queued, so a customer and its children always share one
                                 // transaction.
-                                if (success == 50)
+                                if (count == 50)
                                 {
                                     var resu = Sqlbatchexec(bs);
                                     bs.Clear();
-                                    success = 0;
+                                    count = 0;
                                     if (!resu)
                                     {
                                         Result = false;
@@ -411,11 +411,11 @@ namespace InputCustomer
         /// <summary>
         /// 到Captiva的数据
         /// </summary>
-        private static bool LoadCaptivaDate()
+        private static bool LoadCaptivaData()
         {
             IList<SqlBatch> bs = new List<SqlBatch>();
             SetDc();
-            int success = 0;
+            int count = 0;
             // Only files one folder below ResourcePath are read. Files directly in it and deeper
             // folders are not.
             foreach (string directory in Directory.GetDirectories(ResourcePath))
@@ -452,8 +452,8 @@ namespace InputCustomer
                             catch { accountTime = DateTime.Now; }
 
                             //客户总消费
-                            Decimal aera;
-                            Decimal.TryParse(value[10], out aera);
+                            Decimal expenditure;
+                            Decimal.TryParse(value[10], out expenditure);
 
                             //客人账户创建时间
                             splitString = value[12].Split('/');
@@ -476,7 +476,7 @@ namespace InputCustomer
                                 : "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @OrderQty); SELECT SCOPE_IDENTITY()",
                                 Sp = new[] { new SqlParameter("@Name", value[3].Length > 50 ? value[3].Substring(0, 50) : value[3]),
                                 new SqlParameter("@AccountCreatedTime", accountTime),
-                                new SqlParameter("@Expenditure", aera),
+                                new SqlParameter("@Expenditure", expenditure),
                                 new SqlParameter("@LastOrderTime", orderTime),
                                 new SqlParameter("@OrderQty", num==0?1:num),
                                 new SqlParameter("@Comment", value[17].Equals("None")? "" : value[17].Length > 150 ? value[17].Substring(0, 150) : value[17])},
@@ -493,11 +493,11 @@ namespace InputCustomer
                             if (customerAddress.Length > 0)
                             {
                                 customerAddress.Remove(0, 1);
-                                var streetName = customerAddress.Length > 100 ? customerAddress.ToString().Substring(0, 100) : customerAddress.ToString();
+                                var address = customerAddress.Length > 100 ? customerAddress.ToString().Substring(0, 100) : customerAddress.ToString();
                                 bs.Add(new SqlBatch
                                 {
                                     SqlText = "INSERT INTO CustomerAddress (CustomerID, DeliveryCharge, Expire, Address, WebCustomerAddressID, frequency) Values (@CustomerID, @DeliveryCharge, 0, @Address, 0, 0)",
-                                    Sp = new[] { new SqlParameter("@Address", streetName), new SqlParameter("@DeliveryCharge", _deliveryCharge) },
+                                    Sp = new[] { new SqlParameter("@Address", address), new SqlParameter("@DeliveryCharge", _deliveryCharge) },
                                     IsReturn = false,
                                     SpIn = new SqlParameter("@CustomerID", SqlDbType.Int)
                                 });
@@ -520,13 +520,13 @@ namespace InputCustomer
                                     SpIn = new SqlParameter("@CustomerID", SqlDbType.Int)
                                 });
                             #endregion
-                            success++;
+                            count++;
 
-                            if (success == 50)
+                            if (count == 50)
                             {
                                 var resu = Sqlbatchexec(bs);
                                 bs.Clear();
-                                success = 0;
+                                count = 0;
                                 if (!resu)
                                 {
                                     Result = false;
@@ -547,7 +547,7 @@ namespace InputCustomer
             {
                 using (OleDbCommand mycmd = new OleDbCommand("SELECT Phone, Name, Address, DelCharge, EUDelCharge, Remark FROM CustInfo", cn))
                 {
-                    int success = 0;
+                    int count = 0;
                     IList<SqlBatch> bs = new List<SqlBatch>();
                     cn.Open();
                     using (OleDbDataReader dr = mycmd.ExecuteReader())
@@ -606,12 +606,12 @@ namespace InputCustomer
                             if (!string.IsNullOrEmpty(streetSqlBatch.SqlText))
                                 bs.Add(streetSqlBatch);
 
-                            success++;
-                            if (success == 50)
+                            count++;
+                            if (count == 50)
                             {
                                 var resu = Sqlbatchexec(bs);
                                 bs.Clear();
-                                success = 0;
+                                count = 0;
                                 if (!resu)
                                 {
                                     Result = false;
@@ -627,12 +627,12 @@ namespace InputCustomer
             return Result;
         }
 
-        private static bool LoadDpDate()
+        private static bool LoadDpData()
         {
             // Here ResourcePath names a single text file rather than a folder or connection
             // string.
             StreamReader streamReader = new StreamReader(ResourcePath);
-            var url = streamReader.ReadToEnd();
+            var content = streamReader.ReadToEnd();
             streamReader.Close();
             var builder = new StringBuilder();
             Regex regex = new Regex(@"\d+");
@@ -640,7 +640,7 @@ namespace InputCustomer
             IList<SqlBatch> bs = new List<SqlBatch>();
             // Each piece after the split marker holds one customer. Pieces not starting with a
             // digit, such as any header, are skipped.
-            string[] value = url.Split(new[] { @"电话" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] value = content.Split(new[] { @"电话" }, StringSplitOptions.RemoveEmptyEntries);
             int count = 0;
             for (int i = 0; i < value.Length; i++)
             {
@@ -648,24 +648,24 @@ namespace InputCustomer
                     continue;
 
                 // Fields are separated by runs of ten spaces. At least two fields are required.
-                var type = value[i].Split(strArray, StringSplitOptions.RemoveEmptyEntries);
-                if (type.Length < 2)
+                var fields = value[i].Split(strArray, StringSplitOptions.RemoveEmptyEntries);
+                if (fields.Length < 2)
                     continue;
 
-                MatchCollection mc = regex.Matches(type[0]);
+                MatchCollection mc = regex.Matches(fields[0]);
                 if (mc.Count == 0)
                     continue;
 
                 // The leading digits of the first field are taken as the phone and the rest as the
                 // name. "0123 Smith" gives phone "0123" and name "Smith".
-                string mailNumber = mc[0].Value;
-                string name = type[0].Remove(0, mailNumber.Length).Trim();
+                string phone = mc[0].Value;
+                string name = fields[0].Remove(0, phone.Length).Trim();
 
                 // Fields 1 up to the second-to-last form the address, and the last field is
                 // dropped. With four fields the address is fields 1 and 2; with two it is empty
                 // but still inserted.
-                for (int index = 1; index < type.Length - 1; index++)
-                    builder.Append(" " + type[index].Trim());
+                for (int index = 1; index < fields.Length - 1; index++)
+                    builder.Append(" " + fields[index].Trim());
 
                 if (builder.Length > 0)
                     builder.Remove(0, 1);
@@ -681,7 +681,7 @@ namespace InputCustomer
                 {
                     SqlText = "INSERT INTO CustomerPhone (CustomerID, PhoneNumber, Expire, frequency, DefaultSMSPhone) VALUES (@CustomerID, @PhoneNumber, 0, 0, 1)",
                     IsReturn = false,
-                    Sp = new[] { new SqlParameter("@PhoneNumber", mailNumber.Length > 50 ? mailNumber.Substring(0, 50) : mailNumber), new SqlParameter("@isDefault", true) },
+                    Sp = new[] { new SqlParameter("@PhoneNumber", phone.Length > 50 ? phone.Substring(0, 50) : phone), new SqlParameter("@isDefault", true) },
                     SpIn = new SqlParameter("@CustomerID", SqlDbType.Int)
                 });
 
@@ -721,7 +721,7 @@ namespace InputCustomer
         /// 到旧格式的数据
         /// </summary>
         /// <returns></returns>
-        private static bool LoadOldPelterexDate()
+        private static bool LoadOldPelterexData()
         {
             // ResourcePath is used whole here, without dropping its last character as the Paradox
             // paths do.
@@ -820,9 +820,9 @@ namespace InputCustomer
         /// 到新格式的数据
         /// </summary>
         /// <returns></returns>
-        private static bool LoadNewPelterexDate()
+        private static bool LoadNewPelterexData()
         {
-            // ResourcePath is a SQL Server connection string here, stored by CheckDateBase.
+            // ResourcePath is a SQL Server connection string here, stored by CheckDatabase.
             DataSet ds = new DataSet();
             using (SqlConnection myConnection = new SqlConnection(ResourcePath))
             using (SqlDataAdapter adapter = new SqlDataAdapter(@"SELECT * FROM Customer WHERE Expired='false';SELECT * FROM CustomerAddress WHERE Expire='false';SELECT * FROM CustomerPhone WHERE Expire='false';SELECT StreetName FROM Street", myConnection))
@@ -945,7 +945,7 @@ namespace InputCustomer
             return false;
         }
 
-        private static bool LoadFaseEatDate()
+        private static bool LoadFastEatData()
         {
             // Password is used once in the connection string and cleared straight after, so it is
             // not kept for later calls.
@@ -960,19 +960,19 @@ namespace InputCustomer
                     var bs = new List<SqlBatch>();
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        var name = dt.Rows[i]["011_003"].ToString().Trim();
+                        var address = dt.Rows[i]["011_003"].ToString().Trim();
                         var phone = dt.Rows[i]["011_005"].ToString().Trim();
                         // If the last space- or comma-separated token parses as a decimal, it
                         // becomes the delivery charge and is removed. "12 High St 2.50" gives
                         // address "12 High St" and charge 2.50. Otherwise TryParse leaves the
                         // charge at 0.
-                        var split = name.Split(new[] { ' ', ',' });
+                        var split = address.Split(new[] { ' ', ',' });
                         decimal dc;
                         if (decimal.TryParse(split[split.Length - 1], out dc))
-                            name = name.Remove(name.Length - split[split.Length - 1].Length, split[split.Length - 1].Length).Trim();
+                            address = address.Remove(address.Length - split[split.Length - 1].Length, split[split.Length - 1].Length).Trim();
                         // What remains after the charge is stored as the address, not the name;
                         // the customer itself is inserted with empty name and email.
-                        if (name.Length == 0)
+                        if (address.Length == 0)
                             continue;
                         #region Customer
                         bs.Add(new SqlBatch
@@ -986,7 +986,7 @@ namespace InputCustomer
                         {
                             SqlText = "INSERT INTO CustomerAddress (CustomerID, DeliveryCharge, Expire, Address, WebCustomerAddressID, frequency) Values (@CustomerID, @DeliveryCharge, 0, @Address, 0, 0)",
                             IsReturn = false,
-                            Sp = new[] { new SqlParameter("@DeliveryCharge", dc), new SqlParameter("@Address", name.Length > 100 ? name.Substring(0, 100) : name) },
+                            Sp = new[] { new SqlParameter("@DeliveryCharge", dc), new SqlParameter("@Address", address.Length > 100 ? address.Substring(0, 100) : address) },
                             SpIn = new SqlParameter("@CustomerID", SqlDbType.Int)
                         });
                         #endregion
@@ -1002,7 +1002,7 @@ namespace InputCustomer
                         #endregion
 
                         #region Street
-                        var sqlBatch = GetStreet(name);
+                        var sqlBatch = GetStreet(address);
                         if (!string.IsNullOrEmpty(sqlBatch.SqlText))
                             bs.Add(sqlBatch);
                         #endregion
@@ -1054,7 +1054,7 @@ namespace InputCustomer
             return access;
         }
 
-        internal static bool CheckDateBase(string path)
+        internal static bool CheckDatabase(string path)
         {
             using (var myConnection = new SqlConnection(path))
             {
@@ -1087,7 +1087,7 @@ namespace InputCustomer
                 {
                     myConnection.Open();
                     myConnection.Close();
-                    // Same rule as CheckDateBase: the MySQL connection string becomes ResourcePath
+                    // Same rule as CheckDatabase: the MySQL connection string becomes ResourcePath
                     // only after it opens.
                     ResourcePath = path;
                     return true;

@@ -7,7 +7,7 @@ namespace InputCustomer
     public partial class ImportForm : Form
     {
         /// <summary>
-        /// Index is the import type passed to BeginImportDate.
+        /// Index is the import type passed to BeginImportData.
         /// </summary>
         private static readonly string[] TypeName = new[] { "Captiva", "ParTech", "Eat Choice", "DP", "Pelterex (old)", "Pelterex (new)", "Fast Eat", "Zenith" };
 
@@ -38,7 +38,7 @@ namespace InputCustomer
                 ImportData.Result = false;
                 btnImport.Enabled = false;
                 lbMessage.Text = "Importing...";
-                ImportData.BeginImportDate(cbType.SelectedIndex);
+                ImportData.BeginImportData(cbType.SelectedIndex);
             }
             catch (Exception ex)
             {
@@ -70,7 +70,7 @@ namespace InputCustomer
                     ImportData.ResourcePath = path;
                     return ImportData.CheckAccess(path);
                 case 5:
-                    return ImportData.CheckDateBase(path);
+                    return ImportData.CheckDatabase(path);
                 case 7:
                     return ImportData.CheckMySqlDatabase(path);
             }

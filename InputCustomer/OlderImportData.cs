@@ -252,7 +252,7 @@ namespace InputCustomer
         /// Windows Forms controls must marshal to the UI thread. _result is what the loader
         /// returned, or false, logged, when it threw.
         /// </summary>
-        private static void LoadDateComplete(IAsyncResult ar)
+        private static void LoadDataComplete(IAsyncResult ar)
         {
             try
             {
@@ -270,37 +270,37 @@ namespace InputCustomer
 
         /// <summary>
         /// Starts the chosen loader on a thread-pool thread and returns at once; the bool outcome
-        /// is read from _result, which LoadDateComplete sets. Unknown types start nothing and
+        /// is read from _result, which LoadDataComplete sets. Unknown types start nothing and
         /// raise no event.
         /// </summary>
-        internal static void BeginImportDate(int type)
+        internal static void BeginImportData(int type)
         {
-            var call = new AsyncCallback(LoadDateComplete);
+            var call = new AsyncCallback(LoadDataComplete);
             MethodSync method;
             switch (type)
             {
                 default:
                     return;
                 case 0:
-                    method = LoadCaptivaDate;
+                    method = LoadCaptivaData;
                     break;
                 case 1:
-                    method = LoadParTechDate;
+                    method = LoadParTechData;
                     break;
                 case 2:
                     method = LoadEatChoice;
                     break;
                 case 3:
-                    method = LoadDpDate;
+                    method = LoadDpData;
                     break;
                 case 4:
-                    method = LoadOldPelterexDate;
+                    method = LoadOldPelterexData;
                     break;
                 case 5:
-                    method = LoadNewPelterexDate;
+                    method = LoadNewPelterexData;
                     break;
             }
-            // LoadDateComplete reads the delegate's return value and raises FinSyncEvent.
+            // LoadDataComplete reads the delegate's return value and raises FinSyncEvent.
             method.BeginInvoke(call, null);
         }
 
@@ -326,7 +326,7 @@ namespace InputCustomer
         /// phone, address and street rows, fifty customers per transaction. Columns are read by
         /// position, so the table's column order is relied on.
         /// </summary>
-        private static bool LoadParTechDate()
+        private static bool LoadParTechData()
         {
             var  connection= String.Format("Provider=Microsoft.Jet.OLEDB.4.0;User ID=Admin;Data Source={0};Extended Properties=Paradox 5.X;Persist Security Info=False", ResourcePath.Remove(ResourcePath.Length - 1, 1));
             using (var oleConn = new OleDbConnection(connection))
@@ -433,7 +433,7 @@ namespace InputCustomer
         /// Reads every file in each first-level subfolder of ResourcePath. Only files that split
         /// into exactly 22 non-empty lines are imported; every other file is skipped silently.
         /// </summary>
-        private static bool LoadCaptivaDate()
+        private static bool LoadCaptivaData()
         {
             // ReSharper disable InconsistentNaming
             var tl = new List<SqlBatch>();
@@ -465,33 +465,33 @@ namespace InputCustomer
                     int n;
                     // A missing or non-numeric order count gives 0, which is stored as 1 below.
                     int.TryParse(cs[9], out n);
-                    DateTime dt1;
+                    DateTime accountTime;
                     try
                     {
-                        dt1 = new DateTime(int.Parse(x[2]), int.Parse(x[1]), int.Parse(x[0]));
+                        accountTime = new DateTime(int.Parse(x[2]), int.Parse(x[1]), int.Parse(x[0]));
                     }
                     catch
                     {
                         // An unreadable creation date falls back to the import time.
-                        dt1 = DateTime.Now;
+                        accountTime = DateTime.Now;
                     }
                     decimal totalMoney;
                     decimal.TryParse(cs[10], out totalMoney);
                     x = cs[12].Split('/');
-                    DateTime dt2;
+                    DateTime orderTime;
                     try
                     {
-                        dt2 = new DateTime(int.Parse(x[2]), int.Parse(x[1]), int.Parse(x[0]));
+                        orderTime = new DateTime(int.Parse(x[2]), int.Parse(x[1]), int.Parse(x[0]));
                     }
                     catch
                     {
                         // Year 1900 marks "no last order". The insert then leaves out
                         // LastOrderTime, so the unused @LastOrderTime parameter is ignored.
-                        dt2 = new DateTime(1900, 1, 1);
+                        orderTime = new DateTime(1900, 1, 1);
                     }
                     tl.Add(new SqlBatch
                                         {
-                                            SqlText = dt2.Year != 1900
+                                            SqlText = orderTime.Year != 1900
                                                 ? "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, LastOrderTime, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @LastOrderTime, @OrderQty); SELECT SCOPE_IDENTITY()"
                                                 : "INSERT INTO Customer (Name, AccountCreatedTime, Comment, Expenditure, OrderQty) Values(@Name, @AccountCreatedTime, @Comment, @Expenditure, @OrderQty); SELECT SCOPE_IDENTITY()",
                                             Sp = new[]
@@ -500,9 +500,9 @@ namespace InputCustomer
                                                                           cs[3].Length > 50
                                                                               ? cs[3].Substring(0, 50)
                                                                               : cs[3]),
-                                                         new SqlParameter("@AccountCreatedTime", dt1),
+                                                         new SqlParameter("@AccountCreatedTime", accountTime),
                                                          new SqlParameter("@Expenditure", totalMoney),
-                                                         new SqlParameter("@LastOrderTime", dt2),
+                                                         new SqlParameter("@LastOrderTime", orderTime),
                                                          new SqlParameter("@OrderQty", n == 0 ? 1 : n),
                                                          new SqlParameter("@Comment",
                                                                           cs[17].Equals("None")
@@ -670,7 +670,7 @@ namespace InputCustomer
         /// Reads the whole file at ResourcePath as text. Records are separated by '\0' characters,
         /// and within a record fields are separated by runs of ten spaces.
         /// </summary>
-        private static bool LoadDpDate()
+        private static bool LoadDpData()
         {
             var sr = new StreamReader(ResourcePath);
             string strDocument = sr.ReadToEnd();
@@ -678,11 +678,11 @@ namespace InputCustomer
 
             var change = new StringBuilder();
             var phoneReg = new Regex("\\d+");
-            const char trueChar = '\0';
+            const char recordSeparator = '\0';
 
             var blankSplit = new[] { "          " };
             var mapSetList = new List<SqlBatch>();
-            var strArray = strDocument.Split(new[] { trueChar }, StringSplitOptions.RemoveEmptyEntries);
+            var strArray = strDocument.Split(new[] { recordSeparator }, StringSplitOptions.RemoveEmptyEntries);
             int j = 0;
             for (int index = 0; index < strArray.Length; index++)
             {
@@ -690,21 +690,21 @@ namespace InputCustomer
                 // are the phone number.
                 if (!phoneReg.IsMatch(strArray[index][0].ToString()))
                     continue;
-                var spitTestCase = strArray[index].Split(blankSplit, StringSplitOptions.RemoveEmptyEntries);
+                var fields = strArray[index].Split(blankSplit, StringSplitOptions.RemoveEmptyEntries);
                 // A record needs at least two fields. The last field is never added to the address
                 // (the loop stops at Length - 1).
-                if (spitTestCase.Length < 2)
+                if (fields.Length < 2)
                     continue;
-                var match = phoneReg.Matches(spitTestCase[0]);
+                var match = phoneReg.Matches(fields[0]);
                 if (match.Count == 0)
                     continue;
                 string phone = match[0].Value;
                 // The name is whatever follows the leading phone digits in the first field.
                 // Example: "0123456 Smith" gives phone "0123456" and name "Smith".
-                string name = spitTestCase[0].Remove(0, phone.Length).Trim();
-                for (int k = 1; k < spitTestCase.Length - 1; k++)
+                string name = fields[0].Remove(0, phone.Length).Trim();
+                for (int k = 1; k < fields.Length - 1; k++)
                 {
-                    change.Append(" " + spitTestCase[k].Trim());
+                    change.Append(" " + fields[k].Trim());
                 }
                 if (change.Length > 0)
                 {
@@ -760,7 +760,7 @@ namespace InputCustomer
         /// <summary>
         /// Reads the Customer table of an Access file.
         /// </summary>
-        private static bool LoadOldPelterexDate()
+        private static bool LoadOldPelterexData()
         {
             using (var conn = new OleDbConnection("Provider=Microsoft.JET.OLEDB.4.0;data source=" + ResourcePath))
             {
@@ -850,7 +850,7 @@ namespace InputCustomer
         /// Copies customers, addresses and phones from another database of the same kind, with
         /// ResourcePath used as its connection string. Only rows that are not expired are read.
         /// </summary>
-        private static bool LoadNewPelterexDate()
+        private static bool LoadNewPelterexData()
         {
             var dt = new DataSet();
             // ReSharper disable CanBeReplacedWithTryCastAndCheckForNull
@@ -968,7 +968,7 @@ namespace InputCustomer
             return r;
         }
 
-        internal static bool CheckDateBase(string path)
+        internal static bool CheckDatabase(string path)
         {
             using (var conn = new SqlConnection(path))
             {
@@ -977,7 +977,7 @@ namespace InputCustomer
                     conn.Open();
                     conn.Close();
                     // ResourcePath is set only when the connection succeeds, which
-                    // LoadNewPelterexDate relies on.
+                    // LoadNewPelterexData relies on.
                     ResourcePath = path;
                     return true;
                 }

@@ -81,7 +81,7 @@ namespace Tests
             ImportData.FinSyncEvent += handler;
             try
             {
-                ImportData.BeginImportDate(type);
+                ImportData.BeginImportData(type);
                 for (int i = 0; i < 300 && fired == 0; i++)
                     Thread.Sleep(100);
                 Thread.Sleep(200);
