@@ -71,10 +71,10 @@ namespace EposServerLoad
             }
             Savelog("updateFilePath:" + _updateFilePath);
 
-            var dic = Directory.GetFiles(_updateFilePath);
-            if (dic.Length > 0)
+            var files = Directory.GetFiles(_updateFilePath);
+            if (files.Length > 0)
             {
-                Savelog("file.Length:" + dic.Length);
+                Savelog("file.Length:" + files.Length);
 
                 // Status.dat tells the running EposServer to shut down. update.dat then moves to
                 // WaitForCopy.
@@ -249,8 +249,8 @@ namespace EposServerLoad
                 return;
             }
 
-            var dic = Directory.GetFiles(_updateFilePath);
-            if (dic.Length == 0)
+            var files = Directory.GetFiles(_updateFilePath);
+            if (files.Length == 0)
             {
                 Savelog("UpdateForm_Load No file");
                 Environment.Exit(0);

@@ -171,7 +171,7 @@ namespace EposService
 
             if (_checkType == 2)
             {
-                ClientBiz.SetPosStatu(Common.Common.EposId, (short)(4));//stopping
+                ClientBiz.SetPosStatu(Common.Common.EposId, 4);//stopping
             }
             SaveLog("Service stop", "stop");
             ChangeStatus(7);
@@ -185,7 +185,7 @@ namespace EposService
             SaveLog("Service pause", "pause");
             if (_checkType == 2)
             {
-                ClientBiz.SetPosStatu(Common.Common.EposId, (short)(3));//Pause..
+                ClientBiz.SetPosStatu(Common.Common.EposId, 3);//Pause..
             }
             base.OnPause();
         }
@@ -197,7 +197,7 @@ namespace EposService
         {
             if (_checkType == 2)
             {
-                ClientBiz.SetPosStatu(Common.Common.EposId, (short)(2));//off power..
+                ClientBiz.SetPosStatu(Common.Common.EposId, 2);//off power..
             }
             base.OnShutdown();
         }
@@ -211,7 +211,7 @@ namespace EposService
 
             if (_checkType == 2)
             {
-                ClientBiz.SetPosStatu(Common.Common.EposId, (short)(5));//Continue i..
+                ClientBiz.SetPosStatu(Common.Common.EposId, 5);//Continue i..
             }
             base.OnContinue();
         }
@@ -268,7 +268,7 @@ namespace EposService
                         _isCheckSyncConfig = DataSync.InitShopSyncConfig(ShopId, ShopPwd, ShopUniqueCode);
                     }
 
-                    ClientBiz.SetPosStatu(Common.Common.EposId, (short)(9));
+                    ClientBiz.SetPosStatu(Common.Common.EposId, 9);
                     if (_timeSpan % 40 == 0 && _isCheckSyncConfig)
                     {
                         ClientBiz.BeginSyncDataDown(ShopId, ShopPwd, ShopUniqueCode);
@@ -294,7 +294,7 @@ namespace EposService
                             _timer.Stop();
                             _timerQuick.Stop();
                             RestartServer();
-                            ReStartEposServerRestart();
+                            RestartEposServiceRestart();
                             return;
                         }
                     }
@@ -382,7 +382,7 @@ namespace EposService
                         SaveLog(5, "Failed");
                         break;
                     case 2:
-                        UpdateEposServerLoad();
+                        UpdateEposServiceRestart();
                         SaveLog(5, "Succeed");
                         break;
                 }
@@ -393,7 +393,7 @@ namespace EposService
                 _timerQuick.Start();
             };
 
-            Action<Delegate> timepOutAction = (value) =>
+            Action<Delegate> timeOutAction = (value) =>
             {
                 ChangeStatus(2);
 
@@ -402,7 +402,7 @@ namespace EposService
                 _timerQuick.Start();
             };
 
-            TimeOutBiz timeOutBiz = new TimeOutBiz(task, timepOutAction);
+            TimeOutBiz timeOutBiz = new TimeOutBiz(task, timeOutAction);
             if (!timeOutBiz.Wait(1000 * 120))
             {
                 SaveLog(5, "Failed");
@@ -450,7 +450,7 @@ namespace EposService
 
                     Common.Common.CheckEposId();
                     ClientBiz.SetConfig(ShopId, ShopPwd, Common.Common.GetLocalUniqueCode());
-                    ClientBiz.SetPosStatu(Common.Common.EposId, (short)(1));//start..
+                    ClientBiz.SetPosStatu(Common.Common.EposId, 1);//start..
                     _isCheckSyncConfig = DataSync.InitShopSyncConfig(ShopId, ShopPwd, ShopUniqueCode);
                     Common.Common.SaveLog($"_isCheckSyncConfig:{_isCheckSyncConfig}", "test.log");
                     Common.Common.SetOrderTimeMin();
@@ -484,10 +484,10 @@ namespace EposService
                     using (FileStream stream = new FileStream(_statuFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read))
                     {
                         stream.Seek(0, SeekOrigin.Begin);
-                        using (StreamWriter reader = new StreamWriter(stream))
+                        using (StreamWriter writer = new StreamWriter(stream))
                         {
-                            reader.Write(status.ToString());
-                            reader.Close();
+                            writer.Write(status.ToString());
+                            writer.Close();
                             stream.Close();
                         }
                     }
@@ -515,14 +515,14 @@ namespace EposService
                     using (FileStream stream = new FileStream(_statuLogPath, FileMode.Truncate, FileAccess.ReadWrite, FileShare.Read))
                     {
                         stream.Seek(0, SeekOrigin.Begin);
-                        using (StreamWriter reader = new StreamWriter(stream))
+                        using (StreamWriter writer = new StreamWriter(stream))
                         {
-                            reader.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                            reader.WriteLine(type);
-                            reader.WriteLine(message);
-                            reader.WriteLine("");
-                            reader.Flush();
-                            reader.Close();
+                            writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                            writer.WriteLine(type);
+                            writer.WriteLine(message);
+                            writer.WriteLine("");
+                            writer.Flush();
+                            writer.Close();
                         }
                     }
                 }
@@ -598,14 +598,14 @@ namespace EposService
             {
                 try
                 {
-                    using (StreamWriter reader = new StreamWriter(SaveErrorLog.TodayLogPath, true, Encoding.Unicode))
+                    using (StreamWriter writer = new StreamWriter(SaveErrorLog.TodayLogPath, true, Encoding.Unicode))
                     {
-                        reader.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                        reader.WriteLine(type);
-                        reader.WriteLine(message);
-                        reader.WriteLine("");
-                        reader.Flush();
-                        reader.Close();
+                        writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                        writer.WriteLine(type);
+                        writer.WriteLine(message);
+                        writer.WriteLine("");
+                        writer.Flush();
+                        writer.Close();
                     }
                 }
                 catch
@@ -619,24 +619,24 @@ namespace EposService
             }
         }
 
-        private void UpdateEposServerLoad()
+        private void UpdateEposServiceRestart()
         {
             try
             {
                 string nameService = "EposServiceRestart";
                 if (ServiceIsExisted(nameService))
                 {
-                    using (ServiceController cEposServerLoad = new ServiceController(nameService))
+                    using (ServiceController controller = new ServiceController(nameService))
                     {
-                        if (cEposServerLoad.Status == ServiceControllerStatus.Running || cEposServerLoad.Status == ServiceControllerStatus.StartPending)
+                        if (controller.Status == ServiceControllerStatus.Running || controller.Status == ServiceControllerStatus.StartPending)
                         {
-                            cEposServerLoad.Stop();
-                            cEposServerLoad.WaitForStatus(ServiceControllerStatus.Stopped);
+                            controller.Stop();
+                            controller.WaitForStatus(ServiceControllerStatus.Stopped);
                         }
                         CopyFile();
-                        if (cEposServerLoad.Status == ServiceControllerStatus.Stopped)
+                        if (controller.Status == ServiceControllerStatus.Stopped)
                         {
-                            cEposServerLoad.Start();
+                            controller.Start();
                         }
                     }
                 }
@@ -655,18 +655,18 @@ namespace EposService
             }
         }
 
-        public void ReStartEposServerRestart()
+        public void RestartEposServiceRestart()
         {
-            using (ServiceController cEposServerLoad = new ServiceController("EposServiceRestart"))
+            using (ServiceController controller = new ServiceController("EposServiceRestart"))
             {
-                if (cEposServerLoad.Status == ServiceControllerStatus.Running)
+                if (controller.Status == ServiceControllerStatus.Running)
                 {
-                    cEposServerLoad.Stop();
-                    cEposServerLoad.WaitForStatus(ServiceControllerStatus.Stopped);
+                    controller.Stop();
+                    controller.WaitForStatus(ServiceControllerStatus.Stopped);
                 }
-                if (cEposServerLoad.Status == ServiceControllerStatus.Stopped)
+                if (controller.Status == ServiceControllerStatus.Stopped)
                 {
-                    cEposServerLoad.Start();
+                    controller.Start();
                 }
             }
         }
@@ -732,8 +732,8 @@ namespace EposService
             {
                 if (source.Contains("EposServiceRestart.exe") || source.Contains("EposServerLoad.exe"))
                 {
-                    string f = source.Remove(0, _updateFilePath.Length + 1);
-                    File.Copy(source, AppDomain.CurrentDomain.SetupInformation.ApplicationBase + f, true);
+                    string fileName = source.Remove(0, _updateFilePath.Length + 1);
+                    File.Copy(source, AppDomain.CurrentDomain.SetupInformation.ApplicationBase + fileName, true);
                     File.Delete(source);
                 }
             }

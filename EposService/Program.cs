@@ -9,8 +9,8 @@ namespace EposService
         /// </summary>
         static void Main()
         {
-            var clientApps = new ServiceBase[] { new EposService() };
-            ServiceBase.Run(clientApps);
+            var servicesToRun = new ServiceBase[] { new EposService() };
+            ServiceBase.Run(servicesToRun);
         }
     }
 }

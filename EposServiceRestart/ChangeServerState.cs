@@ -61,9 +61,7 @@ namespace EposServiceRestart
                 {
                     // A missing or locked file reads as one hour ago, which is past the two-minute
                     // limit and so also leads to a restart.
-                    var failDefautTime = DateTime.Now;
-                    failDefautTime = failDefautTime.AddHours(-1);
-                    return failDefautTime;
+                    return DateTime.Now.AddHours(-1);
                 }
                 return time;
             }
