@@ -37,7 +37,7 @@ namespace EposServer
         
         private readonly CheckAccessForm _caf = new CheckAccessForm();
         
-        private bool _isStartSuccess;
+        private bool _isLoggedIn;
         
         private bool _isCheckUpdate;
         
@@ -201,8 +201,7 @@ namespace EposServer
         #region 事件
         private string ClearShopData()
         {
-            var result = ClientBiz.ClearShopData(ShopId, ShopPwd, ShopUniqueCode);
-            return result;
+            return ClientBiz.ClearShopData(ShopId, ShopPwd, ShopUniqueCode);
         }
         private void LogWatchChanged(object sender, FileSystemEventArgs e)
         {
@@ -217,23 +216,21 @@ namespace EposServer
         }
         /// <summary>
         /// Marshals to the UI thread. Types outside 1–6 are ignored and type 3 is never listed. New
-        /// rows go in at index 0, so the newest is on top. Cell order is name, data, state,
+        /// rows go in at index 0, so the newest is on top. Cell order is name, time, state,
         /// matching the Event, Time and State columns.
         /// </summary>
-        private void SaveLog(int type, string state, string data)
+        private void SaveLog(int type, string state, string time)
         {
             if (InvokeRequired)
             {
-                var d =
-                    new delegateSaveLog(SaveLog);
-                Invoke(d, type, state, data);
+                Invoke(new delegateSaveLog(SaveLog), type, state, time);
                 return;
             }
             try
             {
                 if (type <= 6 && type >= 1 && type != 3)
                 {
-                    listView1.Items.Insert(0, new ListViewItem(new[] { string.Format("{0,-15}", TypeName[type]), data, state }, 0, Color.Black, TypeColor[type], Txtfont));
+                    listView1.Items.Insert(0, new ListViewItem(new[] { string.Format("{0,-15}", TypeName[type]), time, state }, 0, Color.Black, TypeColor[type], Txtfont));
                 }
             }
             catch (Exception)
@@ -297,11 +294,11 @@ namespace EposServer
         /// </summary>
         private void WriteReportFile(string fileName)
         {
-            var dirInfo = Path.Combine(Application.StartupPath, "ReportFile");
+            var reportDir = Path.Combine(Application.StartupPath, "ReportFile");
 
-            if (!Directory.Exists(dirInfo))
+            if (!Directory.Exists(reportDir))
             {
-                Directory.CreateDirectory(dirInfo);
+                Directory.CreateDirectory(reportDir);
             }
 
             var filePath = Path.Combine(Application.StartupPath, "ReportFile\\" + fileName + ".rdlc");
@@ -326,8 +323,7 @@ namespace EposServer
         {
             if (lbMessage.InvokeRequired)
             {
-                var d = new MyDelegateUi(() => lbMessage.Text = str);
-                lbMessage.Invoke(d);
+                lbMessage.Invoke(new MyDelegateUi(() => lbMessage.Text = str));
             }
             else
             {
@@ -343,9 +339,7 @@ namespace EposServer
         {
             if (InvokeRequired)
             {
-                var d =
-                    new delegateLoadConfig(LoadConfig);
-                Invoke(d);
+                Invoke(new delegateLoadConfig(LoadConfig));
                 return;
             }
             switch (CheckType)
@@ -406,15 +400,11 @@ namespace EposServer
 
         private void ChangeButtonStat(bool isEnabled)
         {
-            var b1 = this.btnDataSyncUp;
-            var b2 = this.btnDataSyncDown;
-            var b4 = this.btUpdate;
-            var b5 = this.btnReport;
             btn_Finish.Enabled = isEnabled;
-            b5.Enabled = isEnabled;
-            b4.Enabled = isEnabled;
-            b2.Enabled = isEnabled;
-            b1.Enabled = isEnabled;
+            btnReport.Enabled = isEnabled;
+            btUpdate.Enabled = isEnabled;
+            btnDataSyncDown.Enabled = isEnabled;
+            btnDataSyncUp.Enabled = isEnabled;
         }
         /// <summary>
         /// Ticks once a second while waiting. After 3 ticks the label reads "Please wait...".
@@ -454,7 +444,7 @@ namespace EposServer
                 Visible = true;
                 timer3.Enabled = true;
                 timer3.Start();
-                _isStartSuccess = true;
+                _isLoggedIn = true;
                 CheckAccess();
             }
         }
@@ -478,12 +468,12 @@ namespace EposServer
             }
         }
         /// <summary>
-        /// _isStartSuccess is set after a tray login and cleared when the form is hidden. While it
+        /// _isLoggedIn is set after a tray login and cleared when the form is hidden. While it
         /// is set, the report opens without asking again.
         /// </summary>
         private void BtnReportClick(object sender, EventArgs e)
         {
-            if (!_isStartSuccess)
+            if (!_isLoggedIn)
             {
                 if (this._caf.ShowDialog() != DialogResult.OK)
                 {
@@ -515,7 +505,7 @@ namespace EposServer
                 Visible = true;
                 timer3.Enabled = true;
                 timer3.Start();
-                _isStartSuccess = true;
+                _isLoggedIn = true;
                 ShowInTaskbar = true;
                 timer1.Enabled = true;
                 CheckAccess();
@@ -532,7 +522,7 @@ namespace EposServer
                 e.Cancel = true;
                 Visible = false;
                 ShowInTaskbar = false;
-                _isStartSuccess = false;
+                _isLoggedIn = false;
             }
             else
             {
@@ -557,9 +547,7 @@ namespace EposServer
         {
             if (InvokeRequired)
             {
-                var d =
-                    new delegateLoadLog(LoadLog);
-                Invoke(d);
+                Invoke(new delegateLoadLog(LoadLog));
                 return;
             }
             ReadLogData(SaveErrorLog.TodayLogPath);
@@ -568,9 +556,7 @@ namespace EposServer
         {
             if (InvokeRequired)
             {
-                var d =
-                    new delegateLoadLog(LoadLogStatus);
-                Invoke(d);
+                Invoke(new delegateLoadLog(LoadLogStatus));
                 return;
             }
             ReadLogData("LogStatus.dat");
@@ -686,7 +672,7 @@ namespace EposServer
         private delegate void delegateLoadConfig();
         private delegate void delegateLoadLog();
         private delegate void delegateLoadLogStatus();
-        private delegate void delegateSaveLog(int type, string state, string data);
+        private delegate void delegateSaveLog(int type, string state, string time);
 
         /// <summary>
         /// Runs SendMsg on a thread-pool thread so the UI never waits on the connection. Failures
@@ -695,8 +681,7 @@ namespace EposServer
         /// </summary>
         private static void SendMessage(string message)
         {
-            var sender = new SendMessageDelegate(SendMsg);
-            sender.BeginInvoke(message, null, null);
+            new SendMessageDelegate(SendMsg).BeginInvoke(message, null, null);
         }
         /// <summary>
         /// Sends the command to the loopback address on the configured port with no terminator.
@@ -884,15 +869,15 @@ namespace EposServer
                     table = BusinessBiz.GetBusinessReport();
                     if (table.Rows.Count > 0)
                     {
-                        bool pos = true;
+                        bool isAllFinish = true;
                         for (var i = 0; i < table.Rows.Count; i++)
                         {
                             if (!table.Rows[i]["Status"].ToString().Equals("Finished"))
                             {
-                                pos = false;
+                                isAllFinish = false;
                             }
                         }
-                        if (pos == true)
+                        if (isAllFinish == true)
                         {
                             ClientBiz.SetPosStatu(1, -1); //关闭POS功能
                         }

@@ -25,12 +25,12 @@ namespace EposServer
         /// <summary>
         /// 当前光标位置
         /// </summary>
-        /// <param name="strin"></param>
-        public static void SetMsgIndex(int strin)
+        /// <param name="index"></param>
+        public static void SetMsgIndex(int index)
         {
             if (!UseSoftKey)
             {
-                _msgIndex = strin;
+                _msgIndex = index;
             }
         }
 

@@ -504,9 +504,9 @@ namespace EposServer
         }
         private void BtnReportClick(object sender, EventArgs e)
         {
-            using (var sf = new BusinessForm())
+            using (var businessForm = new BusinessForm())
             {
-                sf.ShowDialog();
+                businessForm.ShowDialog();
             }
         }
         private void NotifyIcon1MouseClick(object sender, MouseEventArgs e)

@@ -1001,7 +1001,7 @@ namespace EposServer
 			// Scale factor relative to the 195-pixel design height, e.g. Height 156 gives 0.8, so
 			// a key at X 714 moves to 571. Each resize scales the designer positions and sizes,
 			// so resizing back to 195 puts every key where the designer placed it.
-			var size = Convert.ToSingle(((Control)sender).Height)/195;
+			var scale = Convert.ToSingle(((Control)sender).Height)/195;
 			foreach (Control c in Controls)
 			{
 				if (!_design.ContainsKey(c))
@@ -1011,15 +1011,15 @@ namespace EposServer
 				var d = _design[c].Item1;
 				var p = new Point
 					{
-						X = Convert.ToInt16(d.X*size)
-						, Y = Convert.ToInt16(d.Y*size)
+						X = Convert.ToInt16(d.X*scale)
+						, Y = Convert.ToInt16(d.Y*scale)
 					};
 				c.Location = p;
-				c.Width = Convert.ToInt16(d.Width*size);
-				c.Height = Convert.ToInt16(d.Height*size);
+				c.Width = Convert.ToInt16(d.Width*scale);
+				c.Height = Convert.ToInt16(d.Height*scale);
 				// Fonts are replaced with 9pt Arial bold only when shrinking. Larger heights keep
 				// the designer font sizes.
-				if (size < 1)
+				if (scale < 1)
 				{
 					c.Font = new Font("Arial", 9f, Style);
 				}
