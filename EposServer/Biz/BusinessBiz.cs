@@ -29,8 +29,8 @@ namespace EposServer.Biz
         {
             // Matches only a non-deleted staff member whose name and password both match and whose
             // role holds access control 11 or 12. Both values are sent as parameters.
-            return int.Parse(Common.Common.SqlGetId(String.Format(
-                        "SELECT Staff.ID FROM Staff INNER JOIN RoleAccessControl ON Staff.RoleID = RoleAccessControl.RoleID WHERE (Staff.Name = @Name) AND (Staff.Password = @PWD) AND (RoleAccessControl.AccessControlID = 12 OR RoleAccessControl.AccessControlID = 11) AND (Staff.IsDeleted='false')"),
+            return int.Parse(Common.Common.SqlGetId(
+                        "SELECT Staff.ID FROM Staff INNER JOIN RoleAccessControl ON Staff.RoleID = RoleAccessControl.RoleID WHERE (Staff.Name = @Name) AND (Staff.Password = @PWD) AND (RoleAccessControl.AccessControlID = 12 OR RoleAccessControl.AccessControlID = 11) AND (Staff.IsDeleted='false')",
                         new[] { new SqlParameter("@Name", name), new SqlParameter("@PWD", pwd) }));
         }
 
@@ -88,9 +88,9 @@ namespace EposServer.Biz
             // Change are both 0. Net paid is Amount minus Change, e.g. 20.00 handed over with 4.50
             // change counts as 15.50.
             var e = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Shift.ID, Shift.StartTime, Shift.EndTime, Staff.Name AS SStaff, staff1.Name AS EStaff, 0 AS TakeawayNum, 0.0 AS TakeawayCost, 0 AS DeliveryNum, 0.0 AS DeliveryCost, 0 AS CollectionNum, 0.0 AS CollectionCost, 0 AS QuickfoodNum, 0.0 AS QuickfoodCost, 0 AS DineinNum, 0.0 AS DineinCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1) THEN OrderTransaction.id END) AS CashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5) THEN OrderTransaction.id END) AS CreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CreditCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 3) THEN OrderTransaction.id END) AS VoucherNum, SUM(CASE WHEN OrderTransaction.PaidType = 3 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS VoucherCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN OrderTransaction.id END) AS CustomerCreditNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CustomerCreditCost, SUM(CASE WHEN OrderTransaction.PaidType = 7 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS RechargeCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 7) THEN OrderTransaction.id END) AS RechargeCardNum, 0 AS RechargeTopupNum, 0.0 AS RechargeTopupCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCreditCardCost,  0 AS UnpaidNum, 0.0 AS UnpaidCost, 0 AS CustomerPaidNum, 0.0 AS CustomerPaidCost, 0 AS ShopPaidNum, 0.0 AS ShopPaidCost, 0 AS ShopPaidDeliveryNum, 0.0 AS ShopPaidDeliveryCost,0 AS ServiceFeeNum, 0.0 AS ServiceFeeCost,0 AS DepositNum, 0.0 AS DepositCost,0 AS OnlinePaidServiceFeeNum, 0.0 AS OnlinePaidServiceFeeCost,0 AS PaymentFeeNum, 0.0 AS PaymentFeeCost,0 AS OnlinePaidPaymentFeeNum, 0.0 AS OnlinePaidPaymentFeeCost,0 AS VoidsOrdersNum, 0.0 AS VoidsOrdersCost, 0 AS DeletedDishNum, 0.0 AS DeletedDishCost, 0 AS DiscountDishNum, 0.0 AS DiscountDishCost, 0 AS DiscountOrderNum, 0.0 AS DiscountOrderCost, 0 AS CouponDiscountNum, 0.0 AS CouponDiscountCost,0 as NumOnlineTakeaway, 0.0 as InclCostTakeaway, 0.0 as ExclCostTakeaway, 0 as NumOnlineDelivery, 0.0 as InclCostDelivery, 0.0 as ExclCostDelivery, 0 as NumOnlineCollection, 0.0 as InclCostCollection, 0.0 as ExclCostCollection, 0 as NumOnlineQuickfood, 0.0 as InclCostQuickfood, 0.0 as ExclCostQuickfood, 0 as NumOnlineDineIn, 0.0 as InclCostDineIn, 0.0 as ExclCostDineIn, 0.0 as NumPaidCash, 0.0 as InclCash, 0.0 as ExclCash, 0 as  NumOnlinePayment, 0.0 as InclOnlinePayment, 0.0 as ExclOnlinePayment, 'true' as IsWebOrders  FROM Shift LEFT OUTER JOIN Staff ON Shift.StaffId = Staff.ID LEFT OUTER JOIN Staff AS staff1 ON Shift.EndStaffID = staff1.ID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Shift.ID = {0}) GROUP BY Shift.ID, Shift.StartTime, Shift.EndTime, Staff.Name, staff1.Name", shiftid));
-            // Both halves are aggregates without GROUP BY, so j always has two rows, Redeem then
+            // Both halves are aggregates without GROUP BY, so points always has two rows, Redeem then
             // Issue. With no points their sums are null and their counts are 0.
-            var j =
+            var points =
                 Common.Common.SqlQuery(
                     string.Format(
                         @"SELECT 'Redeem' AS 'PointType',SUM(PointOrder.Redeem) AS 'Value',Count(PointOrder.ID) AS 'Transaction',SUM(PointOrder.Redeem) AS 'Amount' FROM Orders INNER JOIN PointOrder ON Orders.ID=PointOrder.OrderId WHERE PointOrder.Redeem<>0 AND Orders.ShiftID={0} UNION ALL SELECT 'Issue' AS 'PointType',SUM(PointOrder.Issue) AS 'Value',Count(PointOrder.ID) AS 'Transaction',SUM(PointOrder.Issue) AS 'Amount' FROM Orders INNER JOIN PointOrder ON Orders.ID=PointOrder.OrderId WHERE PointOrder.Issue<>0 AND Orders.ShiftID={0}", shiftid));
@@ -332,7 +332,7 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                     {
                         e,
                         shiftDs.Tables[7].Copy(),
-                        j,
+                        points,
                         shiftDs.Tables[17].Copy(),
                         shiftDs.Tables[12].Copy()
                     }
@@ -344,20 +344,20 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
         {
             // The list holds every open trading day plus the newest one. UNION drops the duplicate
             // when the newest day is still open.
-            using (var d2 = Common.Common.SqlQuery("SELECT ID FROM Business WHERE (EndTime Is NULL) UNION SELECT * FROM (SELECT TOP 1 ID FROM Business ORDER BY ID DESC) AS TB1"))
+            using (var dayIds = Common.Common.SqlQuery("SELECT ID FROM Business WHERE (EndTime Is NULL) UNION SELECT * FROM (SELECT TOP 1 ID FROM Business ORDER BY ID DESC) AS TB1"))
             {
-                if (d2 == null || d2.Rows.Count == 0)
+                if (dayIds == null || dayIds.Rows.Count == 0)
                 {
                     return null;
                 }
-                var s1 = new StringBuilder();
-                foreach (DataRow dr2 in d2.Rows)
+                var idList = new StringBuilder();
+                foreach (DataRow idRow in dayIds.Rows)
                 {
-                    s1.Append("," + dr2["ID"]);
+                    idList.Append("," + idRow["ID"]);
                 }
 
                 // Drops the leading comma, e.g. ",7,9" becomes "7,9".
-                string businessId = s1.Remove(0, 1).ToString();
+                string businessId = idList.Remove(0, 1).ToString();
                 // Table 0 has one row per shift and table 1 one row per trading day. Staff, POS
                 // and Business are inner-joined, so a shift without a start staff or POS is not
                 // listed. A shift with no orders shows zeros.
@@ -404,12 +404,12 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                             // DESC puts the most recently ended shift first, and shifts still open
                             // (null EndTime) last. The same inner joins that produced this day's
                             // rows apply, so row 0 exists.
-                            using (var d3 = Common.Common.SqlQuery(string.Format("  SELECT  Shift.BusinessId, Shift.ID, POS.PosName, Shift.StartTime, Shift.EndTime, Staff.Name as StartStaff,staff1.name as EndStaff FROM Pos INNER JOIN Shift ON Pos.ID = Shift.PosID LEFT JOIN orders on orders.shiftid=shift.id INNER JOIN Staff ON Shift.staffID = Staff.ID LEFT JOIN staff as staff1 on shift.endstaffid=staff1.id INNER JOIN Business ON Shift.BusinessId = Business.ID WHERE (Business.ID IN ({0})) order by EndTime DESC", drow["BusinessId"])))
+                            using (var dayShifts = Common.Common.SqlQuery(string.Format("  SELECT  Shift.BusinessId, Shift.ID, POS.PosName, Shift.StartTime, Shift.EndTime, Staff.Name as StartStaff,staff1.name as EndStaff FROM Pos INNER JOIN Shift ON Pos.ID = Shift.PosID LEFT JOIN orders on orders.shiftid=shift.id INNER JOIN Staff ON Shift.staffID = Staff.ID LEFT JOIN staff as staff1 on shift.endstaffid=staff1.id INNER JOIN Business ON Shift.BusinessId = Business.ID WHERE (Business.ID IN ({0})) order by EndTime DESC", drow["BusinessId"])))
                             {
                                 // The end staff is shown only once the day itself has ended.
                                 if (!ds.Tables[1].Rows[i]["EndTime"].Equals(DBNull.Value))
                                 {
-                                    drow["EndStaff"] = d3.Rows[0]["EndStaff"];
+                                    drow["EndStaff"] = dayShifts.Rows[0]["EndStaff"];
                                 }
                             }
                             drow["PosName"] = "-";
@@ -511,27 +511,27 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                         rs[6] = ((Convert.ToDateTime(t.Rows[0]["ReadyTime"]) - Convert.ToDateTime(t.Rows[0]["CreatedTime"])).TotalMinutes < 10 ? "ASAP" : Convert.ToDateTime(t.Rows[0]["ReadyTime"]).ToString("dd/MMM/yyyy hh:mm tt"));
                     if (!t.Rows[0]["OrderTypeId"].Equals(System.DBNull.Value))
                     {
-                        string OrderTypeId = "";
+                        string orderTypeName = "";
                         // Type IDs outside 1 to 5 give an empty label.
                         switch (t.Rows[0]["OrderTypeId"].ToString())
                         {
                             case "1":
-                                OrderTypeId = "Takeaway";
+                                orderTypeName = "Takeaway";
                                 break;
                              case "2":
-                                OrderTypeId = "Delivery";
+                                orderTypeName = "Delivery";
                                 break;
                             case "3":
-                                OrderTypeId = "Collection";
+                                orderTypeName = "Collection";
                                 break;
                              case "4":
-                                OrderTypeId = "Quick food";
+                                orderTypeName = "Quick food";
                                 break;
                              case "5":
-                                OrderTypeId = "Eat in";
+                                orderTypeName = "Eat in";
                                 break;
                         }
-                        rs[7] = OrderTypeId;
+                        rs[7] = orderTypeName;
                     }
                     rs[8] = t.Rows[0]["Address"].Equals(System.DBNull.Value) ? "" : t.Rows[0]["Address"].ToString();
                 }
@@ -599,19 +599,19 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                 deliveryCharge1 = deliveryCharge2;
                 deliveryCharge2 = tempCost;
             }
-            using (var d1 = Common.Common.SqlQueryBySelect(string.Format(sql.ToString(), shiftid), new[] { new SqlParameter("@Time1", time1), new SqlParameter("@Time2", time2), new SqlParameter("@DeliveryCharge1", deliveryCharge1) , new SqlParameter("@DeliveryCharge2", deliveryCharge2)}))
+            using (var deliveryCounts = Common.Common.SqlQueryBySelect(string.Format(sql.ToString(), shiftid), new[] { new SqlParameter("@Time1", time1), new SqlParameter("@Time2", time2), new SqlParameter("@DeliveryCharge1", deliveryCharge1) , new SqlParameter("@DeliveryCharge2", deliveryCharge2)}))
             {
                 // Both result sets are expected; the amount is the count times the charge.
-                if (d1.Tables.Count > 1)
+                if (deliveryCounts.Tables.Count > 1)
                 {
-                    deliveryCost[0] += d1.Tables[0].Rows[0][0].Equals(DBNull.Value) ? 0 : Convert.ToDecimal(d1.Tables[0].Rows[0][0]);
-                    deliveryCost[0] += d1.Tables[1].Rows[0][0].Equals(DBNull.Value) ? 0 : Convert.ToDecimal(d1.Tables[1].Rows[0][0]);
+                    deliveryCost[0] += deliveryCounts.Tables[0].Rows[0][0].Equals(DBNull.Value) ? 0 : Convert.ToDecimal(deliveryCounts.Tables[0].Rows[0][0]);
+                    deliveryCost[0] += deliveryCounts.Tables[1].Rows[0][0].Equals(DBNull.Value) ? 0 : Convert.ToDecimal(deliveryCounts.Tables[1].Rows[0][0]);
                 }
                 // The count is filled only when the amount is above zero, so charges of 0 report a
                 // count of 0 even when delivery orders exist.
                 if (deliveryCost[0] > 0)
                 {
-                    deliveryCost[1] = Convert.ToDecimal(d1.Tables[0].Rows[0][1]) + Convert.ToDecimal(d1.Tables[1].Rows[0][1]);
+                    deliveryCost[1] = Convert.ToDecimal(deliveryCounts.Tables[0].Rows[0][1]) + Convert.ToDecimal(deliveryCounts.Tables[1].Rows[0][1]);
                 }
             }
             return deliveryCost;
@@ -657,14 +657,14 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
 
         private static DataSet GetBusinessReport(int id)
         {
-            var dt1 = GetBusinessReport();
-            var dayRow = dt1 == null ? new DataRow[0] : dt1.Select("ID=0 AND BusinessId=" + id);
+            var dayList = GetBusinessReport();
+            var dayRow = dayList == null ? new DataRow[0] : dayList.Select("ID=0 AND BusinessId=" + id);
 
             // The staff names come from this trading day's summary row in the day list, and are
             // empty when the day is not listed. Doubling ' keeps a name containing a quote a valid
             // SQL literal.
             var e = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Business.ID, Business.StartTime, Business.EndTime, '{1}' AS SStaff, '{2}' AS EStaff, 0 AS TakeawayNum, 0.0 AS TakeawayCost, 0 AS DeliveryNum, 0.0 AS DeliveryCost, 0 AS CollectionNum, 0.0 AS CollectionCost, 0 AS QuickfoodNum, 0.0 AS QuickfoodCost, 0 AS DineinNum, 0.0 AS DineinCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1) THEN OrderTransaction.id END) AS CashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5) THEN OrderTransaction.id END) AS CreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CreditCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatNum, SUM(CASE WHEN OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 3) THEN OrderTransaction.id END) AS VoucherNum, SUM(CASE WHEN OrderTransaction.PaidType = 3 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS VoucherCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN OrderTransaction.id END) AS CustomerCreditNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CustomerCreditCost, SUM(CASE WHEN OrderTransaction.PaidType = 7 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS RechargeCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 7) THEN OrderTransaction.id END) AS RechargeCardNum, 0 AS RechargeTopupNum, 0.0 AS RechargeTopupCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCreditCardCost,  0 AS UnpaidNum, 0.0 AS UnpaidCost, 0 AS CustomerPaidNum, 0.0 AS CustomerPaidCost, 0 AS ShopPaidNum, 0.0 AS ShopPaidCost, 0 AS ShopPaidDeliveryNum, 0.0 AS ShopPaidDeliveryCost,0 AS ServiceFeeNum, 0.0 AS ServiceFeeCost,0 AS OnlinePaidServiceFeeNum, 0.0 AS OnlinePaidServiceFeeCost,0 AS DepositNum, 0.0 AS DepositCost,0 AS PaymentFeeNum, 0.0 AS PaymentFeeCost,0 AS OnlinePaidPaymentFeeNum, 0.0 AS OnlinePaidPaymentFeeCost, 0 AS VoidsOrdersNum, 0.0 AS VoidsOrdersCost, 0 AS DeletedDishNum, 0.0 AS DeletedDishCost, 0 AS DiscountDishNum, 0.0 AS DiscountDishCost, 0 AS DiscountOrderNum, 0.0 AS DiscountOrderCost, 0 AS CouponDiscountNum, 0.0 AS CouponDiscountCost,0 as NumOnlineTakeaway, 0.0 as InclCostTakeaway, 0.0 as ExclCostTakeaway, 0 as NumOnlineDelivery, 0.0 as InclCostDelivery, 0.0 as ExclCostDelivery, 0 as NumOnlineCollection, 0.0 as InclCostCollection, 0.0 as ExclCostCollection, 0 as NumOnlineQuickfood, 0.0 as InclCostQuickfood, 0.0 as ExclCostQuickfood, 0 as NumOnlineDineIn, 0.0 as InclCostDineIn, 0.0 as ExclCostDineIn, 0.0 as NumPaidCash, 0.0 as InclCash, 0.0 as ExclCash, 0 as  NumOnlinePayment, 0.0 as InclOnlinePayment, 0.0 as ExclOnlinePayment, 'true' as IsWebOrders FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Business.ID = {0}) GROUP BY Business.ID, Business.StartTime, Business.EndTime", id, Convert.ToString(dayRow.Length == 0 ? null : dayRow[0]["StartStaff"]).Replace("'", "''"), Convert.ToString(dayRow.Length == 0 ? null : dayRow[0]["EndStaff"]).Replace("'", "''")));
-            var j =
+            var points =
                 Common.Common.SqlQuery(
                     string.Format(
                         @"SELECT 'Redeem' AS 'PointType',SUM(PointOrder.Redeem) AS 'Value',Count(PointOrder.ID) AS 'Transaction',SUM(PointOrder.Redeem) AS 'Amount' FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID INNER JOIN Orders ON Orders.ShiftID = Shift.ID INNER JOIN PointOrder ON  Orders.ID=PointOrder.OrderId WHERE PointOrder.Redeem<>0 AND (Business.ID = {0}) UNION ALL SELECT 'Issue' AS 'PointType',SUM(PointOrder.Issue) AS 'Value',Count(PointOrder.ID) AS 'Transaction',SUM(PointOrder.Issue) AS 'Amount' FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID INNER JOIN Orders ON Orders.ShiftID = Shift.ID INNER JOIN PointOrder ON Orders.ID=PointOrder.OrderId WHERE PointOrder.Issue<>0 AND (Business.ID = {0}) ", id));
@@ -883,7 +883,7 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                     {
                         e,
                         shiftDs.Tables[7].Copy(),
-                        j,
+                        points,
                         shiftDs.Tables[17].Copy(),
                         shiftDs.Tables[12].Copy()
                     }
@@ -917,7 +917,7 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
         public static DataTable GetBusiness()
         {
             // Trading days that have ended and have no 'Business' entry in DataSync.
-            return Common.Common.SqlQuery(string.Format("SELECT ID FROM Business WHERE EndTime<DATEADD(day,0,GETDATE()) AND ID NOT IN (SELECT DataID FROM DataSync WHERE TableName='Business')"));
+            return Common.Common.SqlQuery("SELECT ID FROM Business WHERE EndTime<DATEADD(day,0,GETDATE()) AND ID NOT IN (SELECT DataID FROM DataSync WHERE TableName='Business')");
         }
 
         public static DataTable GetServiceCharge(int id, int type)

@@ -22,19 +22,19 @@ namespace EposServer.Biz
             dl.BeginInvoke(mobile, tempOrderId, shopId,shiftId, null, null);
         }
 
-        private static bool CouponRetry { get; set; }
+        private static bool IsCouponRetryRunning { get; set; }
 
         /// <summary>
         /// 优惠券重试
         /// </summary>
         public static void BeginCouponRetry()
         {
-            if (CouponRetry) return;
+            if (IsCouponRetryRunning) return;
             var shopId = ClientBiz.GetShopId();
             var dl = new DlNcCouponIssueRetry(MarketingDao.CouponRetry);
-            CouponRetry = true;
-            AsyncCallback dlf = a => { CouponRetry = false; };
-            dl.BeginInvoke(shopId, MessageBiz.ShopPassWord, MessageBiz.ShopUniqueCode, dlf, null);
+            IsCouponRetryRunning = true;
+            AsyncCallback onRetryDone = a => { IsCouponRetryRunning = false; };
+            dl.BeginInvoke(shopId, MessageBiz.ShopPassWord, MessageBiz.ShopUniqueCode, onRetryDone, null);
         }
 
         public static void NcCouponIssueUndo(string mobile, int orderId)

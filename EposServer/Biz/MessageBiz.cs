@@ -18,7 +18,7 @@ namespace EposServer.Biz
         internal static int ShopId;
         internal static string ShopPassWord;
         internal static string ShopUniqueCode;
-        private static int _num;
+        private static int _marketMessageCount;
 
         internal static void SendMessage(StMessage sms)
         {
@@ -162,7 +162,7 @@ namespace EposServer.Biz
 
                 string[] webOrderInfo = BusinessBiz.GetWebOrderInfo(webOrderId == 0 ? id : webOrderId, preOrder, webOrderId != 0, deliveryTime);
                 Common.Common.SaveLogicText(1, "GetEmailText OrderID:" + id + " webOrderInfo:" + webOrderInfo[4]);
-                string num1 = (webOrderInfo[1] == null) ? "" : webOrderInfo[1].Insert(4, "-").Insert(9, "-").Insert(14, "-");
+                string trackNum = (webOrderInfo[1] == null) ? "" : webOrderInfo[1].Insert(4, "-").Insert(9, "-").Insert(14, "-");
                 if (type == 1)
                 {
                     emailText = new StringBuilder(MailContent);
@@ -178,19 +178,19 @@ namespace EposServer.Biz
                 }
                 else if (type == 5)
                 {
-                    string newline = (deliveryCharge > decimal.Zero) ? "(delivery charge included)" : "";
+                    string deliveryChargeNote = (deliveryCharge > decimal.Zero) ? "(delivery charge included)" : "";
                     smsText = "Thank you for ordering at {ShopName}, {ShopTel}. Your order has been updated";
-                    smsText = smsText.Replace("{deliverycharge}", newline)
+                    smsText = smsText.Replace("{deliverycharge}", deliveryChargeNote)
                         .Replace("{Cost}", string.Format("{0:F2}", costPricePlus))
                         .Replace("{OrderType}", Common.Common.GetOrderTypeStr(newOrderType));
                     emailText = new StringBuilder(MailContent5);
                 }
                 else if (type == 6)
                 {
-                    string newline = (deliveryCharge > decimal.Zero) ? "(delivery charge included)" : "";
+                    string deliveryChargeNote = (deliveryCharge > decimal.Zero) ? "(delivery charge included)" : "";
 
                     smsText = "Your order has been cancelled. Please call the store for more information.{Credit}";
-                    smsText = smsText.Replace("{deliverycharge}", newline)
+                    smsText = smsText.Replace("{deliverycharge}", deliveryChargeNote)
                         .Replace("{Cost}", string.Format("{0:F2}", costPricePlus))
                         .Replace("{OrderType}", Common.Common.GetOrderTypeStr(newOrderType));
                     emailText = new StringBuilder(MailContent6);
@@ -200,10 +200,10 @@ namespace EposServer.Biz
                 }
                 else if (type == 7)
                 {
-                    string newline = (deliveryCharge > decimal.Zero) ? "(delivery charge included)" : "";
+                    string deliveryChargeNote = (deliveryCharge > decimal.Zero) ? "(delivery charge included)" : "";
 
                     smsText = "Your order has been resumed";
-                    smsText = smsText.Replace("{deliverycharge}", newline)
+                    smsText = smsText.Replace("{deliverycharge}", deliveryChargeNote)
                         .Replace("{Cost}", string.Format("{0:F2}", costPricePlus))
                         .Replace("{OrderType}", Common.Common.GetOrderTypeStr(newOrderType));
                     emailText = new StringBuilder(MailContent6);
@@ -230,7 +230,7 @@ namespace EposServer.Biz
                 emailText.Replace("{UserName}", webOrderInfo[2] ?? "").Replace("{UserPhone}", webOrderInfo[3]).Replace("{UserAddress}", webOrderInfo[8])
                     .Replace("{companyTel}", "phoneNumber").Replace("{storeOwnerEmail}", "emailStr")
                     .Replace("{CreateTime}", webOrderInfo[0]).Replace("{Ready}", webOrderInfo[6]).Replace("{Reason}", reason).Replace("{OrderInfoDiv}", webOrderInfo[4])
-                    .Replace("{TrackNum}", num1).Replace("{SpecialRequest}", webOrderInfo[5]).Replace("{OrderType}", webOrderInfo[7]).Replace("{CptIdValue}", OrderBiz.GetCptId(webOrderId))
+                    .Replace("{TrackNum}", trackNum).Replace("{SpecialRequest}", webOrderInfo[5]).Replace("{OrderType}", webOrderInfo[7]).Replace("{CptIdValue}", OrderBiz.GetCptId(webOrderId))
                     .Replace("{ShopLinkUrl}", unionWebSiteMb == "" ? "#" : ("http://" + unionWebSiteMb + "/html/memulist/menulist.html?ID=" + ShopId));
 
                 smsText = smsText.Replace("{Reason}", reason);
@@ -265,41 +265,41 @@ namespace EposServer.Biz
             {
                 Common.Common.SaveLogicText(Common.Common.Gle.ExceptionErrorLog, "CheckMarket error:" + ex, true);
             }
-            ClientBiz.SendFinSync(4, _num, false);
+            ClientBiz.SendFinSync(4, _marketMessageCount, false);
         }
         internal static void CheckMarket()
         {
             using (DataSet ds = ServerBiz.Aws.GetMarketSqlNew(ShopId, ShopPassWord, ShopUniqueCode))
             {
-                _num = 0;
+                _marketMessageCount = 0;
                 if (ds != null && ds.Tables.Count > 0)
                 {
-                    foreach (DataRow dr2 in ds.Tables[0].Rows)
+                    foreach (DataRow planRow in ds.Tables[0].Rows)
                     {
-                        if (dr2["SqlText"].ToString().Length > 0)
+                        if (planRow["SqlText"].ToString().Length > 0)
                         {
-                            using (DataTable table = Common.Common.SqlQuery(dr2["SqlText"].ToString()))
+                            using (DataTable table = Common.Common.SqlQuery(planRow["SqlText"].ToString()))
                             {
                                 foreach (DataRow dr in table.Rows)
                                 {
                                     if ((dr["CustomerID"] != null) && (dr["CustomerID"].ToString() != ""))
                                     {
-                                        int db_id = Convert.ToInt32(dr["CustomerID"]);
-                                        string referenceID = Common.Common.GetRandString(db_id + DateTime.Now.Millisecond);
+                                        int customerId = Convert.ToInt32(dr["CustomerID"]);
+                                        string referenceID = Common.Common.GetRandString(customerId + DateTime.Now.Millisecond);
                                         string strsql = "INSERT INTO Voucher(Value, Type, ExpiredTime, CustomerID, FromOrderID, ReferenceID) VALUES (@Value,@Type,@ExpireTime,@CustomerID,0,@ReferenceID)";
-                                        SqlParameter[] paramArray1 = new SqlParameter[] { new SqlParameter("@Value", dr2["Value"]), new SqlParameter("@Type", dr2["Type"]), new SqlParameter("@ExpireTime", DateTime.Now.AddDays(Convert.ToDouble(dr2["ExpireDay"]))), new SqlParameter("@CustomerID", dr["CustomerID"]), new SqlParameter("ReferenceID", referenceID) };
-                                        if (Common.Common.Sqlexec(strsql, paramArray1) && !string.IsNullOrEmpty(dr2["MessageText"].ToString()))
+                                        SqlParameter[] paramArray1 = new SqlParameter[] { new SqlParameter("@Value", planRow["Value"]), new SqlParameter("@Type", planRow["Type"]), new SqlParameter("@ExpireTime", DateTime.Now.AddDays(Convert.ToDouble(planRow["ExpireDay"]))), new SqlParameter("@CustomerID", dr["CustomerID"]), new SqlParameter("ReferenceID", referenceID) };
+                                        if (Common.Common.Sqlexec(strsql, paramArray1) && !string.IsNullOrEmpty(planRow["MessageText"].ToString()))
                                         {
                                             if (!string.IsNullOrEmpty(dr["PhoneNumber"].ToString()) || !string.IsNullOrEmpty(dr["Email"].ToString()))
                                             {
-                                                string smsMessage = dr2["MessageText"].ToString().Replace("{value}", string.Format("{0:F2}", dr2["Value"])).Replace("{code}", referenceID).Replace("{time}", DateTime.Now.AddDays(Convert.ToDouble(dr2["ExpireDay"])).ToString());
+                                                string smsMessage = planRow["MessageText"].ToString().Replace("{value}", string.Format("{0:F2}", planRow["Value"])).Replace("{code}", referenceID).Replace("{time}", DateTime.Now.AddDays(Convert.ToDouble(planRow["ExpireDay"])).ToString());
                                                 string phone = Common.Common.CheckCellPhone(dr["PhoneNumber"].ToString());
                                                 if (phone.Length != 0 || dr["Email"].ToString().Length != 0)
                                                 {
                                                     ServerBiz.Aws.BeginSendMailAddMessageNew(3, phone, "Hi " + dr["Name"] + "<br />Welcome to Dravirel.ie!<br />" + smsMessage + "<br />Kind regards,<br />Dravirel.ie", dr["Email"].ToString(), smsMessage, ShopId, 0, 0, ShopPassWord, ShopUniqueCode, null, null);
-                                                    SqlParameter[] messageParams = new SqlParameter[] { new SqlParameter("@CustomerID", dr["CustomerID"]), new SqlParameter("@PlanID", dr2["ID"]) };
+                                                    SqlParameter[] messageParams = new SqlParameter[] { new SqlParameter("@CustomerID", dr["CustomerID"]), new SqlParameter("@PlanID", planRow["ID"]) };
                                                     Common.Common.Sqlexec("IF NOT EXISTS (SELECT ID FROM CustomerMessage WHERE CustomerID=@CustomerID AND PromationPlanID=@PlanID) INSERT INTO CustomerMessage (CustomerID,PromationPlanID,isMessageSent) VALUES (@CustomerID,@PlanID,'true') UPDATE CustomerMessage SET isMessageSent='true' WHERE CustomerID=@CustomerID AND PromationPlanID=@PlanID", messageParams);
-                                                    _num++;
+                                                    _marketMessageCount++;
                                                 }
                                             }
                                         }

@@ -78,7 +78,7 @@ namespace EposServer.Biz
         /// orders keep only lines with quantity &gt; 0, while temp orders keep any non-zero
         /// quantity. Both branches must return the same eight result sets in the same order.
         /// </summary>
-        private const string Sqltext = @"
+        private const string OrderByWebOrderIdSql = @"
 DECLARE @OrderID int
 SELECT @OrderID = ID FROM Orders WHERE WebOrderID = {0};
 IF @OrderID IS NOT NULL
@@ -179,7 +179,7 @@ END
         /// Temp-order-only variant with the same eight result sets. When no temp order matches,
         /// nothing is returned and the caller gets an empty string.
         /// </summary>
-        private const string SqlText1 =
+        private const string TempOrderByWebOrderIdSql =
             @"
 DECLARE @OrderId int
 SELECT @OrderId = ID FROM TempOrders WHERE WebOrderID = {0};
@@ -229,10 +229,10 @@ WHERE OrderId=@OrderId and Dish.Advanced=2 and DishQuantity <> 0
 Order BY TempOrderDetail.DishIndex;--side dish
 END";
         /// <summary>
-        /// Same result-set layout as Sqltext, but the first lookup treats the number as Orders.ID.
+        /// Same result-set layout as OrderByWebOrderIdSql, but the first lookup treats the number as Orders.ID.
         /// The fallback still treats it as a TempOrders WebOrderID.
         /// </summary>
-        private const string SqlText2 =
+        private const string OrderByIdSql =
             @"
 DECLARE @OrderID int
 SELECT @OrderID = ID FROM Orders WHERE ID = {0};
@@ -342,22 +342,22 @@ END
             int Num = 0;
             if (isTempOrder)
             {
-                sqltext = SqlText1;
+                sqltext = TempOrderByWebOrderIdSql;
             }
             else
             {
 
-                sqltext = Sqltext;
+                sqltext = OrderByWebOrderIdSql;
             }
             // When isWebOrderID is false, the id is matched against Orders.ID first and then
-            // against TempOrders.WebOrderID. When it is true, the final choice is always Sqltext,
+            // against TempOrders.WebOrderID. When it is true, the final choice is always OrderByWebOrderIdSql,
             // whatever isTempOrder says.
             if (!isWebOrderID) {
-                sqltext = SqlText2;
+                sqltext = OrderByIdSql;
             }
             if (isWebOrderID && isTempOrder)
             {
-                sqltext = Sqltext;
+                sqltext = OrderByWebOrderIdSql;
             }
             Common.Common.SaveLog("step2:"+webOrderId.ToString()+","+sqltext, "BuildOrderInfo2.log");
             using (
@@ -371,7 +371,7 @@ END
                     return "";
                 }
 
-                const string temp = @"
+                const string orderTemplate = @"
 <div style='margin:0;padding:0; padding-bottom:15px;border-bottom:1px dashed #000;font-size:0.9em'><br/>{ShopCartList}</div>
 <div style='color: #666;font-weight: bold;margin-top: 10px'>Item {ItemNum}</div>
 <div style='font-size:0.9em'>{ChargeList}</div>
@@ -425,7 +425,7 @@ END
                     // skipped.
                     if (!drs["DishID"].Equals(-2) && !drs["Advanced"].Equals(DBNull.Value) && !drs["Advanced"].Equals(2) && drs["OrderDetailID"].ToString().Equals("0"))
                     {
-                        const string temp2 = @"
+                        const string dishTemplate = @"
                 <div style='position: relative;padding: 5px 0;overflow: hidden;color: #666666;'>
 					<p  style='float:left;font-weight:bold;width:60%;word-break:break-all;margin:0px'>{DishName}</p>
                     <div style='float:right;min-width:20%;'>
@@ -434,7 +434,7 @@ END
                     </div>
 				</div>";
 
-                        var orderId = "OrderDetailId=" + drs["ID"];
+                        var detailFilter = "OrderDetailId=" + drs["ID"];
                         // The line amount is the unit price times the quantity, e.g. 7.50 × 2 =
                         // 15.00, shown with "N2" formatting.
                         var dishcost = Convert.ToDecimal(drs["Price"]) * Convert.ToInt32(drs["Quantity"]);
@@ -450,13 +450,13 @@ END
                                 // template just appended. Each template's placeholders must
                                 // therefore be filled right after it is appended and before any
                                 // other template with the same placeholder is added.
-                                sb.Append(temp2)
+                                sb.Append(dishTemplate)
                                     .Replace("{DishName}", HtmlText(drs["DishName"].ToString()))
                                     .Replace("{Num}", drs["Quantity"].ToString())
                                     .Replace("{Price}", dishcost.ToString("N2"));
 
-                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(orderId), 1));
-                                sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(orderId), 1));
+                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(detailFilter), 1));
+                                sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(detailFilter), 1));
                                 if (!drs["DishComment"].Equals(DBNull.Value) && drs["DishComment"].ToString().Length > 0)
                                 {
                                     // Free text from the database passes through HtmlText so it
@@ -466,26 +466,26 @@ END
                                 break;
 
                             case (Int16)(DishType.ExpressionPlus):
-                                sb.Append(temp2)
+                                sb.Append(dishTemplate)
                                     .Replace("{DishName}", HtmlText(drs["DishName"].ToString()))
                                     .Replace("{Num}", drs["Quantity"].ToString())
                                     .Replace("{Price}", dishcost.ToString("N2"));
-                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(orderId), 1));
+                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(detailFilter), 1));
                                 break;
 
                             case (Int16)(DishType.ExpressionMinus):
                             case (Int16)(DishType.NewExpressionMinus):
-                                sb.Append(temp2)
+                                sb.Append(dishTemplate)
                                     .Replace("{DishName}", HtmlText(drs["DishName"].ToString()))
                                     .Replace("{Num}", drs["Quantity"].ToString())
                                     .Replace("{Price}", dishcost.ToString("N2"));
 
-                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(orderId), 1));
+                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(detailFilter), 1));
                                 
                                 // Selecting table 0 with OrderDetailId equal to this line's ID
                                 // returns the child lines of the combo, because OrderDetailID is
                                 // aliased from SuiteID in the query.
-                                foreach (DataRow drCombinnation in dsOrderDetail.Tables[0].Select(orderId))
+                                foreach (DataRow drCombinnation in dsOrderDetail.Tables[0].Select(detailFilter))
                                 {
                                     sb.Append("<div><p  style='padding-left:15px;color:#666;font-weight:bold;padding-bottom:5px;margin:0px'>{DishName}</p></div>").Replace("{DishName}", HtmlText(drCombinnation["DishName"].ToString()));
                                     advType = Convert.ToInt16(drCombinnation["Advanced"]);
@@ -503,17 +503,17 @@ END
                                         sb.Append("<div><p style='padding-left:25px;color:#666;padding-bottom:5px;margin:0px'>Note: {SpecialInstruction}</p></div>").Replace("{SpecialInstruction}", HtmlText(drCombinnation["DishComment"].ToString()));
                                     }
                                 }
-                                sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(orderId), 1));
+                                sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(detailFilter), 1));
                                 break;
 
                             case (Int16)(DishType.Meal):
-                                sb.Append(temp2)
+                                sb.Append(dishTemplate)
                                     .Replace("{DishName}", HtmlText(drs["DishName"].ToString()))
                                     .Replace("{Num}", drs["Quantity"].ToString())
                                     .Replace("{Price}", dishcost.ToString("N2"));
 
-                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(orderId), 1));
-                                sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(orderId), 1));
+                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(detailFilter), 1));
+                                sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(detailFilter), 1));
                                 if (!drs["DishComment"].Equals(DBNull.Value) && drs["DishComment"].ToString().Length > 0)
                                 {
                                     sb.Append("<div><p style='padding-left:15px;color:#666;padding-bottom:5px;margin:0px'>Note: {SpecialInstruction}</p></div>").Replace("{SpecialInstruction}", HtmlText(drs["DishComment"].ToString()));
@@ -521,7 +521,7 @@ END
                                 break;
 
                             case (Int16)(DishType.Pizza):
-                                sb.Append(temp2)
+                                sb.Append(dishTemplate)
                                     .Replace("{DishName}", HtmlText(drs["DishName"].ToString()))
                                     .Replace("{Num}", drs["Quantity"].ToString())
                                     .Replace("{Price}", dishcost.ToString("N2"));
@@ -535,14 +535,14 @@ END
 
                             case (Int16)(DishType.Combination):
 
-                                sb.Append(temp2)
+                                sb.Append(dishTemplate)
                                      .Replace("{DishName}", HtmlText(drs["DishName"].ToString()))
                                      .Replace("{Num}", drs["Quantity"].ToString())
                                      .Replace("{Price}", dishcost.ToString("N2"));
 
-                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(orderId), 1));
-                                sb.Append(GetCombinationDiv(drs, dsOrderDetail.Tables[3].Select(orderId), dsOrderDetail.Tables[4].Select(orderId), dsOrderDetail.Tables[5].Select(orderId)));
-                                sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(orderId), 1));
+                                sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(detailFilter), 1));
+                                sb.Append(GetCombinationDiv(drs, dsOrderDetail.Tables[3].Select(detailFilter), dsOrderDetail.Tables[4].Select(detailFilter), dsOrderDetail.Tables[5].Select(detailFilter)));
+                                sb.Append(AddSideDishDiv(dsOrderDetail.Tables[7].Select(detailFilter), 1));
                                 if (!drs["DishComment"].Equals(DBNull.Value) && drs["DishComment"].ToString().Length > 0)
                                 {
                                     sb.Append("<div><p style='padding-left:15px;color:#666;padding-bottom:5px;margin:0px'>Note: {SpecialInstruction}</p></div>").Replace("{SpecialInstruction}", HtmlText(drs["DishComment"].ToString()));
@@ -570,13 +570,13 @@ END
 					<span style='float: right;'>€ {Price}</span>
                     </div>
 				</div>";
-                    string orderId = "OrderDetailId=" + dr["ID"];
+                    string detailFilter = "OrderDetailId=" + dr["ID"];
                     decimal s1 = 0;
-                    foreach (DataRow tmpdr in dsOrderDetail.Tables[1].Select(orderId)) {
+                    foreach (DataRow tmpdr in dsOrderDetail.Tables[1].Select(detailFilter)) {
                         s1 += Convert.ToDecimal(tmpdr["Price"]);
                     }
                     decimal s2 = 0;
-                    foreach (DataRow tmpdr in dsOrderDetail.Tables[7].Select(orderId)) {
+                    foreach (DataRow tmpdr in dsOrderDetail.Tables[7].Select(detailFilter)) {
                         s2 += Convert.ToDecimal(tmpdr["Price"]);
                     }
                     var dishcost = Convert.ToDecimal(dr["Price"]) * Convert.ToInt32(dr["Quantity"]);
@@ -585,7 +585,7 @@ END
                         sb.Append(sideDishTemplate)
                             .Replace("{DishName}", HtmlText(dr["DishName"].ToString()))
                             .Replace("{Num}", dr["Quantity"].ToString()).Replace("{Price}", dishcost.ToString("N2"));
-                        sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(orderId), 1));
+                        sb.Append(AddCommentDiv(dsOrderDetail.Tables[1].Select(detailFilter), 1));
                     }
                 }
 
@@ -600,44 +600,44 @@ END
                 ChargeInfo += szParOrderFirst.Replace("{ChargeType}", "Sub-Total:").Replace("{ChargePrice}", String.Format("{0:F2}", TotalCost));
                 
                 //OrderDiscount
-                if (!CountPrice.Equals(Convert.ToDecimal(0)))
+                if (!CountPrice.Equals(decimal.Zero))
                 {
                     ChargeInfo += szParOrder.Replace("{ChargeType}", "Order Discount:")
                    .Replace("{ChargePrice}", String.Format("-{0:F2}", CountPrice));
                 }
                 //DeliveryCharge
-                if (!DeliveryCharge.Equals(Convert.ToDecimal(0)))
+                if (!DeliveryCharge.Equals(decimal.Zero))
                 {
                     ChargeInfo += szParOrder.Replace("{ChargeType}", "Delivery Charge:").Replace("{ChargePrice}", String.Format("{0:F2}", DeliveryCharge));
                 }
                 //deposit
-                if (!depositPrice.Equals(Convert.ToDecimal(0)))
+                if (!depositPrice.Equals(decimal.Zero))
                 {
                     ChargeInfo += szParOrder.Replace("{ChargeType}", "Deposit Return Scheme:").Replace("{ChargePrice}", string.Format("{0:F2}", depositPrice));
                 }
 
                 //优惠编号
-                if (!CouponPrice.Equals(Convert.ToDecimal(0)))
+                if (!CouponPrice.Equals(decimal.Zero))
                 {
                     ChargeInfo += szParOrder.Replace("{ChargeType}", "Coupon Discount:").Replace("{ChargePrice}", String.Format("-{0:F2}", CouponPrice));
                 }
                 //PaymentFee
-                if (!PaymentFee.Equals(Convert.ToDecimal(0)))
+                if (!PaymentFee.Equals(decimal.Zero))
                 {
                     ChargeInfo += szParOrder.Replace("{ChargeType}", "Online Payment Fee:").Replace("{ChargePrice}", String.Format("{0:F2}", PaymentFee));
                 }
                 //ServiceFee
-                if (!ServiceFee.Equals(Convert.ToDecimal(0)))
+                if (!ServiceFee.Equals(decimal.Zero))
                 {
                     ChargeInfo += szParOrder.Replace("{ChargeType}", "Online Service Fee:").Replace("{ChargePrice}", String.Format("{0:F2}", ServiceFee));
                 }
-                if (!DishCountPrice.Equals(Convert.ToDecimal(0)))
+                if (!DishCountPrice.Equals(decimal.Zero))
                 {
                     ChargeInfo += szParOrder.Replace("{ChargeType}", "Discount on dish:").Replace("{ChargePrice}", String.Format("-{0:F2}", DishCountPrice));
                 }
                 //Total
                 ChargeInfo += szParOrderTotal.Replace("{ChargeType}", "Total:").Replace("{ChargePrice}", String.Format("{0:F2}", TotalCost-CountPrice+DeliveryCharge-CouponPrice+PaymentFee+ServiceFee+depositPrice-DishCountPrice));
-                return temp.Replace("{ShopCartList}", sb.ToString()).Replace("{ChargeList}", ChargeInfo).Replace("{ItemNum}", Num.ToString());
+                return orderTemplate.Replace("{ShopCartList}", sb.ToString()).Replace("{ChargeList}", ChargeInfo).Replace("{ItemNum}", Num.ToString());
             }
 
         }
@@ -1006,7 +1006,7 @@ END
                         Spar = new[]{
 						new SqlParameter("@OrderId", orderId),
 						new SqlParameter("@Amount",dtOrderTransaction.Rows[i]["Amount"].ToDecimal()),
-                        new SqlParameter("@payChange",Common.Common.ToDecimal(0m)),
+                        new SqlParameter("@payChange",0m),
 						new SqlParameter("@PayType", dtOrderTransaction.Rows[i]["PayType"]),
 						new SqlParameter("@staffId",staffId),
 						new SqlParameter("@Earlier", dtOrderTransaction.Rows.Cast<DataRow>().Take(i).Count(r => r["PayType"].Equals(row["PayType"]) && r["Amount"].ToDecimal() == row["Amount"].ToDecimal())),

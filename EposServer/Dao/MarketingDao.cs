@@ -99,21 +99,21 @@ select top 10 Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTyp
             }
 
             // DeductNcCouponBudget
-            using ( var _ds = Common.Common.SqlQueryDs( @"
+            using ( var budgetDs = Common.Common.SqlQueryDs( @"
    select top 10 ID,PhoneNumber,TempOrderID,OrderID,ShiftID,CouponID,CouponTypeID,Code,IssueStatus,RecordTime,IssueTime,OrderCreatedTime,OrderCost,ClaimUrl,ClaimUrlMb from CouponIssueByPOS where CouponTypeID=3 and IssueStatus=1 and OrderID>0 and RecordTime between DATEADD(MINUTE,-60,GETDATE()) and GETDATE() order by RecordTime;" ) ) {
-                DeductNcCouponBudgetRemote( shopId, shopPwd, _ds, shopUniqueCode );
+                DeductNcCouponBudgetRemote( shopId, shopPwd, budgetDs, shopUniqueCode );
             }
 
             // 会员核销  
-            using ( DataSet __ds = Common.Common.SqlQueryDs( @"
+            using ( DataSet couponUseDs = Common.Common.SqlQueryDs( @"
    select top 10 COUNT(1) as CancelCount,CpEtyID,MIN(ID) as MinID,MAX(ID) as MaxID into #t from CouponUseByPOS where IsUse=0 and IsOpLock=0 group by CpEtyID;
    update u set IsOpLock=1 from CouponUseByPOS u inner join #t on u.CpEtyID=#t.CpEtyID and u.ID between #t.MinID and #t.MaxID where u.IsUse=0 and u.IsOpLock=0;
    select * from #t;" ) ) {
-                if ( ( __ds != null ) && ( __ds.Tables.Count > 0 ) && ( __ds.Tables[0].Rows.Count > 0 ) )
+                if ( ( couponUseDs != null ) && ( couponUseDs.Tables.Count > 0 ) && ( couponUseDs.Tables[0].Rows.Count > 0 ) )
                 {
                     Common.Common.SaveLogicText( 1, "EposServer CouponRetry", true, false );
                 }
-                CouponUseUndoRemote( shopId, shopPwd, __ds, shopUniqueCode );
+                CouponUseUndoRemote( shopId, shopPwd, couponUseDs, shopUniqueCode );
             }
         }
         
@@ -213,9 +213,9 @@ select top 10 Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTyp
             mobile = Common.Common.CheckCellPhone( mobile );
             // An empty result from CheckCellPhone means there is nothing to undo.
             if ( mobile.Length == 0 ) return;
-            String sql = String.Format(@"
+            String sql = @"
    Update CouponIssueByPOS set IssueStatus=-1 where CouponTypeID=3 and PhoneNumber=@Mobile and TempOrderID=@TempOrderID and IssueStatus<=1;
-   select Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTypeID=3 and PhoneNumber=@Mobile and TempOrderID=@TempOrderID and IssueStatus=-1;");
+   select Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTypeID=3 and PhoneNumber=@Mobile and TempOrderID=@TempOrderID and IssueStatus=-1;";
             using ( DataSet ds = Common.Common.SqlQueryDs( sql, new SqlParameter( "@Mobile", mobile ), new SqlParameter( "@TempOrderID", tempOrderId ) ) ) {
                 if ( ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 )
                 {
@@ -240,7 +240,7 @@ select top 10 Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTyp
                     {
                         int orderId = dr["TempOrderID"].Equals( DBNull.Value ) ? 0 : Convert.ToInt32( dr["TempOrderID"] );
                         string mobile = dr["PhoneNumber"].ToString();
-                        String sql = String.Format( @"delete from CouponIssueByPOS where TempOrderID=@OrderID and PhoneNumber=@Mobile and CouponTypeID=3 and IssueStatus=-1;" );
+                        String sql = @"delete from CouponIssueByPOS where TempOrderID=@OrderID and PhoneNumber=@Mobile and CouponTypeID=3 and IssueStatus=-1;";
                         sqlList.Add( new SqlList()
                         {
                             SqlArr = new String[] { sql, "", "" },
@@ -272,10 +272,10 @@ select top 10 Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTyp
                     maxID = dr["MaxID"].Equals( DBNull.Value ) ? 0 : Convert.ToInt32( dr["MaxID"] );
                     int cpEtyID = dr["CpEtyID"].Equals( DBNull.Value ) ? 0 : Convert.ToInt32( dr["CpEtyID"] );
                     // Each locked row in the range is logged before it is deleted or unlocked.
-                    using ( DataTable _dt = Common.Common.SqlQuery( String.Format( @" select * from CouponUseByPOS where ID between {0} and {1};", minID, maxID ) ) ) {
-                        if ( ( _dt != null ) && ( _dt.Rows.Count > 0 ) ) {
-                            foreach ( DataRow _dr in _dt.Rows ) {
-                                Common.Common.SaveLogicText( 1, "EposServer CouponUseUndoRemote StaffID:" + _dr["StaffID"] + ", ShiftID:" + _dr["ShiftID"] + ", TempOrderID:" + _dr["TempOrderID"] + ", OrderID:" + _dr["OrderID"] + ", CpEtyID:" + _dr["CpEtyID"] + ", IsUse:" + _dr["IsUse"] + ", RecordTime:" + _dr["RecordTime"] + ", IsOpLock:" + _dr["IsOpLock"], true, false );
+                    using ( DataTable couponUses = Common.Common.SqlQuery( String.Format( @" select * from CouponUseByPOS where ID between {0} and {1};", minID, maxID ) ) ) {
+                        if ( ( couponUses != null ) && ( couponUses.Rows.Count > 0 ) ) {
+                            foreach ( DataRow couponUse in couponUses.Rows ) {
+                                Common.Common.SaveLogicText( 1, "EposServer CouponUseUndoRemote StaffID:" + couponUse["StaffID"] + ", ShiftID:" + couponUse["ShiftID"] + ", TempOrderID:" + couponUse["TempOrderID"] + ", OrderID:" + couponUse["OrderID"] + ", CpEtyID:" + couponUse["CpEtyID"] + ", IsUse:" + couponUse["IsUse"] + ", RecordTime:" + couponUse["RecordTime"] + ", IsOpLock:" + couponUse["IsOpLock"], true, false );
                             }
                         }
                     }
@@ -307,10 +307,10 @@ select top 10 Code,TempOrderID,PhoneNumber from CouponIssueByPOS where CouponTyp
         }
 
 
-        internal static DataTable GetCouponIssueByPOS(int webOrderID, string mobilePhone)
+        internal static DataTable GetCouponIssueByPOS(int orderId, string mobilePhone)
         {
            // Quotes in the phone number are doubled before it is embedded in the query text.
-           string sql=String.Format( "select c.*,o.Cost from CouponIssueByPOS c left join Orders o on c.OrderID = o.ID where c.CouponTypeID = 3 and c.IssueStatus = 1 and o.ID = {0} and PhoneNumber = '{1}'", webOrderID, ( mobilePhone ?? "" ).Replace( "'", "''" ));
+           string sql=String.Format( "select c.*,o.Cost from CouponIssueByPOS c left join Orders o on c.OrderID = o.ID where c.CouponTypeID = 3 and c.IssueStatus = 1 and o.ID = {0} and PhoneNumber = '{1}'", orderId, ( mobilePhone ?? "" ).Replace( "'", "''" ));
            return Common.Common.SqlQuery(sql);
         }
     }
