@@ -39,7 +39,7 @@ namespace EposServer.Biz
             }
             catch (Exception ex)
             {
-                Common.Common.SaveLogicText(Common.Common.Gle.DataSyncErrorLog,
+                Common.Common.SaveLogicText(Common.Common.LogType.DataSyncErrorLog,
                     "EposServer InitShopSyncConfig error:\n WebServiceUrl:" + ServerBiz.Aws.Url + "\n" + ex.Message, true);
                 return false;
             }

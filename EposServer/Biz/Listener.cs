@@ -98,7 +98,7 @@ namespace EposServer.Biz
                     }
                     catch (Exception err)
                     {
-                        Common.Common.SaveLogicText(Common.Common.Gle.ExceptionErrorLog, err.ToString(), true, false);
+                        Common.Common.SaveLogicText(Common.Common.LogType.ExceptionErrorLog, err.ToString(), true, false);
                     }
                     finally
                     {
@@ -108,7 +108,7 @@ namespace EposServer.Biz
             }
             catch (SocketException err)
             {
-                Common.Common.SaveLogicText(Common.Common.Gle.ExceptionErrorLog, err.ToString(), true, false);
+                Common.Common.SaveLogicText(Common.Common.LogType.ExceptionErrorLog, err.ToString(), true, false);
             }
         }
     }

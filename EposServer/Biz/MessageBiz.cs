@@ -263,7 +263,7 @@ namespace EposServer.Biz
             }
             catch (Exception ex)
             {
-                Common.Common.SaveLogicText(Common.Common.Gle.ExceptionErrorLog, "CheckMarket error:" + ex, true);
+                Common.Common.SaveLogicText(Common.Common.LogType.ExceptionErrorLog, "CheckMarket error:" + ex, true);
             }
             ClientBiz.SendFinSync(4, _marketMessageCount, false);
         }

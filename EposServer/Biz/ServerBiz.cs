@@ -50,7 +50,7 @@ namespace EposServer.Biz
                 {
                     dataset = null;
                     Common.Common.WebServiceErrorCount++;
-                    Common.Common.SaveLogicText(Common.Common.Gle.WebOrderMonitorLog,
+                    Common.Common.SaveLogicText(Common.Common.LogType.WebOrderMonitorLog,
                         "WebOrder monitor log\n" + "GetWebOrder Log:" + awsurl,
                         true);
                 }
@@ -86,7 +86,7 @@ namespace EposServer.Biz
             }
             catch (Exception ex)
             {
-                Common.Common.SaveLogicText(Common.Common.Gle.ExceptionErrorLog,
+                Common.Common.SaveLogicText(Common.Common.LogType.ExceptionErrorLog,
                 "EposServer WebOrder log" + "\nMethod:GetWebOrder" + "\nWebService URL:" + Aws.Url + "\nWebOrderID:" + id +
                            "\nMessage: " + ex.Message + "\nInnerException: " + ex.InnerException + "\nSource: " +
                            ex.Source + "\nTargetSite: " + ex.TargetSite + "\nStackTrace" + ex.StackTrace,
@@ -162,7 +162,7 @@ namespace EposServer.Biz
             }
             catch (Exception ex)
             {
-                Common.Common.SaveLogicText(Common.Common.Gle.ExceptionErrorLog,
+                Common.Common.SaveLogicText(Common.Common.LogType.ExceptionErrorLog,
                 "EposServer Refund log" + "\nMethod:GetRefund" + "\nWebService URL:" + Aws.Url + "\nWebOrderID:" + id +
                            "\nMessage: " + ex.Message + "\nStackTrace" + ex.StackTrace,
                 true);
@@ -208,7 +208,7 @@ namespace EposServer.Biz
             }
             catch (Exception ex)
             {
-                Common.Common.SaveLogicText(Common.Common.Gle.DataSyncErrorLog,
+                Common.Common.SaveLogicText(Common.Common.LogType.DataSyncErrorLog,
                     "EposServer Sync DOWN GetDataSyncDateSet error:\n WebServiceUrl:"+Aws.Url + "\n awsurl:"+ awsurl +"\n  rarUrl:" + rarUrl + "\n" +ex.Message + "\nInnerException: " + ex.InnerException + "\nSource: " +
                            ex.Source + "\nTargetSite: " + ex.TargetSite + "\nStackTrace" + ex.StackTrace,
                     true);
@@ -321,7 +321,7 @@ namespace EposServer.Biz
             }
             catch (Exception ex)
             {
-                Common.Common.SaveLogicText(Common.Common.Gle.DataSyncErrorLog,
+                Common.Common.SaveLogicText(Common.Common.LogType.DataSyncErrorLog,
                     "EposServer Sync UP UploadDataFile error:\n WebServiceUrl:" + Aws.Url + "\n" + ex.Message + "\nInnerException: " + ex.InnerException + "\nSource: " +
                            ex.Source + "\nTargetSite: " + ex.TargetSite + "\nStackTrace" + ex.StackTrace,
                     true);
