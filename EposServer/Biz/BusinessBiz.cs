@@ -87,14 +87,14 @@ namespace EposServer.Biz
             // Cancelled orders are dropped in the join, and so are transactions whose Amount and
             // Change are both 0. Net paid is Amount minus Change, e.g. 20.00 handed over with 4.50
             // change counts as 15.50.
-            var e = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Shift.ID, Shift.StartTime, Shift.EndTime, Staff.Name AS SStaff, staff1.Name AS EStaff, 0 AS TakeawayNum, 0.0 AS TakeawayCost, 0 AS DeliveryNum, 0.0 AS DeliveryCost, 0 AS CollectionNum, 0.0 AS CollectionCost, 0 AS QuickfoodNum, 0.0 AS QuickfoodCost, 0 AS DineinNum, 0.0 AS DineinCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1) THEN OrderTransaction.id END) AS CashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5) THEN OrderTransaction.id END) AS CreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CreditCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 3) THEN OrderTransaction.id END) AS VoucherNum, SUM(CASE WHEN OrderTransaction.PaidType = 3 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS VoucherCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN OrderTransaction.id END) AS CustomerCreditNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CustomerCreditCost, SUM(CASE WHEN OrderTransaction.PaidType = 7 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS RechargeCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 7) THEN OrderTransaction.id END) AS RechargeCardNum, 0 AS RechargeTopupNum, 0.0 AS RechargeTopupCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCreditCardCost,  0 AS UnpaidNum, 0.0 AS UnpaidCost, 0 AS CustomerPaidNum, 0.0 AS CustomerPaidCost, 0 AS ShopPaidNum, 0.0 AS ShopPaidCost, 0 AS ShopPaidDeliveryNum, 0.0 AS ShopPaidDeliveryCost,0 AS ServiceFeeNum, 0.0 AS ServiceFeeCost,0 AS DepositNum, 0.0 AS DepositCost,0 AS OnlinePaidServiceFeeNum, 0.0 AS OnlinePaidServiceFeeCost,0 AS PaymentFeeNum, 0.0 AS PaymentFeeCost,0 AS OnlinePaidPaymentFeeNum, 0.0 AS OnlinePaidPaymentFeeCost,0 AS VoidsOrdersNum, 0.0 AS VoidsOrdersCost, 0 AS DeletedDishNum, 0.0 AS DeletedDishCost, 0 AS DiscountDishNum, 0.0 AS DiscountDishCost, 0 AS DiscountOrderNum, 0.0 AS DiscountOrderCost, 0 AS CouponDiscountNum, 0.0 AS CouponDiscountCost,0 as NumOnlineTakeaway, 0.0 as InclCostTakeaway, 0.0 as ExclCostTakeaway, 0 as NumOnlineDelivery, 0.0 as InclCostDelivery, 0.0 as ExclCostDelivery, 0 as NumOnlineCollection, 0.0 as InclCostCollection, 0.0 as ExclCostCollection, 0 as NumOnlineQuickfood, 0.0 as InclCostQuickfood, 0.0 as ExclCostQuickfood, 0 as NumOnlineDineIn, 0.0 as InclCostDineIn, 0.0 as ExclCostDineIn, 0.0 as NumPaidCash, 0.0 as InclCash, 0.0 as ExclCash, 0 as  NumOnlinePayment, 0.0 as InclOnlinePayment, 0.0 as ExclOnlinePayment, 'true' as IsWebOrders  FROM Shift LEFT OUTER JOIN Staff ON Shift.StaffId = Staff.ID LEFT OUTER JOIN Staff AS staff1 ON Shift.EndStaffID = staff1.ID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Shift.ID = {0}) GROUP BY Shift.ID, Shift.StartTime, Shift.EndTime, Staff.Name, staff1.Name", shiftid));
+            var summary = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Shift.ID, Shift.StartTime, Shift.EndTime, Staff.Name AS SStaff, staff1.Name AS EStaff, 0 AS TakeawayNum, 0.0 AS TakeawayCost, 0 AS DeliveryNum, 0.0 AS DeliveryCost, 0 AS CollectionNum, 0.0 AS CollectionCost, 0 AS QuickfoodNum, 0.0 AS QuickfoodCost, 0 AS DineinNum, 0.0 AS DineinCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1) THEN OrderTransaction.id END) AS CashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5) THEN OrderTransaction.id END) AS CreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CreditCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 3) THEN OrderTransaction.id END) AS VoucherNum, SUM(CASE WHEN OrderTransaction.PaidType = 3 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS VoucherCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN OrderTransaction.id END) AS CustomerCreditNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CustomerCreditCost, SUM(CASE WHEN OrderTransaction.PaidType = 7 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS RechargeCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 7) THEN OrderTransaction.id END) AS RechargeCardNum, 0 AS RechargeTopupNum, 0.0 AS RechargeTopupCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCreditCardCost,  0 AS UnpaidNum, 0.0 AS UnpaidCost, 0 AS CustomerPaidNum, 0.0 AS CustomerPaidCost, 0 AS ShopPaidNum, 0.0 AS ShopPaidCost, 0 AS ShopPaidDeliveryNum, 0.0 AS ShopPaidDeliveryCost,0 AS ServiceFeeNum, 0.0 AS ServiceFeeCost,0 AS DepositNum, 0.0 AS DepositCost,0 AS OnlinePaidServiceFeeNum, 0.0 AS OnlinePaidServiceFeeCost,0 AS PaymentFeeNum, 0.0 AS PaymentFeeCost,0 AS OnlinePaidPaymentFeeNum, 0.0 AS OnlinePaidPaymentFeeCost,0 AS VoidsOrdersNum, 0.0 AS VoidsOrdersCost, 0 AS DeletedDishNum, 0.0 AS DeletedDishCost, 0 AS DiscountDishNum, 0.0 AS DiscountDishCost, 0 AS DiscountOrderNum, 0.0 AS DiscountOrderCost, 0 AS CouponDiscountNum, 0.0 AS CouponDiscountCost,0 as NumOnlineTakeaway, 0.0 as InclCostTakeaway, 0.0 as ExclCostTakeaway, 0 as NumOnlineDelivery, 0.0 as InclCostDelivery, 0.0 as ExclCostDelivery, 0 as NumOnlineCollection, 0.0 as InclCostCollection, 0.0 as ExclCostCollection, 0 as NumOnlineQuickfood, 0.0 as InclCostQuickfood, 0.0 as ExclCostQuickfood, 0 as NumOnlineDineIn, 0.0 as InclCostDineIn, 0.0 as ExclCostDineIn, 0.0 as NumPaidCash, 0.0 as InclCash, 0.0 as ExclCash, 0 as  NumOnlinePayment, 0.0 as InclOnlinePayment, 0.0 as ExclOnlinePayment, 'true' as IsWebOrders  FROM Shift LEFT OUTER JOIN Staff ON Shift.StaffId = Staff.ID LEFT OUTER JOIN Staff AS staff1 ON Shift.EndStaffID = staff1.ID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Shift.ID = {0}) GROUP BY Shift.ID, Shift.StartTime, Shift.EndTime, Staff.Name, staff1.Name", shiftid));
             // Both halves are aggregates without GROUP BY, so points always has two rows, Redeem then
             // Issue. With no points their sums are null and their counts are 0.
             var points =
                 Common.Common.SqlQuery(
                     string.Format(
                         @"SELECT 'Redeem' AS 'PointType',SUM(PointOrder.Redeem) AS 'Value',Count(PointOrder.ID) AS 'Transaction',SUM(PointOrder.Redeem) AS 'Amount' FROM Orders INNER JOIN PointOrder ON Orders.ID=PointOrder.OrderId WHERE PointOrder.Redeem<>0 AND Orders.ShiftID={0} UNION ALL SELECT 'Issue' AS 'PointType',SUM(PointOrder.Issue) AS 'Value',Count(PointOrder.ID) AS 'Transaction',SUM(PointOrder.Issue) AS 'Amount' FROM Orders INNER JOIN PointOrder ON Orders.ID=PointOrder.OrderId WHERE PointOrder.Issue<>0 AND Orders.ShiftID={0}", shiftid));
-            if (e == null)
+            if (summary == null)
             {
                 return null;
             }
@@ -156,36 +156,36 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                 //订单金额
                 if (shiftDs.Tables[6].Rows.Count != 0)
                 {
-                    e.Rows[0]["TakeawayNum"] = shiftDs.Tables[6].Rows[0]["TakeawayNum"];
-                    e.Rows[0]["TakeawayCost"] = shiftDs.Tables[6].Rows[0]["TakeawayCost"];
-                    e.Rows[0]["DeliveryNum"] = shiftDs.Tables[6].Rows[0]["DeliveryNum"];
-                    e.Rows[0]["DeliveryCost"] = shiftDs.Tables[6].Rows[0]["DeliveryCost"];
-                    e.Rows[0]["CollectionNum"] =shiftDs.Tables[6].Rows[0]["CollectionNum"];
-                    e.Rows[0]["CollectionCost"] = shiftDs.Tables[6].Rows[0]["CollectionCost"];
-                    e.Rows[0]["QuickfoodNum"] = shiftDs.Tables[6].Rows[0]["QuickfoodNum"];
-                    e.Rows[0]["QuickfoodCost"] = shiftDs.Tables[6].Rows[0]["QuickfoodCost"];
-                    e.Rows[0]["DineinNum"] = shiftDs.Tables[6].Rows[0]["DineinNum"];
-                    e.Rows[0]["DineinCost"] = shiftDs.Tables[6].Rows[0]["DineinCost"];
+                    summary.Rows[0]["TakeawayNum"] = shiftDs.Tables[6].Rows[0]["TakeawayNum"];
+                    summary.Rows[0]["TakeawayCost"] = shiftDs.Tables[6].Rows[0]["TakeawayCost"];
+                    summary.Rows[0]["DeliveryNum"] = shiftDs.Tables[6].Rows[0]["DeliveryNum"];
+                    summary.Rows[0]["DeliveryCost"] = shiftDs.Tables[6].Rows[0]["DeliveryCost"];
+                    summary.Rows[0]["CollectionNum"] =shiftDs.Tables[6].Rows[0]["CollectionNum"];
+                    summary.Rows[0]["CollectionCost"] = shiftDs.Tables[6].Rows[0]["CollectionCost"];
+                    summary.Rows[0]["QuickfoodNum"] = shiftDs.Tables[6].Rows[0]["QuickfoodNum"];
+                    summary.Rows[0]["QuickfoodCost"] = shiftDs.Tables[6].Rows[0]["QuickfoodCost"];
+                    summary.Rows[0]["DineinNum"] = shiftDs.Tables[6].Rows[0]["DineinNum"];
+                    summary.Rows[0]["DineinCost"] = shiftDs.Tables[6].Rows[0]["DineinCost"];
                 }
 
                 //网络订单
                 if (shiftDs.Tables[13].Rows.Count != 0)
                 {
-                    e.Rows[0]["NumOnlineTakeaway"] = shiftDs.Tables[13].Rows[0]["NumOnlineTakeaway"];
-                    e.Rows[0]["InclCostTakeaway"] = shiftDs.Tables[13].Rows[0]["InclCostTakeaway"];
-                    e.Rows[0]["ExclCostTakeaway"] = shiftDs.Tables[13].Rows[0]["ExclCostTakeaway"];
-                    e.Rows[0]["NumOnlineDelivery"] = shiftDs.Tables[13].Rows[0]["NumOnlineDelivery"];
-                    e.Rows[0]["InclCostDelivery"] = shiftDs.Tables[13].Rows[0]["InclCostDelivery"];
-                    e.Rows[0]["ExclCostDelivery"] = shiftDs.Tables[13].Rows[0]["ExclCostDelivery"];
-                    e.Rows[0]["NumOnlineCollection"] = shiftDs.Tables[13].Rows[0]["NumOnlineCollection"];
-                    e.Rows[0]["InclCostCollection"] = shiftDs.Tables[13].Rows[0]["InclCostCollection"];
-                    e.Rows[0]["ExclCostCollection"] = shiftDs.Tables[13].Rows[0]["ExclCostCollection"];
-                    e.Rows[0]["NumOnlineQuickfood"] = shiftDs.Tables[13].Rows[0]["NumOnlineQuickfood"];
-                    e.Rows[0]["InclCostQuickfood"] = shiftDs.Tables[13].Rows[0]["InclCostQuickfood"];
-                    e.Rows[0]["ExclCostQuickfood"] = shiftDs.Tables[13].Rows[0]["ExclCostQuickfood"];
-                    e.Rows[0]["NumOnlineDineIn"] = shiftDs.Tables[13].Rows[0]["NumOnlineDineIn"];
-                    e.Rows[0]["InclCostDineIn"] = shiftDs.Tables[13].Rows[0]["InclCostDineIn"];
-                    e.Rows[0]["ExclCostDineIn"] = shiftDs.Tables[13].Rows[0]["ExclCostDineIn"];
+                    summary.Rows[0]["NumOnlineTakeaway"] = shiftDs.Tables[13].Rows[0]["NumOnlineTakeaway"];
+                    summary.Rows[0]["InclCostTakeaway"] = shiftDs.Tables[13].Rows[0]["InclCostTakeaway"];
+                    summary.Rows[0]["ExclCostTakeaway"] = shiftDs.Tables[13].Rows[0]["ExclCostTakeaway"];
+                    summary.Rows[0]["NumOnlineDelivery"] = shiftDs.Tables[13].Rows[0]["NumOnlineDelivery"];
+                    summary.Rows[0]["InclCostDelivery"] = shiftDs.Tables[13].Rows[0]["InclCostDelivery"];
+                    summary.Rows[0]["ExclCostDelivery"] = shiftDs.Tables[13].Rows[0]["ExclCostDelivery"];
+                    summary.Rows[0]["NumOnlineCollection"] = shiftDs.Tables[13].Rows[0]["NumOnlineCollection"];
+                    summary.Rows[0]["InclCostCollection"] = shiftDs.Tables[13].Rows[0]["InclCostCollection"];
+                    summary.Rows[0]["ExclCostCollection"] = shiftDs.Tables[13].Rows[0]["ExclCostCollection"];
+                    summary.Rows[0]["NumOnlineQuickfood"] = shiftDs.Tables[13].Rows[0]["NumOnlineQuickfood"];
+                    summary.Rows[0]["InclCostQuickfood"] = shiftDs.Tables[13].Rows[0]["InclCostQuickfood"];
+                    summary.Rows[0]["ExclCostQuickfood"] = shiftDs.Tables[13].Rows[0]["ExclCostQuickfood"];
+                    summary.Rows[0]["NumOnlineDineIn"] = shiftDs.Tables[13].Rows[0]["NumOnlineDineIn"];
+                    summary.Rows[0]["InclCostDineIn"] = shiftDs.Tables[13].Rows[0]["InclCostDineIn"];
+                    summary.Rows[0]["ExclCostDineIn"] = shiftDs.Tables[13].Rows[0]["ExclCostDineIn"];
                 }
 
                 // Table 13 is an aggregate without GROUP BY, so it always has one row and the
@@ -200,43 +200,43 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                 // Lets the report hide the web order section when the shift has none.
                 if (numOnlineOrders == 0)
                 {
-                    e.Rows[0]["IsWebOrders"] = false;
+                    summary.Rows[0]["IsWebOrders"] = false;
                 }
                 else
                 {
-                    e.Rows[0]["IsWebOrders"] = true;
+                    summary.Rows[0]["IsWebOrders"] = true;
                 }
                 //Pay on site
                 if (shiftDs.Tables[14].Rows.Count != 0)
                 {
                     // Example: 10 web orders with 6 online-payment transactions leaves 4 counted
                     // as paid on site. Table 14 counts transactions, not distinct orders.
-                    e.Rows[0]["NumPaidCash"] = numOnlineOrders - Convert.ToInt32(shiftDs.Tables[14].Rows[0]["NumOnlinePayment"]);
+                    summary.Rows[0]["NumPaidCash"] = numOnlineOrders - Convert.ToInt32(shiftDs.Tables[14].Rows[0]["NumOnlinePayment"]);
                     // Example: 250 incl total less 150 paid online leaves 100 paid on site.
-                    e.Rows[0]["InclCash"] = numInclCostOnlineOrders - (shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0M : Convert.ToDecimal(shiftDs.Tables[14].Rows[0]["OnlinePayment"]));
+                    summary.Rows[0]["InclCash"] = numInclCostOnlineOrders - (shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0M : Convert.ToDecimal(shiftDs.Tables[14].Rows[0]["OnlinePayment"]));
                     // ExclCash also removes the part of the service fee not paid by a PaidType 4
                     // transaction (table 10 minus table 11). Example: 250 incl total, 150 paid
                     // online, service fee 12 of which 8 was paid that way gives 250 - 150 - (12 -
                     // 8) = 96.
-                    e.Rows[0]["ExclCash"] = numInclCostOnlineOrders - Convert.ToDecimal(shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : shiftDs.Tables[14].Rows[0]["OnlinePayment"]) - (Convert.ToDecimal(shiftDs.Tables[10].Rows[0]["Cost"]) - Convert.ToDecimal(shiftDs.Tables[11].Rows[0]["Cost"]));
+                    summary.Rows[0]["ExclCash"] = numInclCostOnlineOrders - Convert.ToDecimal(shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : shiftDs.Tables[14].Rows[0]["OnlinePayment"]) - (Convert.ToDecimal(shiftDs.Tables[10].Rows[0]["Cost"]) - Convert.ToDecimal(shiftDs.Tables[11].Rows[0]["Cost"]));
 
-                    e.Rows[0]["NumOnlinePayment"] = shiftDs.Tables[14].Rows[0]["NumOnlinePayment"];
-                    e.Rows[0]["InclOnlinePayment"] = shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : shiftDs.Tables[14].Rows[0]["OnlinePayment"];
+                    summary.Rows[0]["NumOnlinePayment"] = shiftDs.Tables[14].Rows[0]["NumOnlinePayment"];
+                    summary.Rows[0]["InclOnlinePayment"] = shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : shiftDs.Tables[14].Rows[0]["OnlinePayment"];
                     // When there is no online payment the value is 0 and no fee is subtracted.
                     // Otherwise it is the payment minus table 11's fee, e.g. 150 - 8 = 142.
-                    e.Rows[0]["ExclOnlinePayment"] = (shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : Convert.ToDouble(shiftDs.Tables[14].Rows[0]["OnlinePayment"]) - Convert.ToDouble(shiftDs.Tables[11].Rows[0]["Cost"]));
+                    summary.Rows[0]["ExclOnlinePayment"] = (shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : Convert.ToDouble(shiftDs.Tables[14].Rows[0]["OnlinePayment"]) - Convert.ToDouble(shiftDs.Tables[11].Rows[0]["Cost"]));
                 }
                 //Orders Voided
                 if (shiftDs.Tables[5].Rows.Count != 0)
                 {
-                    e.Rows[0]["VoidsOrdersNum"] = shiftDs.Tables[5].Rows[0]["Num"];
-                    e.Rows[0]["VoidsOrdersCost"] = shiftDs.Tables[5].Rows[0]["Cost"];
+                    summary.Rows[0]["VoidsOrdersNum"] = shiftDs.Tables[5].Rows[0]["Num"];
+                    summary.Rows[0]["VoidsOrdersCost"] = shiftDs.Tables[5].Rows[0]["Cost"];
                 }
                 //Pay by online
                 if (shiftDs.Tables[3].Rows.Count != 0)
                 {
-                    e.Rows[0]["CustomerPaidNum"] = shiftDs.Tables[3].Rows[0]["Num"];
-                    e.Rows[0]["CustomerPaidCost"] = shiftDs.Tables[3].Rows[0]["Cost"];
+                    summary.Rows[0]["CustomerPaidNum"] = shiftDs.Tables[3].Rows[0]["Num"];
+                    summary.Rows[0]["CustomerPaidCost"] = shiftDs.Tables[3].Rows[0]["Cost"];
                 }
                 //Delivery Cost
                 if (shiftDs.Tables[4].Rows.Count != 0)
@@ -244,68 +244,68 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                     // Table 4 always has one row, so the shop delivery figures are always
                     // recomputed from config.
                     var deliveryCost = GetDeliveryByShop(shiftid);
-                    e.Rows[0]["ShopPaidNum"] = Convert.ToInt32(deliveryCost[1]);
-                    e.Rows[0]["ShopPaidCost"] = deliveryCost[0];
+                    summary.Rows[0]["ShopPaidNum"] = Convert.ToInt32(deliveryCost[1]);
+                    summary.Rows[0]["ShopPaidCost"] = deliveryCost[0];
                 }
                 //Show Delivery Paid to Shop
                 if (shiftDs.Tables[4].Rows.Count != 0)
                 {
                     var deliveryCostIfpaidtoShop = GetDeliveryToShopPaid(shiftid);
-                    e.Rows[0]["ShopPaidDeliveryNum"] = Convert.ToInt32(deliveryCostIfpaidtoShop[1]);
-                    e.Rows[0]["ShopPaidDeliveryCost"] = deliveryCostIfpaidtoShop[0];
+                    summary.Rows[0]["ShopPaidDeliveryNum"] = Convert.ToInt32(deliveryCostIfpaidtoShop[1]);
+                    summary.Rows[0]["ShopPaidDeliveryCost"] = deliveryCostIfpaidtoShop[0];
                 }
                 //Due
                 if (shiftDs.Tables[2].Rows.Count != 0)
                 {
-                    e.Rows[0]["UnpaidNum"] = shiftDs.Tables[2].Rows[0]["Num"];
-                    e.Rows[0]["UnpaidCost"] = shiftDs.Tables[2].Rows[0]["Cost"];
+                    summary.Rows[0]["UnpaidNum"] = shiftDs.Tables[2].Rows[0]["Num"];
+                    summary.Rows[0]["UnpaidCost"] = shiftDs.Tables[2].Rows[0]["Cost"];
                 }
                 //Discount
                 if (shiftDs.Tables[1].Rows.Count != 0)
                 {
-                    e.Rows[0]["DiscountDishNum"] = shiftDs.Tables[1].Rows[0]["Num"];
-                    e.Rows[0]["DiscountDishCost"] = shiftDs.Tables[1].Rows[0]["Cost"];
+                    summary.Rows[0]["DiscountDishNum"] = shiftDs.Tables[1].Rows[0]["Num"];
+                    summary.Rows[0]["DiscountDishCost"] = shiftDs.Tables[1].Rows[0]["Cost"];
                 }
                 if (shiftDs.Tables[9].Rows.Count != 0)
                 {
-                    e.Rows[0]["DiscountOrderNum"] = shiftDs.Tables[9].Rows[0]["Num"];
-                    e.Rows[0]["DiscountOrderCost"] = shiftDs.Tables[9].Rows[0]["Cost"];
+                    summary.Rows[0]["DiscountOrderNum"] = shiftDs.Tables[9].Rows[0]["Num"];
+                    summary.Rows[0]["DiscountOrderCost"] = shiftDs.Tables[9].Rows[0]["Cost"];
                 }
                 //Coupon Discount
                 if (shiftDs.Tables[8].Rows.Count != 0)
                 {
-                    e.Rows[0]["CouponDiscountNum"] = shiftDs.Tables[8].Rows[0]["Num"];
-                    e.Rows[0]["CouponDiscountCost"] = shiftDs.Tables[8].Rows[0]["Cost"];
+                    summary.Rows[0]["CouponDiscountNum"] = shiftDs.Tables[8].Rows[0]["Num"];
+                    summary.Rows[0]["CouponDiscountCost"] = shiftDs.Tables[8].Rows[0]["Cost"];
                 }
                 //Deleted Item(s)
                 if (shiftDs.Tables[0].Rows.Count != 0)
                 {
-                    e.Rows[0]["DeletedDishNum"] = shiftDs.Tables[0].Rows[0]["Num"];
-                    e.Rows[0]["DeletedDishCost"] = shiftDs.Tables[0].Rows[0]["Cost"];
+                    summary.Rows[0]["DeletedDishNum"] = shiftDs.Tables[0].Rows[0]["Num"];
+                    summary.Rows[0]["DeletedDishCost"] = shiftDs.Tables[0].Rows[0]["Cost"];
                 }
                 //Service Fee
                 if (shiftDs.Tables[10].Rows.Count != 0)
                 {
-                    e.Rows[0]["ServiceFeeNum"] = shiftDs.Tables[10].Rows[0]["Num"];
-                    e.Rows[0]["ServiceFeeCost"] = shiftDs.Tables[10].Rows[0]["Cost"];
+                    summary.Rows[0]["ServiceFeeNum"] = shiftDs.Tables[10].Rows[0]["Num"];
+                    summary.Rows[0]["ServiceFeeCost"] = shiftDs.Tables[10].Rows[0]["Cost"];
                 }
                 //Online Paid Service Fee
                 if (shiftDs.Tables[11].Rows.Count != 0)
                 {
-                    e.Rows[0]["OnlinePaidServiceFeeNum"] = shiftDs.Tables[11].Rows[0]["Num"];
-                    e.Rows[0]["OnlinePaidServiceFeeCost"] = shiftDs.Tables[11].Rows[0]["Cost"];
+                    summary.Rows[0]["OnlinePaidServiceFeeNum"] = shiftDs.Tables[11].Rows[0]["Num"];
+                    summary.Rows[0]["OnlinePaidServiceFeeCost"] = shiftDs.Tables[11].Rows[0]["Cost"];
                 }
                 //Payment Fee
                 if (shiftDs.Tables[15].Rows.Count != 0)
                 {
-                    e.Rows[0]["PaymentFeeNum"] = shiftDs.Tables[15].Rows[0]["Num"];
-                    e.Rows[0]["PaymentFeeCost"] = shiftDs.Tables[15].Rows[0]["Cost"];
+                    summary.Rows[0]["PaymentFeeNum"] = shiftDs.Tables[15].Rows[0]["Num"];
+                    summary.Rows[0]["PaymentFeeCost"] = shiftDs.Tables[15].Rows[0]["Cost"];
                 }
                 //Online Paid Payment Fee
                 if (shiftDs.Tables[16].Rows.Count != 0)
                 {
-                    e.Rows[0]["OnlinePaidPaymentFeeNum"] = shiftDs.Tables[16].Rows[0]["Num"];
-                    e.Rows[0]["OnlinePaidPaymentFeeCost"] = shiftDs.Tables[16].Rows[0]["Cost"];
+                    summary.Rows[0]["OnlinePaidPaymentFeeNum"] = shiftDs.Tables[16].Rows[0]["Num"];
+                    summary.Rows[0]["OnlinePaidPaymentFeeCost"] = shiftDs.Tables[16].Rows[0]["Cost"];
                 }
                 //Deposit
                 if (shiftDs.Tables[17].Rows.Count != 0)
@@ -317,11 +317,11 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                         depositNum += Common.Common.ToInt32(dr["Num"]);
                         depositAmount += Common.Common.ToDecimal(dr["Cost"]);
                     }
-                    e.Rows[0]["DepositNum"] = depositNum;
-                    e.Rows[0]["DepositCost"] = depositAmount;
+                    summary.Rows[0]["DepositNum"] = depositNum;
+                    summary.Rows[0]["DepositCost"] = depositAmount;
                 }
 
-                e.Rows[0]["ShopName"] = GetShopName();
+                summary.Rows[0]["ShopName"] = GetShopName();
 
                 // Result tables are in this order: summary row, VAT, points, deposits, top-ups.
                 // The shiftDs tables are copied because a DataTable can belong to only one DataSet
@@ -330,7 +330,7 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                 {
                     Tables =
                     {
-                        e,
+                        summary,
                         shiftDs.Tables[7].Copy(),
                         points,
                         shiftDs.Tables[17].Copy(),
@@ -663,12 +663,12 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
             // The staff names come from this trading day's summary row in the day list, and are
             // empty when the day is not listed. Doubling ' keeps a name containing a quote a valid
             // SQL literal.
-            var e = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Business.ID, Business.StartTime, Business.EndTime, '{1}' AS SStaff, '{2}' AS EStaff, 0 AS TakeawayNum, 0.0 AS TakeawayCost, 0 AS DeliveryNum, 0.0 AS DeliveryCost, 0 AS CollectionNum, 0.0 AS CollectionCost, 0 AS QuickfoodNum, 0.0 AS QuickfoodCost, 0 AS DineinNum, 0.0 AS DineinCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1) THEN OrderTransaction.id END) AS CashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5) THEN OrderTransaction.id END) AS CreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CreditCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatNum, SUM(CASE WHEN OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 3) THEN OrderTransaction.id END) AS VoucherNum, SUM(CASE WHEN OrderTransaction.PaidType = 3 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS VoucherCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN OrderTransaction.id END) AS CustomerCreditNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CustomerCreditCost, SUM(CASE WHEN OrderTransaction.PaidType = 7 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS RechargeCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 7) THEN OrderTransaction.id END) AS RechargeCardNum, 0 AS RechargeTopupNum, 0.0 AS RechargeTopupCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCreditCardCost,  0 AS UnpaidNum, 0.0 AS UnpaidCost, 0 AS CustomerPaidNum, 0.0 AS CustomerPaidCost, 0 AS ShopPaidNum, 0.0 AS ShopPaidCost, 0 AS ShopPaidDeliveryNum, 0.0 AS ShopPaidDeliveryCost,0 AS ServiceFeeNum, 0.0 AS ServiceFeeCost,0 AS OnlinePaidServiceFeeNum, 0.0 AS OnlinePaidServiceFeeCost,0 AS DepositNum, 0.0 AS DepositCost,0 AS PaymentFeeNum, 0.0 AS PaymentFeeCost,0 AS OnlinePaidPaymentFeeNum, 0.0 AS OnlinePaidPaymentFeeCost, 0 AS VoidsOrdersNum, 0.0 AS VoidsOrdersCost, 0 AS DeletedDishNum, 0.0 AS DeletedDishCost, 0 AS DiscountDishNum, 0.0 AS DiscountDishCost, 0 AS DiscountOrderNum, 0.0 AS DiscountOrderCost, 0 AS CouponDiscountNum, 0.0 AS CouponDiscountCost,0 as NumOnlineTakeaway, 0.0 as InclCostTakeaway, 0.0 as ExclCostTakeaway, 0 as NumOnlineDelivery, 0.0 as InclCostDelivery, 0.0 as ExclCostDelivery, 0 as NumOnlineCollection, 0.0 as InclCostCollection, 0.0 as ExclCostCollection, 0 as NumOnlineQuickfood, 0.0 as InclCostQuickfood, 0.0 as ExclCostQuickfood, 0 as NumOnlineDineIn, 0.0 as InclCostDineIn, 0.0 as ExclCostDineIn, 0.0 as NumPaidCash, 0.0 as InclCash, 0.0 as ExclCash, 0 as  NumOnlinePayment, 0.0 as InclOnlinePayment, 0.0 as ExclOnlinePayment, 'true' as IsWebOrders FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Business.ID = {0}) GROUP BY Business.ID, Business.StartTime, Business.EndTime", id, Convert.ToString(dayRow.Length == 0 ? null : dayRow[0]["StartStaff"]).Replace("'", "''"), Convert.ToString(dayRow.Length == 0 ? null : dayRow[0]["EndStaff"]).Replace("'", "''")));
+            var summary = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Business.ID, Business.StartTime, Business.EndTime, '{1}' AS SStaff, '{2}' AS EStaff, 0 AS TakeawayNum, 0.0 AS TakeawayCost, 0 AS DeliveryNum, 0.0 AS DeliveryCost, 0 AS CollectionNum, 0.0 AS CollectionCost, 0 AS QuickfoodNum, 0.0 AS QuickfoodCost, 0 AS DineinNum, 0.0 AS DineinCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1) THEN OrderTransaction.id END) AS CashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5) THEN OrderTransaction.id END) AS CreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CreditCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatNum, SUM(CASE WHEN OrderTransaction.PaidType = 4 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 3) THEN OrderTransaction.id END) AS VoucherNum, SUM(CASE WHEN OrderTransaction.PaidType = 3 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS VoucherCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN OrderTransaction.id END) AS CustomerCreditNum, SUM(CASE WHEN (OrderTransaction.PaidType = 4 and (Orders.IsJusteat is null or Orders.IsJusteat = 0)) THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS CustomerCreditCost, SUM(CASE WHEN OrderTransaction.PaidType = 7 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS RechargeCardCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 7) THEN OrderTransaction.id END) AS RechargeCardNum, 0 AS RechargeTopupNum, 0.0 AS RechargeTopupCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCashNum, SUM(CASE WHEN OrderTransaction.PaidType = 1 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCashCost, COUNT(CASE WHEN (OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1) THEN OrderTransaction.id END) AS JustEatCreditCardNum, SUM(CASE WHEN OrderTransaction.PaidType = 5 and Orders.IsJusteat = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) AS JustEatCreditCardCost,  0 AS UnpaidNum, 0.0 AS UnpaidCost, 0 AS CustomerPaidNum, 0.0 AS CustomerPaidCost, 0 AS ShopPaidNum, 0.0 AS ShopPaidCost, 0 AS ShopPaidDeliveryNum, 0.0 AS ShopPaidDeliveryCost,0 AS ServiceFeeNum, 0.0 AS ServiceFeeCost,0 AS OnlinePaidServiceFeeNum, 0.0 AS OnlinePaidServiceFeeCost,0 AS DepositNum, 0.0 AS DepositCost,0 AS PaymentFeeNum, 0.0 AS PaymentFeeCost,0 AS OnlinePaidPaymentFeeNum, 0.0 AS OnlinePaidPaymentFeeCost, 0 AS VoidsOrdersNum, 0.0 AS VoidsOrdersCost, 0 AS DeletedDishNum, 0.0 AS DeletedDishCost, 0 AS DiscountDishNum, 0.0 AS DiscountDishCost, 0 AS DiscountOrderNum, 0.0 AS DiscountOrderCost, 0 AS CouponDiscountNum, 0.0 AS CouponDiscountCost,0 as NumOnlineTakeaway, 0.0 as InclCostTakeaway, 0.0 as ExclCostTakeaway, 0 as NumOnlineDelivery, 0.0 as InclCostDelivery, 0.0 as ExclCostDelivery, 0 as NumOnlineCollection, 0.0 as InclCostCollection, 0.0 as ExclCostCollection, 0 as NumOnlineQuickfood, 0.0 as InclCostQuickfood, 0.0 as ExclCostQuickfood, 0 as NumOnlineDineIn, 0.0 as InclCostDineIn, 0.0 as ExclCostDineIn, 0.0 as NumPaidCash, 0.0 as InclCash, 0.0 as ExclCash, 0 as  NumOnlinePayment, 0.0 as InclOnlinePayment, 0.0 as ExclOnlinePayment, 'true' as IsWebOrders FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Business.ID = {0}) GROUP BY Business.ID, Business.StartTime, Business.EndTime", id, Convert.ToString(dayRow.Length == 0 ? null : dayRow[0]["StartStaff"]).Replace("'", "''"), Convert.ToString(dayRow.Length == 0 ? null : dayRow[0]["EndStaff"]).Replace("'", "''")));
             var points =
                 Common.Common.SqlQuery(
                     string.Format(
                         @"SELECT 'Redeem' AS 'PointType',SUM(PointOrder.Redeem) AS 'Value',Count(PointOrder.ID) AS 'Transaction',SUM(PointOrder.Redeem) AS 'Amount' FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID INNER JOIN Orders ON Orders.ShiftID = Shift.ID INNER JOIN PointOrder ON  Orders.ID=PointOrder.OrderId WHERE PointOrder.Redeem<>0 AND (Business.ID = {0}) UNION ALL SELECT 'Issue' AS 'PointType',SUM(PointOrder.Issue) AS 'Value',Count(PointOrder.ID) AS 'Transaction',SUM(PointOrder.Issue) AS 'Amount' FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID INNER JOIN Orders ON Orders.ShiftID = Shift.ID INNER JOIN PointOrder ON Orders.ID=PointOrder.OrderId WHERE PointOrder.Issue<>0 AND (Business.ID = {0}) ", id));
-            if (e == null)
+            if (summary == null)
             {
                 return null;
             }
@@ -722,36 +722,36 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                 //订单金额
                 if (shiftDs.Tables[6].Rows.Count != 0)
                 {
-                    e.Rows[0]["TakeawayNum"] = shiftDs.Tables[6].Rows[0]["TakeawayNum"];
-                    e.Rows[0]["TakeawayCost"] = shiftDs.Tables[6].Rows[0]["TakeawayCost"];
-                    e.Rows[0]["DeliveryNum"] = shiftDs.Tables[6].Rows[0]["DeliveryNum"];
-                    e.Rows[0]["DeliveryCost"] = shiftDs.Tables[6].Rows[0]["DeliveryCost"];
-                    e.Rows[0]["CollectionNum"] = shiftDs.Tables[6].Rows[0]["CollectionNum"];
-                    e.Rows[0]["CollectionCost"] = shiftDs.Tables[6].Rows[0]["CollectionCost"];
-                    e.Rows[0]["QuickfoodNum"] = shiftDs.Tables[6].Rows[0]["QuickfoodNum"];
-                    e.Rows[0]["QuickfoodCost"] = shiftDs.Tables[6].Rows[0]["QuickfoodCost"];
-                    e.Rows[0]["DineinNum"] = shiftDs.Tables[6].Rows[0]["DineinNum"];
-                    e.Rows[0]["DineinCost"] = shiftDs.Tables[6].Rows[0]["DineinCost"];
+                    summary.Rows[0]["TakeawayNum"] = shiftDs.Tables[6].Rows[0]["TakeawayNum"];
+                    summary.Rows[0]["TakeawayCost"] = shiftDs.Tables[6].Rows[0]["TakeawayCost"];
+                    summary.Rows[0]["DeliveryNum"] = shiftDs.Tables[6].Rows[0]["DeliveryNum"];
+                    summary.Rows[0]["DeliveryCost"] = shiftDs.Tables[6].Rows[0]["DeliveryCost"];
+                    summary.Rows[0]["CollectionNum"] = shiftDs.Tables[6].Rows[0]["CollectionNum"];
+                    summary.Rows[0]["CollectionCost"] = shiftDs.Tables[6].Rows[0]["CollectionCost"];
+                    summary.Rows[0]["QuickfoodNum"] = shiftDs.Tables[6].Rows[0]["QuickfoodNum"];
+                    summary.Rows[0]["QuickfoodCost"] = shiftDs.Tables[6].Rows[0]["QuickfoodCost"];
+                    summary.Rows[0]["DineinNum"] = shiftDs.Tables[6].Rows[0]["DineinNum"];
+                    summary.Rows[0]["DineinCost"] = shiftDs.Tables[6].Rows[0]["DineinCost"];
                 }
 
                 //网络订单
                 if (shiftDs.Tables[13].Rows.Count != 0)
                 {
-                    e.Rows[0]["NumOnlineTakeaway"] = shiftDs.Tables[13].Rows[0]["NumOnlineTakeaway"];
-                    e.Rows[0]["InclCostTakeaway"] = shiftDs.Tables[13].Rows[0]["InclCostTakeaway"];
-                    e.Rows[0]["ExclCostTakeaway"] = shiftDs.Tables[13].Rows[0]["ExclCostTakeaway"];
-                    e.Rows[0]["NumOnlineDelivery"] = shiftDs.Tables[13].Rows[0]["NumOnlineDelivery"];
-                    e.Rows[0]["InclCostDelivery"] = shiftDs.Tables[13].Rows[0]["InclCostDelivery"];
-                    e.Rows[0]["ExclCostDelivery"] = shiftDs.Tables[13].Rows[0]["ExclCostDelivery"];
-                    e.Rows[0]["NumOnlineCollection"] = shiftDs.Tables[13].Rows[0]["NumOnlineCollection"];
-                    e.Rows[0]["InclCostCollection"] = shiftDs.Tables[13].Rows[0]["InclCostCollection"];
-                    e.Rows[0]["ExclCostCollection"] = shiftDs.Tables[13].Rows[0]["ExclCostCollection"];
-                    e.Rows[0]["NumOnlineQuickfood"] = shiftDs.Tables[13].Rows[0]["NumOnlineQuickfood"];
-                    e.Rows[0]["InclCostQuickfood"] = shiftDs.Tables[13].Rows[0]["InclCostQuickfood"];
-                    e.Rows[0]["ExclCostQuickfood"] = shiftDs.Tables[13].Rows[0]["ExclCostQuickfood"];
-                    e.Rows[0]["NumOnlineDineIn"] = shiftDs.Tables[13].Rows[0]["NumOnlineDineIn"];
-                    e.Rows[0]["InclCostDineIn"] = shiftDs.Tables[13].Rows[0]["InclCostDineIn"];
-                    e.Rows[0]["ExclCostDineIn"] = shiftDs.Tables[13].Rows[0]["ExclCostDineIn"];
+                    summary.Rows[0]["NumOnlineTakeaway"] = shiftDs.Tables[13].Rows[0]["NumOnlineTakeaway"];
+                    summary.Rows[0]["InclCostTakeaway"] = shiftDs.Tables[13].Rows[0]["InclCostTakeaway"];
+                    summary.Rows[0]["ExclCostTakeaway"] = shiftDs.Tables[13].Rows[0]["ExclCostTakeaway"];
+                    summary.Rows[0]["NumOnlineDelivery"] = shiftDs.Tables[13].Rows[0]["NumOnlineDelivery"];
+                    summary.Rows[0]["InclCostDelivery"] = shiftDs.Tables[13].Rows[0]["InclCostDelivery"];
+                    summary.Rows[0]["ExclCostDelivery"] = shiftDs.Tables[13].Rows[0]["ExclCostDelivery"];
+                    summary.Rows[0]["NumOnlineCollection"] = shiftDs.Tables[13].Rows[0]["NumOnlineCollection"];
+                    summary.Rows[0]["InclCostCollection"] = shiftDs.Tables[13].Rows[0]["InclCostCollection"];
+                    summary.Rows[0]["ExclCostCollection"] = shiftDs.Tables[13].Rows[0]["ExclCostCollection"];
+                    summary.Rows[0]["NumOnlineQuickfood"] = shiftDs.Tables[13].Rows[0]["NumOnlineQuickfood"];
+                    summary.Rows[0]["InclCostQuickfood"] = shiftDs.Tables[13].Rows[0]["InclCostQuickfood"];
+                    summary.Rows[0]["ExclCostQuickfood"] = shiftDs.Tables[13].Rows[0]["ExclCostQuickfood"];
+                    summary.Rows[0]["NumOnlineDineIn"] = shiftDs.Tables[13].Rows[0]["NumOnlineDineIn"];
+                    summary.Rows[0]["InclCostDineIn"] = shiftDs.Tables[13].Rows[0]["InclCostDineIn"];
+                    summary.Rows[0]["ExclCostDineIn"] = shiftDs.Tables[13].Rows[0]["ExclCostDineIn"];
                 }
 
                 var numOnlineOrders = Convert.ToInt32(shiftDs.Tables[13].Rows[0]["NumOnlineTakeaway"]) + Convert.ToInt32(shiftDs.Tables[13].Rows[0]["NumOnlineDelivery"]) + Convert.ToInt32(shiftDs.Tables[13].Rows[0]["NumOnlineCollection"]) + Convert.ToInt32(shiftDs.Tables[13].Rows[0]["NumOnlineQuickfood"]) + Convert.ToInt32(shiftDs.Tables[13].Rows[0]["NumOnlineDineIn"]);
@@ -761,42 +761,42 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
 
                 if (numOnlineOrders == 0)
                 {
-                    e.Rows[0]["IsWebOrders"] = false;
+                    summary.Rows[0]["IsWebOrders"] = false;
                 }
                 else
                 {
-                    e.Rows[0]["IsWebOrders"] = true;
+                    summary.Rows[0]["IsWebOrders"] = true;
                 }
 
                 //pay on site
                 if (shiftDs.Tables[14].Rows.Count != 0)
                 {
-                    e.Rows[0]["NumPaidCash"] = numOnlineOrders - Convert.ToInt32(shiftDs.Tables[14].Rows[0]["NumOnlinePayment"]);
-                    e.Rows[0]["InclCash"] = numInclCostOnlineOrders - (shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0M : Convert.ToDecimal(shiftDs.Tables[14].Rows[0]["OnlinePayment"]));
-                    e.Rows[0]["ExclCash"] = numInclCostOnlineOrders - Convert.ToDecimal(shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : shiftDs.Tables[14].Rows[0]["OnlinePayment"]) - (Convert.ToDecimal(shiftDs.Tables[10].Rows[0]["Cost"]) - Convert.ToDecimal(shiftDs.Tables[11].Rows[0]["Cost"]));
+                    summary.Rows[0]["NumPaidCash"] = numOnlineOrders - Convert.ToInt32(shiftDs.Tables[14].Rows[0]["NumOnlinePayment"]);
+                    summary.Rows[0]["InclCash"] = numInclCostOnlineOrders - (shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0M : Convert.ToDecimal(shiftDs.Tables[14].Rows[0]["OnlinePayment"]));
+                    summary.Rows[0]["ExclCash"] = numInclCostOnlineOrders - Convert.ToDecimal(shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : shiftDs.Tables[14].Rows[0]["OnlinePayment"]) - (Convert.ToDecimal(shiftDs.Tables[10].Rows[0]["Cost"]) - Convert.ToDecimal(shiftDs.Tables[11].Rows[0]["Cost"]));
 
-                    e.Rows[0]["NumOnlinePayment"] = shiftDs.Tables[14].Rows[0]["NumOnlinePayment"];
-                    e.Rows[0]["InclOnlinePayment"] = shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : shiftDs.Tables[14].Rows[0]["OnlinePayment"];
-                    e.Rows[0]["ExclOnlinePayment"] = (shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : Convert.ToDouble(shiftDs.Tables[14].Rows[0]["OnlinePayment"]) - Convert.ToDouble(shiftDs.Tables[11].Rows[0]["Cost"]));
+                    summary.Rows[0]["NumOnlinePayment"] = shiftDs.Tables[14].Rows[0]["NumOnlinePayment"];
+                    summary.Rows[0]["InclOnlinePayment"] = shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : shiftDs.Tables[14].Rows[0]["OnlinePayment"];
+                    summary.Rows[0]["ExclOnlinePayment"] = (shiftDs.Tables[14].Rows[0]["OnlinePayment"].Equals(System.DBNull.Value) ? 0d : Convert.ToDouble(shiftDs.Tables[14].Rows[0]["OnlinePayment"]) - Convert.ToDouble(shiftDs.Tables[11].Rows[0]["Cost"]));
                 }
 
                 //订单作废
                 if (shiftDs.Tables[5].Rows.Count != 0)
                 {
-                    e.Rows[0]["VoidsOrdersNum"] = shiftDs.Tables[5].Rows[0]["Num"];
-                    e.Rows[0]["VoidsOrdersCost"] = shiftDs.Tables[5].Rows[0]["Cost"];
+                    summary.Rows[0]["VoidsOrdersNum"] = shiftDs.Tables[5].Rows[0]["Num"];
+                    summary.Rows[0]["VoidsOrdersCost"] = shiftDs.Tables[5].Rows[0]["Cost"];
                 }
                 //pay by online
                 if (shiftDs.Tables[3].Rows.Count != 0)
                 {
-                    e.Rows[0]["CustomerPaidNum"] = shiftDs.Tables[3].Rows[0]["Num"];
-                    e.Rows[0]["CustomerPaidCost"] = shiftDs.Tables[3].Rows[0]["Cost"];
+                    summary.Rows[0]["CustomerPaidNum"] = shiftDs.Tables[3].Rows[0]["Num"];
+                    summary.Rows[0]["CustomerPaidCost"] = shiftDs.Tables[3].Rows[0]["Cost"];
                 }
                 //Coupon Discount
                 if (shiftDs.Tables[8].Rows.Count != 0)
                 {
-                    e.Rows[0]["CouponDiscountNum"] = shiftDs.Tables[8].Rows[0]["Num"];
-                    e.Rows[0]["CouponDiscountCost"] = shiftDs.Tables[8].Rows[0]["Cost"];
+                    summary.Rows[0]["CouponDiscountNum"] = shiftDs.Tables[8].Rows[0]["Num"];
+                    summary.Rows[0]["CouponDiscountCost"] = shiftDs.Tables[8].Rows[0]["Cost"];
                 }
                 //配送费
                 if (shiftDs.Tables[4].Rows.Count != 0)
@@ -804,62 +804,62 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                     // GetShiftList always starts with -1, so the IN list is never empty even for a
                     // day with no shifts.
                     var deliveryCost = GetDeliveryByShop(GetShiftList(id));
-                    e.Rows[0]["ShopPaidNum"] = Convert.ToInt32(deliveryCost[1]);
-                    e.Rows[0]["ShopPaidCost"] = deliveryCost[0];
+                    summary.Rows[0]["ShopPaidNum"] = Convert.ToInt32(deliveryCost[1]);
+                    summary.Rows[0]["ShopPaidCost"] = deliveryCost[0];
                 }
                 //Show Delivery Paid to Shop
                 if (shiftDs.Tables[4].Rows.Count != 0)
                 {
                     var deliveryCostIfpaidtoShop = GetDeliveryToShopPaid(GetShiftList(id));
-                    e.Rows[0]["ShopPaidDeliveryNum"] = Convert.ToInt32(deliveryCostIfpaidtoShop[1]);
-                    e.Rows[0]["ShopPaidDeliveryCost"] = deliveryCostIfpaidtoShop[0];
+                    summary.Rows[0]["ShopPaidDeliveryNum"] = Convert.ToInt32(deliveryCostIfpaidtoShop[1]);
+                    summary.Rows[0]["ShopPaidDeliveryCost"] = deliveryCostIfpaidtoShop[0];
                 }
                 //Due
                 if (shiftDs.Tables[2].Rows.Count != 0)
                 {
-                    e.Rows[0]["UnpaidNum"] = shiftDs.Tables[2].Rows[0]["Num"];
-                    e.Rows[0]["UnpaidCost"] = shiftDs.Tables[2].Rows[0]["Cost"];
+                    summary.Rows[0]["UnpaidNum"] = shiftDs.Tables[2].Rows[0]["Num"];
+                    summary.Rows[0]["UnpaidCost"] = shiftDs.Tables[2].Rows[0]["Cost"];
                 }
                 //打折
                 if (shiftDs.Tables[1].Rows.Count != 0)
                 {
-                    e.Rows[0]["DiscountDishNum"] = shiftDs.Tables[1].Rows[0]["Num"];
-                    e.Rows[0]["DiscountDishCost"] = shiftDs.Tables[1].Rows[0]["Cost"];
+                    summary.Rows[0]["DiscountDishNum"] = shiftDs.Tables[1].Rows[0]["Num"];
+                    summary.Rows[0]["DiscountDishCost"] = shiftDs.Tables[1].Rows[0]["Cost"];
                 }
                 if (shiftDs.Tables[9].Rows.Count != 0)
                 {
-                    e.Rows[0]["DiscountOrderNum"] = shiftDs.Tables[9].Rows[0]["Num"];
-                    e.Rows[0]["DiscountOrderCost"] = shiftDs.Tables[9].Rows[0]["Cost"];
+                    summary.Rows[0]["DiscountOrderNum"] = shiftDs.Tables[9].Rows[0]["Num"];
+                    summary.Rows[0]["DiscountOrderCost"] = shiftDs.Tables[9].Rows[0]["Cost"];
                 }
                 //取消菜式
                 if (shiftDs.Tables[0].Rows.Count != 0)
                 {
-                    e.Rows[0]["DeletedDishNum"] = shiftDs.Tables[0].Rows[0]["Num"];
-                    e.Rows[0]["DeletedDishCost"] = shiftDs.Tables[0].Rows[0]["Cost"];
+                    summary.Rows[0]["DeletedDishNum"] = shiftDs.Tables[0].Rows[0]["Num"];
+                    summary.Rows[0]["DeletedDishCost"] = shiftDs.Tables[0].Rows[0]["Cost"];
                 }
                 //Service Fee
                 if (shiftDs.Tables[10].Rows.Count != 0)
                 {
-                    e.Rows[0]["ServiceFeeNum"] = shiftDs.Tables[10].Rows[0]["Num"];
-                    e.Rows[0]["ServiceFeeCost"] = shiftDs.Tables[10].Rows[0]["Cost"];
+                    summary.Rows[0]["ServiceFeeNum"] = shiftDs.Tables[10].Rows[0]["Num"];
+                    summary.Rows[0]["ServiceFeeCost"] = shiftDs.Tables[10].Rows[0]["Cost"];
                 }
                 //Online Paid Service Fee
                 if (shiftDs.Tables[11].Rows.Count != 0)
                 {
-                    e.Rows[0]["OnlinePaidServiceFeeNum"] = shiftDs.Tables[11].Rows[0]["Num"];
-                    e.Rows[0]["OnlinePaidServiceFeeCost"] = shiftDs.Tables[11].Rows[0]["Cost"];
+                    summary.Rows[0]["OnlinePaidServiceFeeNum"] = shiftDs.Tables[11].Rows[0]["Num"];
+                    summary.Rows[0]["OnlinePaidServiceFeeCost"] = shiftDs.Tables[11].Rows[0]["Cost"];
                 }
                 //Payment Fee
                 if (shiftDs.Tables[15].Rows.Count != 0)
                 {
-                    e.Rows[0]["PaymentFeeNum"] = shiftDs.Tables[15].Rows[0]["Num"];
-                    e.Rows[0]["PaymentFeeCost"] = shiftDs.Tables[15].Rows[0]["Cost"];
+                    summary.Rows[0]["PaymentFeeNum"] = shiftDs.Tables[15].Rows[0]["Num"];
+                    summary.Rows[0]["PaymentFeeCost"] = shiftDs.Tables[15].Rows[0]["Cost"];
                 }
                 //Online Paid Payment Fee
                 if (shiftDs.Tables[16].Rows.Count != 0)
                 {
-                    e.Rows[0]["OnlinePaidPaymentFeeNum"] = shiftDs.Tables[16].Rows[0]["Num"];
-                    e.Rows[0]["OnlinePaidPaymentFeeCost"] = shiftDs.Tables[16].Rows[0]["Cost"];
+                    summary.Rows[0]["OnlinePaidPaymentFeeNum"] = shiftDs.Tables[16].Rows[0]["Num"];
+                    summary.Rows[0]["OnlinePaidPaymentFeeCost"] = shiftDs.Tables[16].Rows[0]["Cost"];
                 }
                 //Deposit
                 if (shiftDs.Tables[17].Rows.Count != 0)
@@ -871,17 +871,17 @@ select OrderDetailBundle.ID as OrderDetailBundleId,OrderDetail.ID,OrderDetailBun
                         depositNum += Common.Common.ToInt32(dr["Num"]);
                         depositAmount += Common.Common.ToDecimal(dr["Cost"]);
                     }
-                    e.Rows[0]["DepositNum"] = depositNum;
-                    e.Rows[0]["DepositCost"] = depositAmount;
+                    summary.Rows[0]["DepositNum"] = depositNum;
+                    summary.Rows[0]["DepositCost"] = depositAmount;
                 }
 
-                e.Rows[0]["ShopName"] = GetShopName();
+                summary.Rows[0]["ShopName"] = GetShopName();
 
                 return new DataSet()
                 {
                     Tables =
                     {
-                        e,
+                        summary,
                         shiftDs.Tables[7].Copy(),
                         points,
                         shiftDs.Tables[17].Copy(),
@@ -1160,9 +1160,9 @@ delete from LogDetails where id not in (select DataID from DataSync where TableN
             shiftid = shiftNo.ToString(CultureInfo.InvariantCulture);
             #region 获取当班说需要的数据
             //获取现金总额
-            var e = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Shift.ID, Shift.StartTime, Shift.EndTime, Staff.Name AS SStaff, staff1.Name AS EStaff, (SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) + (SELECT CASE WHEN SUM(value) IS NULL THEN 0 ELSE SUM(value) END AS Cost FROM RechargeTopup inner join Shift on RechargeTopup.ShiftID=Shift.ID WHERE (Shift.ID = {0}) and (PaidType is null or PaidType=1))) AS CashCost, 0.0 AS UnpaidCost, 0.0 AS CustomerPaidCost, 0.0 AS ShopPaidCost, 0.0 AS ShopPaidDeliveryCost, 0.0 as DeliveryOnlinePaidCost, (case when Shift.OpeningBalance is null then 0.0 else Shift.OpeningBalance end) as OpeningBalance FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID LEFT OUTER JOIN Staff ON Shift.StaffId = Staff.ID LEFT OUTER JOIN Staff AS staff1 ON Shift.EndStaffID = staff1.ID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Shift.ID = {0}) GROUP BY Shift.ID, Shift.StartTime, Shift.EndTime, Shift.OpeningBalance, Staff.Name, staff1.Name", shiftid));
+            var summary = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Shift.ID, Shift.StartTime, Shift.EndTime, Staff.Name AS SStaff, staff1.Name AS EStaff, (SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) + (SELECT CASE WHEN SUM(value) IS NULL THEN 0 ELSE SUM(value) END AS Cost FROM RechargeTopup inner join Shift on RechargeTopup.ShiftID=Shift.ID WHERE (Shift.ID = {0}) and (PaidType is null or PaidType=1))) AS CashCost, 0.0 AS UnpaidCost, 0.0 AS CustomerPaidCost, 0.0 AS ShopPaidCost, 0.0 AS ShopPaidDeliveryCost, 0.0 as DeliveryOnlinePaidCost, (case when Shift.OpeningBalance is null then 0.0 else Shift.OpeningBalance end) as OpeningBalance FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID LEFT OUTER JOIN Staff ON Shift.StaffId = Staff.ID LEFT OUTER JOIN Staff AS staff1 ON Shift.EndStaffID = staff1.ID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Shift.ID = {0}) GROUP BY Shift.ID, Shift.StartTime, Shift.EndTime, Shift.OpeningBalance, Staff.Name, staff1.Name", shiftid));
             #endregion
-            if (e == null)
+            if (summary == null)
             {
                 return null;
             }
@@ -1186,40 +1186,40 @@ SELECT @IsPaidWhenCancel = IntFlag FROM GlobalConfig WHERE ID = 51 SELECT @PayPe
             {
                 if (shiftDs.Tables[0].Rows.Count != 0)
                 {
-                    e.Rows[0]["UnpaidCost"] = shiftDs.Tables[0].Rows[0]["Cost"];
+                    summary.Rows[0]["UnpaidCost"] = shiftDs.Tables[0].Rows[0]["Cost"];
                 }
 
                 if (shiftDs.Tables[1].Rows.Count != 0)
                 {
-                    e.Rows[0]["CustomerPaidCost"] = shiftDs.Tables[1].Rows[0]["Cost"];
+                    summary.Rows[0]["CustomerPaidCost"] = shiftDs.Tables[1].Rows[0]["Cost"];
                 }
                 if (shiftDs.Tables[2].Rows.Count != 0)
                 {
-                    e.Rows[0]["DeliveryOnlinePaidCost"] = shiftDs.Tables[2].Rows[0]["Cost"];
+                    summary.Rows[0]["DeliveryOnlinePaidCost"] = shiftDs.Tables[2].Rows[0]["Cost"];
                 }
 
                 if (shiftDs.Tables[3].Rows.Count != 0)
                 {
                     var deliveryCost = GetDeliveryByShop(shiftid);
-                    e.Rows[0]["ShopPaidCost"] = deliveryCost[0];
+                    summary.Rows[0]["ShopPaidCost"] = deliveryCost[0];
                 }
 
                 if (shiftDs.Tables[3].Rows.Count != 0)
                 {
                     var deliveryCostIfpaidtoShop = GetDeliveryToShopPaid(shiftid);
-                    e.Rows[0]["ShopPaidDeliveryCost"] = deliveryCostIfpaidtoShop[0];
+                    summary.Rows[0]["ShopPaidDeliveryCost"] = deliveryCostIfpaidtoShop[0];
                 }
 
-                e.Rows[0]["ShopName"] = GetShopName();
-                return new DataSet() { Tables = { e } };
+                summary.Rows[0]["ShopName"] = GetShopName();
+                return new DataSet() { Tables = { summary } };
             }
         }
 
         public static DataSet GetBusinessCashReport(int id)
         {
             //店名、营业时间、班次开始员工、班次完结员工、现金总额
-            var e = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Business.ID, Business.StartTime, Business.EndTime, (SELECT TOP 1 Staff.Name FROM Shift INNER JOIN Staff ON Shift.StaffId = Staff.ID WHERE Shift.BusinessID = Business.ID ORDER BY Shift.StartTime) AS SStaff, (SELECT TOP 1 Staff.Name FROM Shift INNER JOIN Staff ON Shift.EndStaffID = Staff.ID WHERE Shift.BusinessID = Business.ID ORDER BY Shift.EndTime DESC) AS EStaff, (SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) + (SELECT CASE WHEN SUM(value) IS NULL THEN 0 ELSE SUM(value) END AS Cost FROM RechargeTopup inner join Shift on RechargeTopup.ShiftID=Shift.ID WHERE (Shift.BusinessID = {0}) and (PaidType is null or PaidType=1))) AS CashCost, 0.0 AS UnpaidCost, 0.0 AS CustomerPaidCost, 0.0 AS ShopPaidCost, 0.0 AS ShopPaidDeliveryCost, 0.0 as DeliveryOnlinePaidCost, (SELECT sum(case when Shift.OpeningBalance is null then 0.0 else Shift.OpeningBalance end) FROM Shift where BusinessId = {0}) as OpeningBalance FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Business.ID = {0}) GROUP BY Business.ID, Business.StartTime, Business.EndTime", id));
-            if (e == null)
+            var summary = Common.Common.SqlQuery(string.Format(@"SELECT '' AS ShopName, Business.ID, Business.StartTime, Business.EndTime, (SELECT TOP 1 Staff.Name FROM Shift INNER JOIN Staff ON Shift.StaffId = Staff.ID WHERE Shift.BusinessID = Business.ID ORDER BY Shift.StartTime) AS SStaff, (SELECT TOP 1 Staff.Name FROM Shift INNER JOIN Staff ON Shift.EndStaffID = Staff.ID WHERE Shift.BusinessID = Business.ID ORDER BY Shift.EndTime DESC) AS EStaff, (SUM(CASE WHEN OrderTransaction.PaidType = 1 THEN (OrderTransaction.Amount - OrderTransaction.Change) ELSE 0 END) + (SELECT CASE WHEN SUM(value) IS NULL THEN 0 ELSE SUM(value) END AS Cost FROM RechargeTopup inner join Shift on RechargeTopup.ShiftID=Shift.ID WHERE (Shift.BusinessID = {0}) and (PaidType is null or PaidType=1))) AS CashCost, 0.0 AS UnpaidCost, 0.0 AS CustomerPaidCost, 0.0 AS ShopPaidCost, 0.0 AS ShopPaidDeliveryCost, 0.0 as DeliveryOnlinePaidCost, (SELECT sum(case when Shift.OpeningBalance is null then 0.0 else Shift.OpeningBalance end) FROM Shift where BusinessId = {0}) as OpeningBalance FROM Business INNER JOIN Shift ON Business.ID = Shift.BusinessID LEFT OUTER JOIN Orders ON Orders.ShiftID = Shift.ID AND Orders.IsCanceled = 'false' LEFT OUTER JOIN OrderTransaction ON Orders.ID = OrderTransaction.OrderID AND (OrderTransaction.Amount <> 0 OR OrderTransaction.Change <> 0) WHERE (Business.ID = {0}) GROUP BY Business.ID, Business.StartTime, Business.EndTime", id));
+            if (summary == null)
             {
                 return null;
             }
@@ -1240,31 +1240,31 @@ SELECT @IsPaidWhenCancel=IntFlag FROM GlobalConfig WHERE ID=51 SELECT @PayPerOrd
             {
                 if (ds.Tables[0].Rows.Count != 0)
                 {
-                    e.Rows[0]["UnpaidCost"] = ds.Tables[0].Rows[0]["Cost"];
+                    summary.Rows[0]["UnpaidCost"] = ds.Tables[0].Rows[0]["Cost"];
                 }
                 if (ds.Tables[1].Rows.Count != 0)
                 {
-                    e.Rows[0]["CustomerPaidCost"] = ds.Tables[1].Rows[0]["Cost"];
+                    summary.Rows[0]["CustomerPaidCost"] = ds.Tables[1].Rows[0]["Cost"];
                 }
                 if (ds.Tables[2].Rows.Count != 0)
                 {
-                    e.Rows[0]["DeliveryOnlinePaidCost"] = ds.Tables[2].Rows[0]["Cost"];
+                    summary.Rows[0]["DeliveryOnlinePaidCost"] = ds.Tables[2].Rows[0]["Cost"];
                 }
 
                 if (ds.Tables[3].Rows.Count != 0)
                 {
                     var deliveryCost = GetDeliveryByShop(GetShiftList(id));
-                    e.Rows[0]["ShopPaidCost"] = deliveryCost[0];
+                    summary.Rows[0]["ShopPaidCost"] = deliveryCost[0];
                 }
 
                 if (ds.Tables[3].Rows.Count != 0)
                 {
                     var deliveryCostIfpaidtoShop = GetDeliveryToShopPaid(GetShiftList(id));
-                    e.Rows[0]["ShopPaidDeliveryCost"] = deliveryCostIfpaidtoShop[0];
+                    summary.Rows[0]["ShopPaidDeliveryCost"] = deliveryCostIfpaidtoShop[0];
                 }
 
-                e.Rows[0]["ShopName"] = GetShopName();
-                return new DataSet() { Tables = { e } };
+                summary.Rows[0]["ShopName"] = GetShopName();
+                return new DataSet() { Tables = { summary } };
             }
         }
 
